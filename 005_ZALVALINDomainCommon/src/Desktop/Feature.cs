@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace ZALVALIN.Domain.Common.Entities.Desktop;
+
+public partial class Feature:EntitySyncBaseClient
+{
+    public string name { get; set; }
+
+    public int displayOrder { get; set; }
+
+    public virtual ICollection<DineInTableFeature> DineInTableFeatures { get; set; }
+}

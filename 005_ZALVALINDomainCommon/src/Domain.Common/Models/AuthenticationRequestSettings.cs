@@ -1,0 +1,10 @@
+namespace ZALVALIN.Domain.Common.Models
+{
+    public class AuthenticationRequestSettings
+    {
+        public string JWTEncryptionKey { get; set; }
+        public string PasswordEncryptionKey { get; set; }
+        public int AccountLockOutHours { get; set; }
+        public int JWTValidMinutes { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZALVALIN.Domain.Common.Models
+{
+    public class FileResult
+    {
+        public string fileName { get; set; }
+        public string fileWebUrl { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZALVALIN.Domain.Common.Models
+{
+    public class ForgotPassword
+    {
+        public string email { get; set; }
+        public string origin { get; set; }
+    }
+}

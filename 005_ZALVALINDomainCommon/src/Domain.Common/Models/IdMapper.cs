@@ -1,0 +1,7 @@
+namespace ZALVALIN.Domain.Common.Models
+{
+    public class IdMapper
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ZALVALIN.Domain.Common.Models
+{
+    public class SmtpSettings
+    {
+        public string smtp { get; set; }
+        public int port { get; set; }
+        public string userName { get; set; }
+        public string password { get; set; }
+    }
+}

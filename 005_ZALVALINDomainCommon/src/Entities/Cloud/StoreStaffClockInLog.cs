@@ -1,0 +1,27 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace ZALVALIN.Domain.Common.Entities.Cloud
+{
+    public class StoreStaffClockInLog :EntityBase
+    {
+
+       
+        public int? storeId { get; set; }
+
+        public virtual Store Store { get; set; }
+
+        public int? StaffAccessId { get; set; }
+        [ForeignKey("StaffAccessId")]
+        public virtual StoreStaffAccess StoreStaffAccess { get; set; }
+
+        [Column(TypeName = "Date")]
+        public DateTime ClockDate { get; set; }
+        public TimeSpan? InTime { get; set; }
+        public TimeSpan? OutTime { get; set; }
+
+        public bool? isActive { get; set; }
+
+
+    }
+}

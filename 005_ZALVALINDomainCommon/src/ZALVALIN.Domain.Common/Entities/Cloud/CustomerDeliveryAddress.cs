@@ -1,0 +1,20 @@
+namespace ZALVALIN.Domain.Common.Entities.Cloud
+{
+    public class CustomerDeliveryAddress : EntityBase
+    {        
+        public string? latitude { get; set; }
+        public string? longitude { get; set; }
+        public string address { get; set; }
+        public string? remarks { get; set; }
+        public decimal deliveryCharges { get; set; }
+        public decimal driverCompensation { get; set; } = 0;
+        public int? CustomerId { get; set; }
+        [ForeignKey("CustomerId")]
+        public CustomerInfo CustomerInfo { get; set; }
+        public DateTime createdOn { get; set; }
+        public bool isActive { get; set; }
+        public virtual ICollection<OrderDeliveryInfo>  OrderDeliveryInfo  { get; set; }
+        public int? storeId { get; set; }
+        public virtual Store Store { get; set; }
+    }
+}

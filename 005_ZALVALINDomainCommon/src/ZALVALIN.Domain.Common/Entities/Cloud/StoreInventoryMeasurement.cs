@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace ZALVALIN.Domain.Common.Entities.Cloud;
+public class StoreInventoryMeasurement : EntityBase
+{
+    public int? storeId { get; set; }
+    public string? name { get; set; }
+    public string? normalizedName { get; set; }
+    public int? measurementId { get; set; }
+    [Column(TypeName = "decimal(18,2)")]
+    public decimal? quantity { get; set; }
+    public string? addInfo { get; set; }
+    public int? displayOrder { get; set; }
+    public bool? isActive { get; set; }
+    public DateTime? createdOn { get; set; }
+    public int? createdBy { get; set; }
+
+    //Include
+    [ForeignKey(nameof(measurementId))]
+    public virtual ItemMeasurement? ItemMeasurement { get; set; }
+
+    //Select
+    public virtual ICollection<StoreInventoryItem>? StoreInventoryItems { get; set; }
+    [ForeignKey(nameof(createdBy))]
+    public virtual User? User { get; set; }
+    public virtual ICollection<StoreInventoryPurchaseOrderItem>? StoreInventoryPurchaseOrderItems { get; set; }
+    public virtual Store? Store { get; set; }
+}

@@ -1,0 +1,23 @@
+namespace ZALVALIN.Domain.Common.Entities.Desktop
+{
+    public class StaffCashInLog : EntityBase
+    {
+        public DateTime InDate { get; set; }
+        public TimeSpan? InTime { get; set; }
+        public TimeSpan? OutTime { get; set; }
+        public decimal Amount { get; set; }
+        public decimal CashInHand { get; set; }
+        public decimal ShortAmount { get; set; }
+        public string ShortReason { get; set; }
+        public int cashDrawerId { get; set; }
+        public string? cashDrawerSyncId { get; set; }
+
+        [ForeignKey("cashDrawerId,cashDrawerSyncId")]
+        public virtual CashDrawer CashDrawer { get; set; }
+        public int AccessId { get; set; }
+        public string? AccessSyncId { get; set; }
+
+        [ForeignKey("AccessId,AccessSyncId")]
+        public virtual StaffAccess StaffAccess { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace ZALVALIN.Domain.Common.Entities.Cloud
+{
+    public class PrinterFeature : EntityBase
+    {
+        public string name { get; set; }
+        public string description { get; set; }
+        public int displayOrder { get; set; }
+        public Boolean isActive { get; set; }
+        public virtual ICollection<PrinterModelFeature> PrinterModelFeatures { get; set; }
+    }
+}

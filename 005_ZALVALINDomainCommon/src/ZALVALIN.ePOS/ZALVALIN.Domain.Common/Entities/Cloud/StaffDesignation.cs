@@ -1,0 +1,19 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace ZALVALIN.Domain.Common.Entities.Cloud
+{
+    public class StaffDesignation : EntityBase
+    {
+        public string name { get; set; }
+        public Boolean? isActive { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public Int32? CreatedBy { get; set; }
+        public int? displayOrder { get; set; }
+        [ForeignKey("CreatedBy")]
+        public virtual User User { get; set; }
+        public virtual ICollection<StoreStaffAccess> StoreStaffAccesses { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZALVALIN.Domain.Common.Interfaces
+{
+    public interface IDbConfig
+    {
+        string dbStoreConnectionString { get; set; }
+    }
+}

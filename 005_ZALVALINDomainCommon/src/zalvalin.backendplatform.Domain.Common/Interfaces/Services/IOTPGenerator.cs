@@ -1,0 +1,7 @@
+namespace ZALVALIN.Domain.Common.Interfaces.Services
+{
+    public interface IOTPGenerator
+    {
+       string GetOTP();
+    }
+}

@@ -1,0 +1,3 @@
+namespace ZALVALIN.Domain.Common.Models
+{
+}

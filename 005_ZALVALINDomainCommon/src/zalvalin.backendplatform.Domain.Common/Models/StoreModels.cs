@@ -1,0 +1,5 @@
+using ZALVALIN.Domain.Common.Services;
+
+namespace ZALVALIN.Domain.Common.Models
+{
+}

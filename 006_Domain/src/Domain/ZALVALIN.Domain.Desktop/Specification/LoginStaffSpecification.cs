@@ -1,0 +1,23 @@
+using ZALVALIN.Domain.Common;
+using ZALVALIN.Domain.Common.Entities.Desktop;
+
+namespace ZALVALIN.Domain.Desktop.Specification
+{
+    public class LoginStaffSpecification : BaseSpecifcation<StaffAccess>
+    {
+        public LoginStaffSpecification(List<int> listStaff) : base(x => x.IsLogin == true && listStaff.Contains(x.Id))
+        {
+
+        }
+
+        public LoginStaffSpecification(int id, string fake) : base(x => x.IsLogin == true && x.Id == id)
+        {
+
+        }
+
+        public LoginStaffSpecification(int id, string syncId, string fake) : base(x => x.IsLogin == true && x.Id != id && x.SyncId != syncId)
+        {
+
+        }
+    }
+}

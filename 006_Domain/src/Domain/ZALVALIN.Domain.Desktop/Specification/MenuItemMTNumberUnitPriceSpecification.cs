@@ -1,0 +1,12 @@
+using ZALVALIN.Domain.Common;
+using ZALVALIN.Domain.Common.Entities.Desktop;
+
+namespace ZALVALIN.Domain.Desktop.Specification
+{
+    public class MenuItemMTNumberUnitPriceSpecification : BaseSpecifcation<ItemMeasurementTypeNumber>
+    {
+        public MenuItemMTNumberUnitPriceSpecification(int itemId, int measurementId) :
+           base(x => x.Id == measurementId && x.itemId == itemId && x.IsActive == true)
+        { }
+    }
+}

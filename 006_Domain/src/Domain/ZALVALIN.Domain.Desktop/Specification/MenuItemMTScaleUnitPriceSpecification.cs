@@ -1,0 +1,12 @@
+using ZALVALIN.Domain.Common;
+using ZALVALIN.Domain.Common.Entities.Desktop;
+
+namespace ZALVALIN.Domain.Desktop.Specification
+{
+    public class MenuItemMTScaleUnitPriceSpecification : BaseSpecifcation<ItemMeasurementTypeScale>
+    {
+        public MenuItemMTScaleUnitPriceSpecification(int itemId, int measurementId) :
+           base(x => x.Id == measurementId && x.itemId == itemId && x.IsActive == true)
+        { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZALVALIN.Domain.Desktop.ViewModels
+{
+    public class SyncOrderRequest : AuthenticateResponseViewModel
+    {
+        public int orderId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZALVALIN.Domain.Desktop.ViewModels
+{
+    public class UserViewModel
+    {
+        public string Name { get; set; }
+    }
+}

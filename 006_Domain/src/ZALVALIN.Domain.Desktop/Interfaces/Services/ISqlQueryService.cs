@@ -1,0 +1,7 @@
+namespace ZALVALIN.Domain.Desktop.Interfaces.Services
+{
+    public interface ISqlQueryService
+    {
+        string GetQuery(SqlQueryType queryType);
+    }
+}

@@ -1,0 +1,15 @@
+using ZALVALIN.Domain.Common.Entities.Desktop;
+
+namespace ZALVALIN.Domain.Desktop.Interfaces.Services
+{
+    public interface IStationService
+    {
+        Task<Station> GetBySyncId(string syncId);
+
+        Task<int> GetIdOnSync(string printerSyncId, List<Station> listNew);
+
+        Task<List<Station>> AddOnSync(List<Station> listItem);
+
+        Task UpdateOnSync(Station item);
+    }
+}

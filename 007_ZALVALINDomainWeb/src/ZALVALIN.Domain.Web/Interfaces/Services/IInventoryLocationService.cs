@@ -1,0 +1,24 @@
+using ZALVALIN.Domain.Common.Models;
+using ZALVALIN.Domain.Web.ViewModels;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace ZALVALIN.Domain.Web.Interfaces.Services
+{
+    public interface IInventoryLocationService
+    {
+        Task<List<InventoryLocation>> GetAll(int storeId);
+
+        Task<InventoryLocation> Get(int storeId, int id);
+
+        Task<RequestResponse> Insert(InventoryLocation model, int storeId, int userId);
+
+        Task<RequestResponse> Update(InventoryLocation model, int id, int storeId);
+
+        Task<RequestResponse> UpdateStatus(int storeId, int id);
+
+        Task<RequestResponse> Delete(int storeId, int id);
+
+        Task<List<ItemCollection>> GetCollection(int storeId);
+    }
+}

@@ -1,0 +1,20 @@
+using ZALVALIN.Domain.Common;
+using ZALVALIN.Domain.Common.Entities.Cloud;
+using Microsoft.EntityFrameworkCore;
+
+namespace ZALVALIN.Domain.Web.Specification
+{
+    public class StoreAllDetailsByIdSpecification : BaseSpecifcation<Store>
+    {
+         public StoreAllDetailsByIdSpecification()
+        {
+
+            AddInclude(x => x
+                                .Include(e => e.StoreModuleStations)
+                                .ThenInclude (e=>e.Module)
+                                .ThenInclude(e=>e.POSModule)
+
+           );
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZALVALIN.POS.Printer;
+
+public enum PrinterModel
+{
+    EPSONTMm30 = 1
+}

@@ -1,0 +1,36 @@
+using ZALVALIN.POS.Windows.ViewModel;
+using ZALVALIN.Domain.Common.Models;
+using ZALVALIN.POS.Windows.Stores;
+
+namespace ZALVALIN.POS.Windows.Commands
+{
+    public class CurrencySelectCommand : BaseCommand
+    {
+        private readonly RecievePaymentViewModel viewModel;
+        private readonly IOrderStore orderStateManager = null;
+        public CurrencySelectCommand(RecievePaymentViewModel viewModel, IOrderStore orderStateManager)
+        {
+            this.orderStateManager = orderStateManager;
+            this.viewModel = viewModel;
+        }
+
+        public override void Execute(object parameter)
+        {
+            if (parameter != null && parameter is CurrencyNote)
+            {
+                if ((CurrencyNote)parameter == CurrencyNote.AUD_0)
+                {
+                    viewModel.Amount = viewModel.Balance;
+                }
+                else if((CurrencyNote)parameter== CurrencyNote.ROUND_OFF)
+                {
+                    viewModel.Amount = viewModel.BalanceRound;
+                }
+                else
+                {
+                    viewModel.Amount = (decimal)(CurrencyNote)parameter;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using ZALVALIN.POS.Windows.Navigators;
+using ZALVALIN.POS.Windows.Stores;
+
+namespace ZALVALIN.POS.Windows.Commands
+{
+    public class OrderNotPrintViewCommand : BaseCommand
+    {
+        public OrderNotPrintViewCommand(IWindowStateManager windowStateManager, IMessageStateManager messageStateManager,IAuthenticator authenticator,IRenavigator renavigator) : base(authenticator,renavigator,messageStateManager, windowStateManager)
+        {
+        }
+
+        public override void Execute(object parameter)
+        {
+            windowStateManager.UnScheduleShowAutoLogout();
+            windowStateManager.CancelAutoLogout();
+            renavigator.Renavigate();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Windows.Controls;
+using ZALVALIN.Domain.Common.Models;
+using ZALVALIN.Domain.Desktop.Models;
+using ZALVALIN.POS.Windows.Stores;
+using ZALVALIN.POS.Windows.ViewModel;
+using MaterialDesignThemes.Wpf;
+
+namespace ZALVALIN.POS.Windows.Commands
+{
+    public class LockedUsersSearchCommand : BaseAsyncCommand
+    {
+        private readonly LockedUsersViewModel viewModel;
+        public LockedUsersSearchCommand(LockedUsersViewModel viewModel)
+        {
+            this.viewModel = viewModel;
+        }
+        public override bool CanExecute()
+        {
+            return true;
+        }
+
+        public override async Task ExecuteAsync()
+        {
+            await viewModel.InitializeAsync();
+        }
+
+    }
+}

@@ -1,0 +1,31 @@
+using ZALVALIN.Common.Models;
+using ZALVALIN.Domain.Common.Entities.Desktop;
+using ZALVALIN.Domain.Common.Interfaces.Services;
+using ZALVALIN.Domain.Desktop.Models;
+using ZALVALIN.Services.Common;
+using AutoMapper;
+using Microsoft.Extensions.Options;
+
+namespace ZALVALIN.Services.Desktop.Mappers;
+
+public class MeasurementTypeNumberDtoMapper : MapperService, IMapperService
+{
+    public MeasurementTypeNumberDtoMapper(IHelperService helperService,
+        IOptions<AppSettings> appSettings) : base(helperService, appSettings)
+    {
+    }
+
+    public MapperConfiguration Map()
+    {
+        return new MapperConfiguration(cfg =>
+        {
+            cfg.CreateMap<ItemMeasurementTypeNumber, ItemSize>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.Id))
+                .ForMember(dest => dest.SyncId, opt => opt.MapFrom(src => src.SyncId))
+                .ForMember(dest => dest.measurementId, opt => opt.MapFrom(src => src.Id))
+                .ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.number))
+                .ForMember(dest => dest.UnitPrice, opt => opt.MapFrom(src => src.unitPrice))
+                .ForMember(dest => dest.IsActive, opt => opt.MapFrom(src => src.IsActive));
+        });
+    }
+}
