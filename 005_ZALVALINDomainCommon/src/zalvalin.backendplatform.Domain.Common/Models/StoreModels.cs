@@ -1,4 +1,3 @@
-using ZALVALIN.Domain.Common.Services;
 
 namespace ZALVALIN.Domain.Common.Models
 {

@@ -1,5 +1,4 @@
 using ZALVALIN.Domain.Common.Entities.Cloud;
-using ZALVALIN.Domain.Constants;
 using Microsoft.EntityFrameworkCore;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

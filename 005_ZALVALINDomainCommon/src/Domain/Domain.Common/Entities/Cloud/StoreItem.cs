@@ -1,4 +1,3 @@
-using ZALVALIN.Domain.Common.Utilities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;

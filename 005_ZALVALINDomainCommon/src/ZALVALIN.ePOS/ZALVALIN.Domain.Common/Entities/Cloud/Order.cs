@@ -1,5 +1,4 @@
 using AutoMapper;
-using ZALVALIN.Domain.Common.Mappings;
 using Microsoft.Extensions.DependencyInjection;
 using System.Text.Json.Serialization;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using ZALVALIN.Domain.Common.Mappings;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
