@@ -10,12 +10,10 @@ namespace ZALVALIN.Domain.Desktop.Specification
 {
     public class FilterItemsSpecification : BaseSpecifcation<Item>
     {
-        public FilterItemsSpecification(string searchText)
+        public FilterItemsSpecification(string searchText) : base(e => e.name.Contains(searchText)
+            || e.itemCode.Contains(searchText))
         {
-            Criteria = e => e.ItemName.Contains(searchText) 
-            || e.ReceiptName.Contains(searchText) 
-            || e.ItemCode.Contains(searchText);
-            AddInclude(e => e.Group);
+            AddInclude(e => e.ItemGroup);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace ZALVALIN.Domain.Desktop.Interfaces
     public interface IUnitOfWorkDesktop : IUnitOfWork
     {
         IGenericRepository<Store> storeRepository { get; }
-        IGenericRepository<Station> stationRepository { get; }
+        IGenericRepository<Common.Entities.Desktop.Station> stationRepository { get; }
         IGenericRepository<StaffAccess> staffAccessRepository { get; }
         IGenericRepository<ItemGroupType> itemGroupTypeRepository { get; }
         IGenericRepository<ItemGroup> itemGroupRepository { get; }

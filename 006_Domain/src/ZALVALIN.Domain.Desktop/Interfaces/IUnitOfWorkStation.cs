@@ -6,6 +6,6 @@ namespace ZALVALIN.Domain.Desktop.Interfaces
 {
     public interface IUnitOfWorkStation: IUnitOfWork
     {
-        IGenericRepository<Station> stationRepository { get; }
+        IGenericRepository<Common.Entities.Desktop.Station> stationRepository { get; }
     }
 }

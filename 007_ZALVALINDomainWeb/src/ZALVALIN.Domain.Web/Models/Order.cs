@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ZALVALIN.Domain.Common.Models;
+using ZALVALIN.Domain.Common.Entities.Cloud;
 using System.Linq;
 
 namespace ZALVALIN.Domain.Web.Models

@@ -11,16 +11,16 @@ namespace ZALVALIN.Domain.Web.Specification
             :base(o => o.Status == OrderStatus.Confirmed && (o.StatusNumber == 0 || o.StatusNumber > (int)OrderStatusNumber.Pending))
         {
 
-            AddInclude(x => x
+            AddIncludeWithThenBy(x => x
                                 .Include(e => e.OrderItems)
                                 .ThenInclude(e => e.OrderItemModifiers)
                                 .ThenInclude(e => e.OrderItemModifierChoices));
 
-            AddInclude(x => x
+            AddIncludeWithThenBy(x => x
                                 .Include(e => e.OrderItems)
                                 .ThenInclude(e => e.OrderItemDiscounts));
 
-            AddInclude(x => x
+            AddIncludeWithThenBy(x => x
                                 .Include(e => e.OrderUpdateLogs)
                                 .ThenInclude(e => e.OrderItemWasteReasons));
         }

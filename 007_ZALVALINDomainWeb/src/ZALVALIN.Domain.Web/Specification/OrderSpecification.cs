@@ -1,6 +1,5 @@
 using ZALVALIN.Domain.Common;
 using ZALVALIN.Domain.Common.Entities.Cloud;
-using ZALVALIN.Domain.Common.Enums;
 using Microsoft.EntityFrameworkCore;
 
 namespace ZALVALIN.Domain.Web.Specification
@@ -12,16 +11,16 @@ namespace ZALVALIN.Domain.Web.Specification
         {
 
            
-            AddInclude(x => x
+            AddIncludeWithThenBy(x => x
                                 .Include(e=>e.OrderItems)
                                 .ThenInclude(e => e.OrderItemModifiers)
                                 .ThenInclude(e => e.OrderItemModifierChoices));
 
-            AddInclude(x => x
+            AddIncludeWithThenBy(x => x
                                 .Include(e => e.OrderItems)
                                 .ThenInclude(e => e.OrderItemDiscounts));
 
-            AddInclude(x => x
+            AddIncludeWithThenBy(x => x
                                 .Include(e => e.OrderUpdateLogs)
                                 .ThenInclude(e => e.OrderItemWasteReasons));
         }

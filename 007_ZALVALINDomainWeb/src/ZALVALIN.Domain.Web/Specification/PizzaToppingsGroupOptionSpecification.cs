@@ -10,7 +10,7 @@ namespace ZALVALIN.Domain.Web.Specification
             :base()
         {
 
-            AddInclude(x => x
+            AddIncludeWithThenBy(x => x
                                 .Include(e => e.StoreItemPizzaIngredientGroupOptionSizes)
                                 .ThenInclude(e => e.StoreItemPizzaIngredientGroupOptionSizeUnitPrices));
         }

@@ -9,7 +9,7 @@ namespace ZALVALIN.Domain.Web.Specification
          public StoreAllDetailsByIdSpecification()
         {
 
-            AddInclude(x => x
+            AddIncludeWithThenBy(x => x
                                 .Include(e => e.StoreModuleStations)
                                 .ThenInclude (e=>e.Module)
                                 .ThenInclude(e=>e.POSModule)

@@ -8,7 +8,7 @@ namespace ZALVALIN.Domain.Desktop.Specification
         public ActiveMenuItemsSpecification()
         {
             AddInclude(x => x.ItemGroup);
-            AddOrderBy(x=>x.ItemGroup.displayOrder,x=>x.displayOrder);
+            AddOrderBy(x=>x.ItemGroup.displayOrder, new System.Linq.Expressions.Expression<Func<Item, object>>[] { x=>x.displayOrder });
         }
 
     }

@@ -10,7 +10,7 @@ namespace ZALVALIN.Domain.Desktop.Specification
             x.Order.SettledBySync == staffAccessSyncId &&
             x.paymentMode == 1 &&
             x.Order.OrderDate >= storeOpenTime &&
-            x.Order.OrderStatus == (int)OrderStatusEnum.Completed)
+            x.Order.OrderStatus == (int)Common.Models.enumOrderStatus.Settled)
         {
         }
     }

@@ -8,7 +8,7 @@ namespace ZALVALIN.Domain.Desktop.Specification
         public TotalCashRecievedSpecification(string staffAccessId) :
             base(x => x.Order.StaffAccessSyncId == staffAccessId &&
             x.paymentMode == 1 &&
-            x.Order.OrderStatus == (int)OrderStatusEnum.Completed)
+            x.Order.OrderStatus == (int)Common.Models.enumOrderStatus.Settled)
         {
         }
     }

@@ -1,6 +1,8 @@
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
+using CustomerInfo = ZALVALIN.Domain.Desktop.Models.CustomerInfo;
+using CustomerDeliveryAddress = ZALVALIN.Domain.Desktop.Models.CustomerDeliveryAddress;
 
 namespace ZALVALIN.Domain.Desktop.Interfaces.Services;
 

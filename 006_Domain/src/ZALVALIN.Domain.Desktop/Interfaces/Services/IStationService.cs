@@ -2,6 +2,8 @@ using ZALVALIN.Domain.Common.Entities.Desktop;
 
 namespace ZALVALIN.Domain.Desktop.Interfaces.Services
 {
+    using Station = ZALVALIN.Domain.Common.Entities.Desktop.Station;
+
     public interface IStationService
     {
         Task<Station> GetBySyncId(string syncId);

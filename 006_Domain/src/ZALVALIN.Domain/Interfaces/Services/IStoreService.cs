@@ -20,7 +20,7 @@ namespace ZALVALIN.Domain.Desktop.Interfaces.Services
         Task<AuthenticateStaffResponseViewModel> GetStoreAccess(int stationId, string stationSyncId, string PassCode);
         Task<List<ItemVoidReason>> GetVoidReason();
         Task<Store> GetActivatedStore();
-        Task<Station> GetActivatedStation();
+        Task<Common.Entities.Desktop.Station> GetActivatedStation();
         Task<Store> GetBySyncId(string syncId);
         Task UpdateOnSync(Store item);
     }

@@ -1,6 +1,7 @@
 using ZALVALIN.Domain.Common;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Web.Models;
+using ZALVALIN.Domain.Common.Entities.Cloud;
 
 namespace ZALVALIN.Domain.Web.ViewModels
 {

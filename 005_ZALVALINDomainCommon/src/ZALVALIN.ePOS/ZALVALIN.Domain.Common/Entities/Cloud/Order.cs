@@ -25,6 +25,8 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
         public String TicketNo { get; set; }
         public DateTime OrderDate { get; set; }
         public Int32 OrderStatus { get; set; }
+        public Enums.OrderStatus Status { get; set; }
+        public int StatusNumber { get; set; }
         public string Guests { get; set; }
         public string TableNo { get; set; }
         public int? tableId { get; set; }

@@ -8,6 +8,7 @@ using DomainEntities = ZALVALIN.Domain.Common.Entities.Cloud;
 
 namespace ZALVALIN.Domain.Web.Interfaces.Services
 {
+    using Station = ZALVALIN.Domain.Common.Entities.Desktop.Station;
     public interface IStoreService
     {
         /// <summary>

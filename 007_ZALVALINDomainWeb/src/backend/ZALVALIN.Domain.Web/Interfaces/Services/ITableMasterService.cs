@@ -1,6 +1,7 @@
 using ZALVALIN.Domain.Common.Entities.Cloud;
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Common.Models;
+using DineInTableShapeSide = ZALVALIN.Domain.Common.Entities.Cloud.DineInTableShapeSide;
 
 namespace ZALVALIN.Domain.Web.Interfaces.Services
 {

@@ -1,0 +1,7 @@
+namespace ZALVALIN.Domain.Desktop.Enums
+{
+    public enum MenuItemType
+    {
+        Pizza = 4
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZALVALIN.Domain.Desktop.Enums
+{
+    public enum OrderStatus
+    {
+        Inqueue = 2,
+        Settled = 4
+    }
+}

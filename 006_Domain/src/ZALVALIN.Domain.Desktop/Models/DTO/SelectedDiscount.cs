@@ -1,0 +1,6 @@
+namespace ZALVALIN.Domain.Desktop.Models.DTO
+{
+    public class SelectedDiscount
+    {
+    }
+}

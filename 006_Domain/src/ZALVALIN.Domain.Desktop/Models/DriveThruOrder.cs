@@ -1,0 +1,6 @@
+namespace ZALVALIN.Domain.Desktop.Models
+{
+    public class DriveThruOrder : BaseOrder
+    {
+    }
+}

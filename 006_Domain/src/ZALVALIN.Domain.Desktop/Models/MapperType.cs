@@ -1,0 +1,40 @@
+namespace ZALVALIN.Domain.Desktop.Models
+{
+    public enum MapperType
+    {
+        GENERIC,
+        Mapper1,
+        AuthenticationModule,
+        MenuGroup,
+        MenuItem,
+        MenuItemModifier,
+        OrderItemTax,
+        OrderToLock,
+        TableGroup,
+        Toppings,
+        MeasurementNumber,
+        MeasurementPizza,
+        MeasurementScale,
+        MTSizeMapper,
+        MTWeightMapper,
+        orderDiscountMapper,
+        orderLockDetailMapper,
+        OrderDiscountMapper,
+        OrderItemDiscountMapper,
+        OrderLockDetailsMapper,
+        StaffAuthenticatorMapper,
+        LockedOrderFullDetailsMapper,
+        StaffLoginDetailsMapper,
+        MeasurementTypeWeightMapper,
+        MeasurementTypeSizeMapper,
+        MeasurementTypeScaleMapper,
+        MeasurementTypeNumberMapper,
+        PizzaSizeMapper,
+        PizzaToppingsSizeMapper,
+        MenuGroupMapper,
+        MenuItemMapper,
+        MenuItemModifierMapper,
+        MenuItemTaxMapper,
+        TableGroupMapper
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZALVALIN.Domain.Desktop.Models
+{
+    public class OrderPrintableItem
+    {
+        public int orderId { get; set; }
+        public string listItem { get; set; }
+    }
+}

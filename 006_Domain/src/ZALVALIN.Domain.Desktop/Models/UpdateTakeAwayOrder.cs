@@ -1,0 +1,10 @@
+namespace ZALVALIN.Domain.Desktop.Models
+{
+    public class UpdateTakeAwayOrder
+    {
+        public TakeAwayOrder order { get; set; }
+        public List<OrderItem> listOrderItem { get; set; }
+        public int approvedByStaffAccessId { get; set; }
+        public string approvedByStaffAccessSyncId { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZALVALIN.Domain.Desktop.Models
+{
+    public class printer
+    {
+        public string name { get; set; }
+        public string ip { get; set; }
+    }
+}

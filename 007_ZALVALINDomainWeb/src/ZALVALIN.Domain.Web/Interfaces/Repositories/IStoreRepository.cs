@@ -1,0 +1,9 @@
+using ZALVALIN.Domain.Common.Entities.Cloud;
+using ZALVALIN.Domain.Common.Interfaces;
+
+namespace ZALVALIN.Domain.Web.Interfaces
+{
+    public interface IStoreRepository : IGenericRepository<Store>
+    {
+    }
+}
