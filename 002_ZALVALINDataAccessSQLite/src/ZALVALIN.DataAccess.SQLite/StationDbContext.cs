@@ -26,7 +26,7 @@ namespace ZALVALIN.DataAccess.SQLite
                 getPath = getPath.Substring(0, lastIndex);
             }
 
-            optionsBuilder.UseSqlite($"Data Source={getPath}" + @"Assets\data\database\StationDb.db").EnableSensitiveDataLogging(false);
+            optionsBuilder.UseSqlite($"Data Source={Path.Combine(getPath, "Assets", "data", "database", "StationDb.db")}").EnableSensitiveDataLogging(false);
 
             base.OnConfiguring(optionsBuilder);
         }

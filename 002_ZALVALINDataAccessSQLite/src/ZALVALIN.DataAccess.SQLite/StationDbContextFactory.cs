@@ -20,7 +20,7 @@ namespace ZALVALIN.DataAccess.SQLite
             }
 
             var optionsBuilder = new DbContextOptionsBuilder<StationDbContext>();
-            optionsBuilder.UseSqlite($"Data Source={getPath}" + @"Assets\data\database\StationDb.db").EnableSensitiveDataLogging(false);
+            optionsBuilder.UseSqlite($"Data Source={Path.Combine(getPath, "Assets", "data", "database", "StationDb.db")}").EnableSensitiveDataLogging(false);
             return new StationDbContext(optionsBuilder.Options);
         }
     }

@@ -89,7 +89,7 @@ namespace ZALVALIN.DataAccess.SQLite
                 getPath = getPath.Substring(0, lastIndex);
             }
 
-            optionsBuilder.UseSqlite($"Data Source={getPath}" + @"ZALVALIN.Desktop.Api\Assets\data\database\StoreDb.db").EnableSensitiveDataLogging(false);
+            optionsBuilder.UseSqlite($"Data Source={Path.Combine(getPath, "ZALVALIN.Desktop.Api", "Assets", "data", "database", "StoreDb.db")}").EnableSensitiveDataLogging(false);
 
             base.OnConfiguring(optionsBuilder);
         }

@@ -20,7 +20,7 @@ namespace ZALVALIN.DataAccess.SQLite
             }
 
             var optionsBuilder = new DbContextOptionsBuilder<StoreDbContext>();
-            optionsBuilder.UseSqlite($"Data Source={getPath}" + @"ZALVALIN.Desktop.Api\Assets\data\database\StoreDb.db").EnableSensitiveDataLogging(false);
+            optionsBuilder.UseSqlite($"Data Source={Path.Combine(getPath, "ZALVALIN.Desktop.Api", "Assets", "data", "database", "StoreDb.db")}").EnableSensitiveDataLogging(false);
             return new StoreDbContext(optionsBuilder.Options);
         }
     }

@@ -30,7 +30,7 @@ namespace ZALVALIN.DataAccess.SQLiteNet
             }
 
             database = new SQLiteAsyncConnection(
-            Path.Combine(baseDir, @"ZALVALIN.Desktop.Api\\Assets\data\database\", databaseName),
+            Path.Combine(baseDir, "ZALVALIN.Desktop.Api", "Assets", "data", "database", databaseName),
             storeDateTimeAsTicks: true);
         }
 

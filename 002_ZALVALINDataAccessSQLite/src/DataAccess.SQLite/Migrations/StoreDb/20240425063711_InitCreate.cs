@@ -9,12 +9,10 @@ using ZALVALIN.DataAccess.SQLite;
 
 namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
 {
-    [DbContext(typeof(StoreDbContext))]
-    [Migration("20240425063711_InitCreate")]
     public partial class InitCreate : Migration
     {
         /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        private void UpDineInTable(MigrationBuilder migrationBuilder)
         {
 migrationBuilder.CreateTable(
     name: "DineInTable",
@@ -22,10 +20,18 @@ migrationBuilder.CreateTable(
     {
         Id = table.Column<int>(type: "INTEGER", nullable: false)
             .Annotation("Sqlite:Autoincrement", true),
-        SyncId = table.Column<Guid>(type: "TEXT", nullable: false),
+        SyncId = table.Column<string>(type: "TEXT", nullable: false),
         shapeId = table.Column<int>(type: "INTEGER", nullable: false),
-        groupId = table.Column<int>(type: "INTEGER", nullable: true),
-        groupSyncId = table.Column<Guid>(type: "TEXT", nullable: true)
+        groupId = table.Column<int>(type: "INTEGER", nullable: false),
+        groupSyncId = table.Column<string>(type: "TEXT", nullable: true),
+        name = table.Column<string>(type: "TEXT", nullable: true),
+        seats = table.Column<int>(type: "INTEGER", nullable: false),
+        description = table.Column<string>(type: "TEXT", nullable: true),
+        displayOrder = table.Column<int>(type: "INTEGER", nullable: false),
+        IsOnceSynced = table.Column<bool>(type: "INTEGER", nullable: true),
+        IsUpdated = table.Column<bool>(type: "INTEGER", nullable: true),
+        IsSynced = table.Column<bool>(type: "INTEGER", nullable: true),
+        IsActive = table.Column<bool>(type: "INTEGER", nullable: false)
     },
     constraints: table =>
     {

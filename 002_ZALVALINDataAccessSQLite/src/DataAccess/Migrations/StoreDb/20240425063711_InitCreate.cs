@@ -8,21 +8,27 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
 {
     /// <inheritdoc />
-    [DbContext(typeof(StoreDbContext))]
-    [Migration("20240425063711_InitCreate")]
     public partial class InitCreate : Migration
     {
         /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        private void UpItemModifierChoice(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.CreateTable(
                 name: "ItemModifierChoice",
                 columns: table => new
                 {
                     Id = table.Column<int>(type: "INTEGER", nullable: false),
-                    SyncId = table.Column<Guid>(type: "TEXT", nullable: false),
-                    modifierId = table.Column<int>(type: "int", nullable: false),
-                    modifierSyncId = table.Column<Guid>(type: "TEXT", nullable: false)
+                    SyncId = table.Column<string>(type: "TEXT", nullable: false),
+                    modifierId = table.Column<int>(type: "INTEGER", nullable: false),
+                    modifierSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                    name = table.Column<string>(type: "TEXT", nullable: true),
+                    isChargeable = table.Column<bool>(type: "INTEGER", nullable: false),
+                    price = table.Column<decimal>(type: "TEXT", nullable: false),
+                    displayOrder = table.Column<int>(type: "INTEGER", nullable: true),
+                    IsOnceSynced = table.Column<bool>(type: "INTEGER", nullable: true),
+                    IsUpdated = table.Column<bool>(type: "INTEGER", nullable: true),
+                    IsSynced = table.Column<bool>(type: "INTEGER", nullable: true),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -11,7 +11,7 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
     public partial class InitCreate : Migration
     {
         /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        private void UpItemMeasurementTypeScaleKeys(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.AddPrimaryKey(
                 name: "PK_ItemMeasurementTypeScale",
@@ -28,8 +28,8 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
                 onDelete: ReferentialAction.NoAction);
         }
 
-        /// <inheritdoc />
-        protected override void Down(MigrationBuilder migrationBuilder)
+        // SQLite drops a key only with its table (no model to rebuild it in Down), so Down drops ItemMeasurementTypeScale instead.
+        private void DownItemMeasurementTypeScaleKeys(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropForeignKey(
                 name: "FK_ItemMeasurementTypeScale_Item_itemId_itemSyncId",

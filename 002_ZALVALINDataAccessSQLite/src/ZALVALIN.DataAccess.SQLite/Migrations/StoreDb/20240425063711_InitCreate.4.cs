@@ -7,8 +7,8 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
     /// <inheritdoc />
     public partial class InitCreate : Migration
     {
-        /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        // Delivery is no table of StoreDbContext, so Up does not call this part; Up calls UpPizza below.
+        private void UpDelivery(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.AlterColumn<int>(
                 name: "Quantity",
@@ -30,23 +30,26 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
                 oldMaxLength: 8,
                 oldDefaultValue: 1)
                 .OldAnnotation("Relational:ColumnOrder", 3);
+        }
 
+        private void UpPizza(MigrationBuilder migrationBuilder)
+        {
             migrationBuilder.CreateTable(
                 name: "Pizza",
                 columns: table => new
                 {
-                    Id = table.Column<long>(type: "INTEGER", maxLength: 32, nullable: false),
-                    itemId = table.Column<long>(type: "INTEGER", maxLength: 32, nullable: false),
-                    PizzaSizeId = table.Column<long>(type: "INTEGER", maxLength: 32, nullable: false),
-                    SyncId = table.Column<long>(type: "INTEGER", maxLength: 32, nullable: false, defaultValue: 0L),
-                    ModifiedDate = table.Column<string>(type: "TEXT", nullable: false),
+                    Id = table.Column<int>(type: "INTEGER", nullable: false),
+                    itemId = table.Column<int>(type: "INTEGER", nullable: false),
+                    PizzaSizeId = table.Column<int>(type: "INTEGER", nullable: false),
+                    SyncId = table.Column<string>(type: "TEXT", nullable: false),
+                    IsOnceSynced = table.Column<bool>(type: "INTEGER", nullable: true),
                     IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
-                    Comment = table.Column<string>(type: "TEXT", maxLength: 120, nullable: false, defaultValue: ""),
-                    itemSyncId = table.Column<long>(type: "INTEGER", nullable: false, defaultValue: 0L),
-                    PizzaSizeSyncId = table.Column<long>(type: "INTEGER", nullable: false, defaultValue: 0L),
-                    PizzaPrice = table.Column<decimal>(type: "TEXT", maxLength: 16, nullable: false),
-                    PromoName = table.Column<string>(type: "TEXT", maxLength: 32, nullable: false, defaultValue: ""),
-                    Price = table.Column<decimal>(type: "TEXT", maxLength: 16, nullable: false)
+                    IsUpdated = table.Column<bool>(type: "INTEGER", nullable: true),
+                    itemSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                    PizzaSizeSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                    BasePrice = table.Column<decimal>(type: "TEXT", nullable: false),
+                    IsSynced = table.Column<bool>(type: "INTEGER", nullable: true),
+                    IsCustomizable = table.Column<bool>(type: "INTEGER", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -7,20 +7,25 @@ using ZALVALIN.DataAccess.SQLite;
 
 namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
 {
-    [DbContext(typeof(StoreDbContext))]
-    [Migration("20240425063711_InitCreate")]
     public partial class InitCreate : Migration
     {
-        protected override void Up(MigrationBuilder migrationBuilder)
+        private void UpOrderItemWasteReason(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.CreateTable(
                 name: "OrderItemWasteReason",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
-                    ItemVoidReasonId = table.Column<Guid>(type: "TEXT", nullable: false),
-                    ItemVoidReasonSyncId = table.Column<long>(type: "INTEGER", nullable: false),
-                    OrderUpdateLogId = table.Column<Guid>(type: "TEXT", nullable: false)
+                    Id = table.Column<int>(type: "INTEGER", nullable: false)
+                        .Annotation("Sqlite:Autoincrement", true),
+                    ItemVoidReasonId = table.Column<int>(type: "INTEGER", nullable: false),
+                    ItemVoidReasonSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                    VoidReasonComments = table.Column<string>(type: "TEXT", nullable: true),
+                    IsWaste = table.Column<bool>(type: "INTEGER", nullable: false),
+                    WastedQunatity = table.Column<int>(type: "INTEGER", nullable: false),
+                    OldQuantity = table.Column<int>(type: "INTEGER", nullable: false),
+                    CurrentQuantity = table.Column<int>(type: "INTEGER", nullable: false),
+                    OrderUpdateLogId = table.Column<int>(type: "INTEGER", nullable: false),
+                    CreateOn = table.Column<DateTime>(type: "TEXT", nullable: false)
                 },
                 constraints: table =>
                 {

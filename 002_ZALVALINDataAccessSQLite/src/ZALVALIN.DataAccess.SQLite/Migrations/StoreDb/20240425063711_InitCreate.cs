@@ -4,7 +4,9 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
     [Microsoft.EntityFrameworkCore.Migrations.Migration("20240425063711_InitCreate")]
     public partial class InitCreate : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
-        protected override void Up(Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
+        // DineInBooking, DineInBookingTable and DineInTableAssignment are no tables of StoreDbContext and DineInTable
+        // is made by UpDineInTable, so Up does not call this part; Up calls UpDineInTableShapeSide below.
+        private void UpDineInBooking(Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
         {
             migrationBuilder.CreateTable(
                 "DineInBooking",
@@ -89,23 +91,24 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
                 {
                     table.PrimaryKey("PK_DineInTableAssignment", x => x.Id);
                 });
+        }
 
+        private void UpDineInTableShapeSide(Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
+        {
             migrationBuilder.CreateTable(
                 "DineInTableShapeSide",
                 x => new
                 {
                     Id = x.Column<int>("INTEGER", nullable: false).Annotation("Sqlite:Autoincrement", true),
                     tableId = x.Column<int>("INTEGER", nullable: false),
-                    tableSyncId = x.Column<int>("INTEGER", nullable: false),
+                    tableSyncId = x.Column<string>("TEXT", nullable: true),
                     shapeSideId = x.Column<int>("INTEGER", nullable: false),
-                    shapeSideSyncId = x.Column<int>("INTEGER", nullable: false),
-                    RowId = x.Column<int>("INTEGER", nullable: false),
-                    SyncId = x.Column<int>("INTEGER", nullable: false),
-                    IsDeleted = x.Column<bool>("INTEGER", nullable: false),
-                    SyncAction = x.Column<int>("INTEGER", nullable: false),
-                    SyncServerResponse = x.Column<string>("TEXT", nullable: true),
-                    SyncStatus = x.Column<int>("INTEGER", nullable: false),
-                    Remarks = x.Column<string>("TEXT", nullable: true)
+                    shapeSideSyncId = x.Column<string>("TEXT", nullable: true),
+                    seats = x.Column<int>("INTEGER", nullable: false),
+                    IsOnceSynced = x.Column<bool>("INTEGER", nullable: true),
+                    IsUpdated = x.Column<bool>("INTEGER", nullable: true),
+                    IsSynced = x.Column<bool>("INTEGER", nullable: true),
+                    IsActive = x.Column<bool>("INTEGER", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -1,4 +1,3 @@
-using ZALVALIN.DataAccess.SQLite.Context;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
@@ -8,10 +7,27 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb;
 public partial class InitCreate : Migration
 {
     /// <inheritdoc />
-    protected override void Up(MigrationBuilder migrationBuilder)
+    private void UpItemModifier(MigrationBuilder migrationBuilder)
     {
         migrationBuilder.CreateTable(
             name: "ItemModifier",
+            columns: table => new
+            {
+                Id = table.Column<int>(type: "INTEGER", nullable: false),
+                SyncId = table.Column<string>(type: "TEXT", nullable: false),
+                itemId = table.Column<int>(type: "INTEGER", nullable: false),
+                itemSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                name = table.Column<string>(type: "TEXT", nullable: true),
+                modifierTypeId = table.Column<int>(type: "INTEGER", nullable: false),
+                modifierTypeName = table.Column<string>(type: "TEXT", nullable: true),
+                minSelectionRequired = table.Column<int>(type: "INTEGER", nullable: false),
+                maxSelectionRequired = table.Column<int>(type: "INTEGER", nullable: false),
+                displayOrder = table.Column<int>(type: "INTEGER", nullable: true),
+                IsOnceSynced = table.Column<bool>(type: "INTEGER", nullable: true),
+                IsUpdated = table.Column<bool>(type: "INTEGER", nullable: true),
+                IsSynced = table.Column<bool>(type: "INTEGER", nullable: true),
+                IsActive = table.Column<bool>(type: "INTEGER", nullable: false)
+            },
             constraints: table =>
             {
                 table.PrimaryKey("PK_ItemModifier", x => new { x.Id, x.SyncId });

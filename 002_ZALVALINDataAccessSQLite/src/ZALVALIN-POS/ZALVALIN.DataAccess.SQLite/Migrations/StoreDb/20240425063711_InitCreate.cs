@@ -7,23 +7,23 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
     public partial class InitCreate : Migration
     {
         /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        private void UpOrderItemModifierChoice(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.CreateTable(
                 name: "OrderItemModifierChoice",
                 columns: table => new
                 {
-                    Id = table.Column<long>(type: "INTEGER", nullable: false)
+                    Id = table.Column<int>(type: "INTEGER", nullable: false)
                         .Annotation("Sqlite:Autoincrement", true),
-                    ModifierId = table.Column<long>(type: "INTEGER", nullable: false),
-                    ModifierSyncId = table.Column<long>(type: "INTEGER", nullable: false),
-                    ModifierChoiceId = table.Column<long>(type: "INTEGER", nullable: false),
-                    ModifierChoiceSyncId = table.Column<long>(type: "INTEGER", nullable: false),
-                    Charge = table.Column<decimal>(type: "TEXT", nullable: false),
-                    LastSyncLogId = table.Column<long>(type: "INTEGER", nullable: false),
-                    IsDirty = table.Column<bool>(type: "INTEGER", nullable: true, defaultValue: true),
-                    DirtyAction = table.Column<int>(type: "INTEGER", nullable: true, defaultValue: 2),
-                    OrderItemModifierId = table.Column<long>(type: "INTEGER", nullable: false)
+                    ModifierId = table.Column<int>(type: "INTEGER", nullable: false),
+                    ModifierSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                    ModifierChoiceId = table.Column<int>(type: "INTEGER", nullable: false),
+                    ModifierChoiceSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                    UnitPrice = table.Column<decimal>(type: "TEXT", nullable: false),
+                    IsChargeable = table.Column<bool>(type: "INTEGER", nullable: false),
+                    isActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    CreatedOn = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    OrderItemModifierId = table.Column<int>(type: "INTEGER", nullable: false)
                 },
                 constraints: table =>
                 {

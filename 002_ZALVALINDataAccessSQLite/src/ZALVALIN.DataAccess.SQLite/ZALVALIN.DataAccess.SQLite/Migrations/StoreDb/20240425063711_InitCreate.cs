@@ -9,7 +9,7 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
     public partial class InitCreate : Migration
     {
         /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        private void UpShapeSide(MigrationBuilder migrationBuilder)
         {
             
             #region [Create Table] 
@@ -18,10 +18,11 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
                 name: "ShapeSide",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
-                    SyncId = table.Column<Guid>(type: "TEXT", nullable: false),
-                    shapeId = table.Column<Guid>(type: "TEXT", nullable: false),
-                    sideId = table.Column<Guid>(type: "TEXT", nullable: false)
+                    Id = table.Column<int>(type: "INTEGER", nullable: false),
+                    SyncId = table.Column<string>(type: "TEXT", nullable: false),
+                    shapeId = table.Column<int>(type: "INTEGER", nullable: false),
+                    sideId = table.Column<int>(type: "INTEGER", nullable: false),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -31,11 +31,9 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
             migrationBuilder.DropTable(
                 name: "ItemMeasurementTypeScale");
 
-            migrationBuilder.DropTable(
-                name: "ItemMeasurementTypeSize");
+            DownItemMeasurementTypeSize(migrationBuilder);
 
-            migrationBuilder.DropTable(
-                name: "ItemMeasurementTypeWeight");
+            DownItemMeasurementTypeWeight(migrationBuilder);
 
             migrationBuilder.DropTable(
                 name: "ItemPrice");
@@ -136,8 +134,7 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
             migrationBuilder.DropTable(
                 name: "ItemVoidReason");
 
-            migrationBuilder.DropTable(
-                name: "OrderUpdateLog");
+            DownOrderUpdateLog(migrationBuilder);
 
             migrationBuilder.DropTable(
                 name: "StoreTax");

@@ -9,25 +9,26 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
     public partial class InitCreate : Migration
     {
         /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        private void UpOrderItemModifier(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.CreateTable(
                 name: "OrderItemModifier",
                 columns: table => new
                 {
-                    Id = table.Column<decimal>(type: "decimal(38,18)", nullable: true),
-                    SyncId = table.Column<Guid>(type: "RAW(16)", nullable: false),
-                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
-                    ModifiedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
-                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false),
-                    OrderItemId = table.Column<Guid>(type: "RAW(16)", nullable: false),
-                    ModifierId = table.Column<decimal>(type: "decimal(38,18)", nullable: true),
-                    ModifierSyncId = table.Column<Guid>(type: "RAW(16)", nullable: false),
-                    ItemId = table.Column<decimal>(type: "decimal(38,18)", nullable: true),
-                    ItemSyncId = table.Column<Guid>(type: "RAW(16)", nullable: false),
-                    Quantity = table.Column<decimal>(type: "decimal(36,16)", nullable: false),
-                    QtyWaste = table.Column<decimal>(type: "decimal(36,16)", nullable: false),
-                    TaxRate = table.Column<decimal>(type: "decimal(6,3)", nullable: false)
+                    Id = table.Column<int>(type: "INTEGER", nullable: false)
+                        .Annotation("Sqlite:Autoincrement", true),
+                    SizeSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                    CreatedOn = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    SizeId = table.Column<int>(type: "INTEGER", nullable: true),
+                    isActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    OrderItemId = table.Column<int>(type: "INTEGER", nullable: false),
+                    ModifierId = table.Column<int>(type: "INTEGER", nullable: false),
+                    ModifierSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                    ItemId = table.Column<int>(type: "INTEGER", nullable: false),
+                    ItemSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                    TypeId = table.Column<int>(type: "INTEGER", nullable: false),
+                    Required = table.Column<int>(type: "INTEGER", nullable: false),
+                    MaxCan = table.Column<int>(type: "INTEGER", nullable: false)
                 },
                 constraints: table =>
                 {

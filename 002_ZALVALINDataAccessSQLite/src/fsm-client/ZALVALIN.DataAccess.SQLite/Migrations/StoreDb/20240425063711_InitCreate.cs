@@ -1,4 +1,3 @@
-using ZALVALIN.Domain.Enums;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Migrations.Operations;
@@ -11,17 +10,25 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
 {
     public partial class InitCreate : Migration
     {
-        protected override void Up(MigrationBuilder migrationBuilder)
+        private void UpItemMeasurementTypeWeight(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.CreateTable(
                 name: "ItemMeasurementTypeWeight",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
-                    SyncId = table.Column<Guid>(type: "TEXT", nullable: true),
-                    itemId = table.Column<Guid>(type: "TEXT", nullable: false),
-                    itemSyncId = table.Column<Guid>(type: "TEXT", nullable: true),
-                    weightType = table.Column<EnumMeasurementTypeWeight>(type: "INTEGER", nullable: false)
+                    Id = table.Column<int>(type: "INTEGER", nullable: false),
+                    SyncId = table.Column<string>(type: "TEXT", nullable: false),
+                    itemId = table.Column<int>(type: "INTEGER", nullable: false),
+                    itemSyncId = table.Column<string>(type: "TEXT", nullable: true),
+                    weightId = table.Column<string>(type: "TEXT", nullable: true),
+                    weightName = table.Column<string>(type: "TEXT", nullable: true),
+                    weight = table.Column<decimal>(type: "TEXT", nullable: true),
+                    unitPrice = table.Column<decimal>(type: "TEXT", nullable: true),
+                    identifier = table.Column<string>(type: "TEXT", nullable: true),
+                    IsOnceSynced = table.Column<bool>(type: "INTEGER", nullable: true),
+                    IsUpdated = table.Column<bool>(type: "INTEGER", nullable: true),
+                    IsSynced = table.Column<bool>(type: "INTEGER", nullable: true),
+                    IsActive = table.Column<bool>(type: "INTEGER", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -35,7 +42,7 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
                 });
              }
 
-        protected override void Down(MigrationBuilder migrationBuilder)
+        private void DownItemMeasurementTypeWeight(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropTable(
                 name: "ItemMeasurementTypeWeight");

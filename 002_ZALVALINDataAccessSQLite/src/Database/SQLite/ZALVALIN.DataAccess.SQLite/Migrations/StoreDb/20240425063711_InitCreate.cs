@@ -9,39 +9,32 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
 {
     /// <inheritdoc />
-    [DbContext(typeof(StoreDbContext))]
-    [Migration("20240425063711_InitCreate")]
     public partial class InitCreate : Migration
     {
         /// <inheritdoc />
-        protected override void Up(MigrationBuilder migrationBuilder)
+        private void UpOrderUpdateLog(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.CreateTable(
                 name: "OrderUpdateLog",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(type: "TEXT", nullable: true),
-                    ModifiedBy = table.Column<Guid>(type: "TEXT", nullable: true),
-                    ModifiedByName = table.Column<string>(type: "TEXT", maxLength: 256, nullable: true),
-                    CreatedOn = table.Column<long>(type: "INTEGER", nullable: false),
-                    ModifiedOn = table.Column<long>(type: "INTEGER", nullable: false),
-                    DisableReason = table.Column<string>(type: "TEXT", maxLength: 1024, nullable: true),
-                    OrderType = table.Column<int>(type: "INTEGER", nullable: false),
-                    Reason = table.Column<int>(type: "INTEGER", nullable: false),
-                    Quantity = table.Column<long>(type: "INTEGER", nullable: false),
-                    EventOn = table.Column<long>(type: "INTEGER", nullable: false),
-                    ApprovedBy = table.Column<Guid>(type: "TEXT", nullable: true),
-                    ApprovedByName = table.Column<string>(type: "TEXT", nullable: true),
-                    OrderId = table.Column<Guid>(type: "TEXT", nullable: true),
-                    OrderSyncId = table.Column<string>(type: "TEXT", maxLength: 256, nullable: true),
-                    itemId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    Id = table.Column<int>(type: "INTEGER", nullable: false)
+                        .Annotation("Sqlite:Autoincrement", true),
+                    orderItemId = table.Column<int>(type: "INTEGER", nullable: true),
+                    SizeId = table.Column<string>(type: "TEXT", nullable: true),
+                    CreatedOn = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    modificationType = table.Column<int>(type: "INTEGER", nullable: false),
+                    itemType = table.Column<int>(type: "INTEGER", nullable: false),
+                    meaurementType = table.Column<int>(type: "INTEGER", nullable: false),
+                    OrderId = table.Column<int>(type: "INTEGER", nullable: false),
+                    itemId = table.Column<int>(type: "INTEGER", nullable: false),
                     itemSyncId = table.Column<string>(type: "TEXT", maxLength: 256, nullable: true),
-                    ManagerStaffAccessId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    ManagerStaffAccessId = table.Column<int>(type: "INTEGER", nullable: true),
                     ManagerStaffAccessSyncId = table.Column<string>(type: "TEXT", maxLength: 256, nullable: true),
-                    StaffAccessId = table.Column<Guid>(type: "TEXT", nullable: true),
+                    StaffAccessId = table.Column<int>(type: "INTEGER", nullable: false),
                     StaffAccessSyncId = table.Column<string>(type: "TEXT", maxLength: 256, nullable: true),
-                    IsDisabled = table.Column<bool>(type: "INTEGER", nullable: false),
-                    SyncId = table.Column<string>(type: "TEXT", maxLength: 256, nullable: true)
+                    isActive = table.Column<bool>(type: "INTEGER", nullable: false),
+                    hasWaste = table.Column<bool>(type: "INTEGER", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -70,20 +63,6 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
                 });
 
             migrationBuilder.CreateIndex(
-                name: "IX_OrderUpdateLog_CreatedOn",
-                table: "OrderUpdateLog",
-                column: "CreatedOn",
-                unique: true,
-                filter: "CreatedOn <> (-1)");
-
-            migrationBuilder.CreateIndex(
-                name: "IX_OrderUpdateLog_Id",
-                table: "OrderUpdateLog",
-                column: "Id",
-                unique: true,
-                filter: "Id is not null");
-
-            migrationBuilder.CreateIndex(
                 name: "IX_OrderUpdateLog_itemId_itemSyncId",
                 table: "OrderUpdateLog",
                 columns: new[] { "itemId", "itemSyncId" });
@@ -94,26 +73,9 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
                 columns: new[] { "ManagerStaffAccessId", "ManagerStaffAccessSyncId" });
 
             migrationBuilder.CreateIndex(
-                name: "IX_OrderUpdateLog_modifiedBy",
-                table: "OrderUpdateLog",
-                column: "ModifiedBy");
-
-            migrationBuilder.CreateIndex(
-                name: "IX_OrderUpdateLog_ModifiedOn",
-                table: "OrderUpdateLog",
-                column: "ModifiedOn");
-
-            migrationBuilder.CreateIndex(
                 name: "IX_OrderUpdateLog_OrderId",
                 table: "OrderUpdateLog",
                 column: "OrderId");
-
-            migrationBuilder.CreateIndex(
-                name: "IX_OrderUpdateLog_SyncId",
-                table: "OrderUpdateLog",
-                column: "SyncId",
-                unique: true,
-                filter: "SyncId is not null");
 
             migrationBuilder.CreateIndex(
                 name: "IX_OrderUpdateLog_StaffAccessId_StaffAccessSyncId",
@@ -122,7 +84,7 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
         }
 
         /// <inheritdoc />
-        protected override void Down(MigrationBuilder migrationBuilder)
+        private void DownOrderUpdateLog(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropTable(
                 name: "OrderUpdateLog");
