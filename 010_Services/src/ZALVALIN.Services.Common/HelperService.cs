@@ -17,16 +17,16 @@ namespace ZALVALIN.Services.Common
         {
             switch (typeId)
             {
-                case (int)enumOrderType.DINEIN:
-                    return enumOrderType.DINEIN;
-                case (int)enumOrderType.TAKEAWAY:
-                    return enumOrderType.TAKEAWAY;
-                case (int)enumOrderType.DRIVETHRU:
-                    return enumOrderType.DRIVETHRU;
-                case (int)enumOrderType.DELEVRY:
-                    return enumOrderType.DELEVRY;
+                case (int)enumOrderType.DineIn:
+                    return enumOrderType.DineIn;
+                case (int)enumOrderType.TakeAway:
+                    return enumOrderType.TakeAway;
+                case (int)enumOrderType.DriveThru:
+                    return enumOrderType.DriveThru;
+                case (int)enumOrderType.Delivery:
+                    return enumOrderType.Delivery;
                 default:
-                    return enumOrderType.DINEIN;
+                    return enumOrderType.DineIn;
             }
         }
 
@@ -34,13 +34,13 @@ namespace ZALVALIN.Services.Common
         {
             switch (orderType)
             {
-                case enumOrderType.DINEIN:
+                case enumOrderType.DineIn:
                     return "Dine In";
-                case enumOrderType.TAKEAWAY:
+                case enumOrderType.TakeAway:
                     return "Take Away";
-                case enumOrderType.DRIVETHRU:
+                case enumOrderType.DriveThru:
                     return "Drive Thru";
-                case enumOrderType.DELEVRY:
+                case enumOrderType.Delivery:
                     return "Delivery ";
                 default:
                     return null;
@@ -51,9 +51,9 @@ namespace ZALVALIN.Services.Common
         {
             switch (orderType)
             {
-                case enumOrderType.TAKEAWAY:
+                case enumOrderType.TakeAway:
                     return "Pick Up";
-                case enumOrderType.DELEVRY:
+                case enumOrderType.Delivery:
                     return "Delivery ";
                 default:
                     return null;
@@ -63,35 +63,35 @@ namespace ZALVALIN.Services.Common
         {
             switch (statusId)
             {
-                case (int)enumOrderStatus.NEW:
-                    return enumOrderStatus.NEW;                
-                case (int)enumOrderStatus.COOKING:
-                    return enumOrderStatus.COOKING;
-                case (int)enumOrderStatus.READY:
-                    return enumOrderStatus.READY;
-                case (int)enumOrderStatus.PENDING:
-                    return enumOrderStatus.PENDING;
-                case (int)enumOrderStatus.SETTLED:
-                    return enumOrderStatus.SETTLED;
-                case (int)enumOrderStatus.VOID:
-                    return enumOrderStatus.VOID;
+                case (int)enumOrderStatus.New:
+                    return enumOrderStatus.New;                
+                case (int)enumOrderStatus.Cooking:
+                    return enumOrderStatus.Cooking;
+                case (int)enumOrderStatus.Ready:
+                    return enumOrderStatus.Ready;
+                case (int)enumOrderStatus.Pending:
+                    return enumOrderStatus.Pending;
+                case (int)enumOrderStatus.Settled:
+                    return enumOrderStatus.Settled;
+                case (int)enumOrderStatus.Void:
+                    return enumOrderStatus.Void;
                 default:
-                    return enumOrderStatus.NEW;
+                    return enumOrderStatus.New;
             }
         }
         public string GetOrderStatusName(enumOrderStatus orderStatus)
         {
             switch (orderStatus)
             {
-                case enumOrderStatus.NEW:
+                case enumOrderStatus.New:
                     return "New";
-                case enumOrderStatus.COOKING:
+                case enumOrderStatus.Cooking:
                     return "Cooking";
-                case enumOrderStatus.READY:
+                case enumOrderStatus.Ready:
                     return "Ready";
-                case enumOrderStatus.SETTLED:
+                case enumOrderStatus.Settled:
                     return "Settled";
-                case enumOrderStatus.VOID:
+                case enumOrderStatus.Void:
                     return "Void";
                 default:
                     return "Unknown";
@@ -102,16 +102,18 @@ namespace ZALVALIN.Services.Common
         {
             switch (typeId)
             {                
-                case (int)enumItemType.BOWER:
-                    return enumItemType.BOWER;
-                case (int)enumItemType.DEALS:
-                    return enumItemType.DEALS;
-                case (int)enumItemType.PIZZA:
-                    return enumItemType.PIZZA;
-                case (int)enumItemType.STANDARD:
-                    return enumItemType.STANDARD;
+                case (int)enumItemType.AddOns:
+                    return enumItemType.AddOns;
+                case (int)enumItemType.Deals:
+                    return enumItemType.Deals;
+                case (int)enumItemType.Combo:
+                    return enumItemType.Combo;
+                case (int)enumItemType.Pizza:
+                    return enumItemType.Pizza;
+                case (int)enumItemType.Individual:
+                    return enumItemType.Individual;
                 default:
-                    return enumItemType.STANDARD;
+                    return enumItemType.Individual;
             }
         }
 
@@ -119,20 +121,20 @@ namespace ZALVALIN.Services.Common
         {
             switch (typeId)
             {
-                case (int)enumMeasurementType.NONE:
-                    return enumMeasurementType.NONE;
-                case (int)enumMeasurementType.KG:
-                    return enumMeasurementType.KG;
-                case (int)enumMeasurementType.L:
-                    return enumMeasurementType.L;
-                case (int)enumMeasurementType.ML:
-                    return enumMeasurementType.ML;
-                case (int)enumMeasurementType.Pax:
-                    return enumMeasurementType.Pax;
-                case (int)enumMeasurementType.G:
-                    return enumMeasurementType.G;
+                case (int)enumMeasurementType.Normal:
+                    return enumMeasurementType.Normal;
+                case (int)enumMeasurementType.Scale:
+                    return enumMeasurementType.Scale;
+                case (int)enumMeasurementType.Size:
+                    return enumMeasurementType.Size;
+                case (int)enumMeasurementType.Weight:
+                    return enumMeasurementType.Weight;
+                case (int)enumMeasurementType.Number:
+                    return enumMeasurementType.Number;
+                case (int)enumMeasurementType.Pizza:
+                    return enumMeasurementType.Pizza;
                 default:
-                    return enumMeasurementType.NONE;
+                    return enumMeasurementType.Normal;
             }
         }
 
@@ -142,9 +144,9 @@ namespace ZALVALIN.Services.Common
             {
                 case PaymentMode.Cash:
                     return "Cash";
-                case PaymentMode.Debit_Card:
+                case PaymentMode.DebitCard:
                     return "Debit Card";
-                case PaymentMode.Credit_Card:
+                case PaymentMode.CreditCard:
                     return "Credit Card";
                 default:
                     return "Unknown";
@@ -157,10 +159,10 @@ namespace ZALVALIN.Services.Common
             {
                 case (int)PaymentMode.Cash:
                     return PaymentMode.Cash;
-                case (int)PaymentMode.Credit_Card:
-                    return PaymentMode.Credit_Card;
-                case (int)PaymentMode.Debit_Card:
-                    return PaymentMode.Debit_Card;
+                case (int)PaymentMode.CreditCard:
+                    return PaymentMode.CreditCard;
+                case (int)PaymentMode.DebitCard:
+                    return PaymentMode.DebitCard;
                 default:
                     return PaymentMode.Cash;
             }
@@ -313,9 +315,9 @@ namespace ZALVALIN.Services.Common
         {
             switch (dealItemType)
             {
-                case enumDealItemType.NORMAL_ITEM:
+                case enumDealItemType.Normal:
                     return "Normal Item";
-                case enumDealItemType.PIZZA:
+                case enumDealItemType.Pizza:
                     return "Pizza Item";                
                 default:
                     return "Normal Item";
@@ -325,11 +327,11 @@ namespace ZALVALIN.Services.Common
         {
             switch (dealItemGroupRuleType)
             {
-                case enumDealItemGroupRuleType.PIZZA_RULE:
+                case enumDealItemGroupRuleType.Pizza:
                     return "Pizza Rule";
-                case enumDealItemGroupRuleType.NON_PIZZA_RULE:
+                case enumDealItemGroupRuleType.NonPizza:
                     return "Non Pizza Rule";
-                case enumDealItemGroupRuleType.BUY_GET_OFF_RULE:
+                case enumDealItemGroupRuleType.BuyGetOff:
                     return "Buy Get Off Rule";
                 default:
                     return "Pizza Rule";
@@ -339,21 +341,21 @@ namespace ZALVALIN.Services.Common
         {
             switch (dealItemGroupRuleFieldType)
             {
-                case enumDealItemGroupRuleFieldType.ITEMS:
+                case enumDealItemGroupRuleFieldType.ItemsInDeal:
                     return "Item's in Deal";
-                case enumDealItemGroupRuleFieldType.PIZZAS:
+                case enumDealItemGroupRuleFieldType.PizzasInDeal:
                     return "Pizza's in Deal";
-                case enumDealItemGroupRuleFieldType.FREE_TOPPINGS:
+                case enumDealItemGroupRuleFieldType.FreeToppings:
                     return "Free Toppings";
-                case enumDealItemGroupRuleFieldType.FREE_TOPPING_GROUP:
+                case enumDealItemGroupRuleFieldType.FreeToppingsGroup:
                     return "Free Toppings Group";
-                case enumDealItemGroupRuleFieldType.BUY_QTY:
+                case enumDealItemGroupRuleFieldType.BuyQuantity:
                     return "Buy Quantity";
-                case enumDealItemGroupRuleFieldType.GET_QTUANTITY_FREE:
+                case enumDealItemGroupRuleFieldType.GetQuantityFree:
                     return "Get Quantity Free";
-                case enumDealItemGroupRuleFieldType.GET_AMOUNT_OFF:
+                case enumDealItemGroupRuleFieldType.GetAmountOff:
                     return "Get Amount Off";
-                case enumDealItemGroupRuleFieldType.GET_PERSCENT_OFF:
+                case enumDealItemGroupRuleFieldType.GetPerecentOff:
                     return "Get Perscent Off";
                 default:
                     return "Item's in Deal";
@@ -606,16 +608,16 @@ namespace ZALVALIN.Services.Common
         {
             switch (lockType)
             {
-                case (int)LockType.EDIT:
-                    return LockType.EDIT;
-                case (int)LockType.SETTLE:
-                    return LockType.SETTLE;
-                case (int)LockType.VOID:
-                    return LockType.VOID;
-                case (int)LockType.VIEW:
-                    return LockType.VIEW;
+                case (int)LockType.OrderLockOnEdit:
+                    return LockType.OrderLockOnEdit;
+                case (int)LockType.OrderLockOnSettle:
+                    return LockType.OrderLockOnSettle;
+                case (int)LockType.OrderLockOnVoid:
+                    return LockType.OrderLockOnVoid;
+                case (int)LockType.OrderLockForView:
+                    return LockType.OrderLockForView;
                 default:
-                    return LockType.NA;
+                    return LockType.OrderNotLock;
             }
         }
 
@@ -623,15 +625,15 @@ namespace ZALVALIN.Services.Common
         {
             switch(lockType)
             {
-                case LockType.EDIT:
+                case LockType.OrderLockOnEdit:
                     return "Edit";
-                case LockType.SETTLE:
+                case LockType.OrderLockOnSettle:
                     return "Settle";
-                case LockType.VOID:
+                case LockType.OrderLockOnVoid:
                     return "Void";
-                case LockType.VIEW:
+                case LockType.OrderLockForView:
                     return "View";
-                case LockType.NA:
+                case LockType.OrderNotLock:
                     return "Order not locked";
                 default:
                     return "Order not locked";

@@ -7,15 +7,15 @@ using ZALVALIN.Domain.Common;
 using ZALVALIN.Domain.Desktop.Specification;
 using System.Threading.Tasks;
 using ZALVALIN.Domain.Common.Entities;
-using ZALVALIN.Domain.Common.Enums;
+using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Common.Interfaces;
 using ZALVALIN.DataAccess.SQLiteNet;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.POS.Printer;
-using static ZALVALIN.Domain.Common.Enums.Enums;
 using Newtonsoft.Json;
 using ZALVALIN.Domain.Common.Interfaces.Services;
+using Discount = ZALVALIN.Domain.Common.Entities.Desktop.Discount;
 
 namespace ZALVALIN.Services.Desktop
 {
@@ -382,25 +382,25 @@ namespace ZALVALIN.Services.Desktop
        
         public async Task<int> GetOrderNotSyncCount(int staffAccessId)
         {
-            ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.StaffAccessId == staffAccessId && x.IsActive == true && x.OrderStatus == (int)Enums.OrderStatus.Completed  && x.IsSynced == false);
+            ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.StaffAccessId == staffAccessId && x.IsActive == true && x.OrderStatus == (int)enumOrderStatus.Settled  && x.IsSynced == false);
             return await unitOfWok.orderRepository.Count(spec);
         }
 
         public async Task<int> GetOrderNotSyncCount()
         {
-            ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.IsActive == true && x.OrderStatus == (int)Enums.OrderStatus.Completed && x.IsSynced == false);
+            ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.IsActive == true && x.OrderStatus == (int)enumOrderStatus.Settled && x.IsSynced == false);
             return await unitOfWok.orderRepository.Count(spec);
         }
 
         public async Task<List<OrderDetails>> GetMyOrders(string staffAccessId)
         {
-            List<OrderDetails> listOrder = await localDbService.database.QueryAsync<OrderDetails>(sqlQueryService.GetQuery(SqlQueryType.GetMyOrders), staffAccessId, (int)OrderStatus.Completed, false);
+            List<OrderDetails> listOrder = await localDbService.database.QueryAsync<OrderDetails>(sqlQueryService.GetQuery(SqlQueryType.MyOrdersNotSync), staffAccessId, (int)enumOrderStatus.Settled, false);
             return FormatOrderDetails(listOrder);
         }
 
         public async Task<List<OrderDetails>> GetAllOrders()
         {
-            List<OrderDetails> listOrder = await localDbService.database.QueryAsync<OrderDetails>(sqlQueryService.GetQuery(SqlQueryType.GetAllOrders), (int)OrderStatus.Completed, false);
+            List<OrderDetails> listOrder = await localDbService.database.QueryAsync<OrderDetails>(sqlQueryService.GetQuery(SqlQueryType.AllOrdersNotSync), (int)enumOrderStatus.Settled, false);
             return FormatOrderDetails(listOrder);
         }
 
@@ -452,7 +452,7 @@ namespace ZALVALIN.Services.Desktop
        
         public Task<SyncDetails> GetSyncDetails()
         {
-            return unitOfWok.syncDetailsRepository.FirstOrDefault(null);
+            return unitOfWok.syncDetailsRepository.FirstOrDefault();
         }
     }
 }

@@ -4,15 +4,12 @@ using ZALVALIN.Domain.Common.Entities;
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
-using ZALVALIN.Domain.Common.Models.Desktop;
 using ZALVALIN.Domain.Desktop;
-using ZALVALIN.Domain.Desktop.Entities.Desktop;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.Specification;
 using ZALVALIN.Domain.Desktop.ViewModels;
-using ZALVALIN.DataAccess.SQLiteNet.Repository;
 using ZALVALIN.Domain.Common.Interfaces;
 
 namespace ZALVALIN.Services.Desktop
@@ -157,14 +154,14 @@ namespace ZALVALIN.Services.Desktop
                 spec = new LoginStaffSpecification(name);
             }
 
-            mapperService = dtoMapperResolver(MapperType.GENERIC);
+            mapperService = dtoMapperResolver(MapperType.StaffLoginDetailsMapper);
             var listItem = await unitOfWork.staffAccessRepository.Find<StaffUserViewModel>(mapperService.Map(), new { imagesFolder }, spec);
             return listItem;
         }
 
         public async Task<List<StaffAccess>> GetAllLoginBesideYou(int id, string syncId)
         {
-            var spec = new LoginStaffSpecification(id, syncId);
+            var spec = new LoginStaffSpecification(id, syncId, null);
             var listItem = await unitOfWork.staffAccessRepository.Find(spec);
             return listItem;
 
@@ -182,7 +179,7 @@ namespace ZALVALIN.Services.Desktop
         public async Task<bool> LogoutStaff(List<int> listStaff)
         {
             var spec = new LoginStaffSpecification(listStaff);
-            mapperService = dtoMapperResolver(MapperType.GENERIC);
+            mapperService = dtoMapperResolver(MapperType.StaffLoginDetailsMapper);
 
             var listStaffToUpdate = await unitOfWork.staffAccessRepository.Find(spec);
             if (listStaffToUpdate != null && listStaffToUpdate.Count > 0)
@@ -202,8 +199,8 @@ namespace ZALVALIN.Services.Desktop
 
         public async Task<bool> LogoutStaff(int id)
         {
-            var spec = new LoginStaffSpecification(id);
-            mapperService = dtoMapperResolver(MapperType.GENERIC);
+            var spec = new LoginStaffSpecification(id, null);
+            mapperService = dtoMapperResolver(MapperType.StaffLoginDetailsMapper);
 
             var staff = await unitOfWork.staffAccessRepository.SingleOrDefault(spec);
             if (staff != null)
@@ -322,7 +319,7 @@ namespace ZALVALIN.Services.Desktop
         {
             if (item.Count > 0)
             {
-                int MaxId = (await unitOfWork.staffAccessRepository.Max<int?>(x => x.Id, null)).GetValueOrDefault();
+                int MaxId = (await unitOfWork.staffAccessRepository.Max(x => x.Id, null)).GetValueOrDefault();
                 item.ForEach(x =>
                 {
                     MaxId = MaxId + 1;
@@ -362,7 +359,7 @@ namespace ZALVALIN.Services.Desktop
         {
             if (listItem.Count > 0)
             {
-                int MaxId = (await unitOfWork.cashDrawerRepository.Max<int?>(x => x.Id, null)).GetValueOrDefault();
+                int MaxId = (await unitOfWork.cashDrawerRepository.Max(x => x.Id, null)).GetValueOrDefault();
 
                 for (int ctr = 0; ctr < listItem.Count; ctr++)
                 {

@@ -30,7 +30,7 @@ namespace ZALVALIN.Services.Desktop
         public Task<List<Modifier>> GetItemModifiers(int itemId)
         {
             var specs = new MenuItemModifierSpecification(itemId);
-            mapperService = this.dtoMapperResolver.Invoke(MapperType.MenuItemModifier);
+            mapperService = this.dtoMapperResolver.Invoke(MapperType.MenuItemModifierMapper);
             return this.unitOfWork.itemModifierChoiceRepository.Find<Modifier>(mapperService.Map(), null, specs);
         }
 

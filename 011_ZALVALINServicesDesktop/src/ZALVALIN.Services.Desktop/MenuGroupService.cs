@@ -26,7 +26,7 @@ namespace ZALVALIN.Services.Desktop
         public Task<List<MenuGroup>> GetAll()
         {
             var specs = new MenuGroupSpecification();
-            mapperService = this.dtoMapperResolver.Invoke(MapperType.MenuGroup);
+            mapperService = this.dtoMapperResolver.Invoke(MapperType.MenuGroupMapper);
             return this.unitOfWork.itemGroupRepository.Find<MenuGroup>(mapperService.Map(), null, specs);
         }
 

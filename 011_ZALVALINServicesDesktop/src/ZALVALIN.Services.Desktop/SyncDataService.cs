@@ -1,10 +1,7 @@
 namespace ZALVALIN.Services.Desktop
 {
     using AutoMapper;
-    using ZALVALIN.DataAccess.SQLiteNet.Repositories;
     using ZALVALIN.Domain.Common;
-    using ZALVALIN.Domain.Common.Constants;
-    using ZALVALIN.Domain.Common.Defaults;
     using ZALVALIN.Domain.Common.Entities.Desktop;
     using ZALVALIN.Domain.Common.Enums;
     using ZALVALIN.Domain.Common.Interfaces;

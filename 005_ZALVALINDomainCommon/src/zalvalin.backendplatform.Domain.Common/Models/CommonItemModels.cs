@@ -16,11 +16,13 @@ namespace ZALVALIN.Domain.Common.Models
         Combo = 3,       //'--Type: "Combo"
         Pizza = 4,       //'--Type: "Pizza"
         Deals = 5,       //'--Type: "Deal"
+        CategorySizePrice = 6,
     }
 
 
     public enum enumMeasurementType
     {
+        None = 0,
         [Description("Item Measurement Type Normal")]
         Normal = 1, //Normal Item - 1 unit 
         [Description("Item Measurement Type Scale")] 

@@ -28,4 +28,17 @@ namespace ZALVALIN.Domain.Common.Models
         HALF_CRUST = 2,
         FULL_CRUST = 3
     }
+
+    public enum enumPizzaToppingSizeType
+    {
+        NA = 0,
+        Single = 1,
+        Multiple = 2
+    }
+
+    public enum enumRateType
+    {
+        PERCENT = 1,
+        VALUE = 2
+    }
 }

@@ -21,7 +21,9 @@ namespace ZALVALIN.Domain.Common.Models
         DisableBold = 16,
         FontA = 17,
         FontB = 18,
-        FontC= 19
+        FontC= 19,
+        CenterBold = 20,
+        Normal = 21
        
     }
 }

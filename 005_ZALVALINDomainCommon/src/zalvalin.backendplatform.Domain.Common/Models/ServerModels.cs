@@ -243,6 +243,7 @@ namespace ZALVALIN.Domain.Common.Models
         OrderLockOnEdit=2,
         OrderLockOnSettle=3,
         OrderLockOnVoid = 4,
-        OrderLockForView = 5
+        OrderLockForView = 5,
+        ManagerAccess = 6
     }
 }

@@ -6,6 +6,7 @@ namespace ZALVALIN.Domain.Common.Models
         Update = 2,
         ReSend = 3,
         PrePrint = 4,
-        Settle =5
+        Settle =5,
+        Void = 6
     }
 }

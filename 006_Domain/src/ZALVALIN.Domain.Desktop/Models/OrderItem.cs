@@ -9,6 +9,7 @@ namespace ZALVALIN.Domain.Desktop.Models
         public int Id { get; set; }
         public string SyncId { get; set; }
         public string Name { get; set; }
+        public string group { get; set; }
         public string photo { get; set; }
         public int itemType { get; set; }
         public int meaurementType { get; set; }
@@ -19,6 +20,7 @@ namespace ZALVALIN.Domain.Desktop.Models
         public decimal? Unit { get; set; }
         public int Quantity { get; set; }
         public int QuantityOld { get; set; }
+        public int QuantityOldFix { get; set; }
         public decimal UnitPrice { get; set; }
         public decimal Price { get; set; }
         public decimal UnitPriceInclusiveModifierUnitPrice { get; set; }

@@ -40,6 +40,9 @@ namespace ZALVALIN.Domain.Desktop.Specification
         {
 
         }
+        public PizzaToppingsSizeSpecification(int toppingsId, int pizzaSizeId) : base(x => x.PizzaSizeId == pizzaSizeId && x.IsActive == true)
+        {
+        }
     }
 
     public class ToppingsSpecification : BaseSpecifcation<Toppings>

@@ -6,6 +6,9 @@ namespace ZALVALIN.Domain.Desktop.Specification
 {
     public class OrderDetailSpecification : BaseSpecifcation<Order>
     {
+        public OrderDetailSpecification(int orderId, string staffAccessId, string fake) : base(x => x.Id == orderId && (staffAccessId == null || x.StaffAccessSyncId == staffAccessId))
+        {
+        }
         public OrderDetailSpecification(int orderId, string fake) : base(x => x.Id == orderId)
         {
             AddIncludeWithThenBy(x => x.Include(e => e.OrderItems)

@@ -9,5 +9,9 @@ namespace ZALVALIN.Domain.Desktop.Specification
         {
             AddOrderByDescending(x => x.Id);
         }
+        public OrderNoSpecification(DateTime storeCloseTime) : base(x => x.OrderDate > storeCloseTime)
+        {
+            AddOrderByDescending(x => x.Id);
+        }
     }
 }

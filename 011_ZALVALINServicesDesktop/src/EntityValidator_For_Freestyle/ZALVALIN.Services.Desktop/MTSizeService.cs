@@ -27,7 +27,7 @@ namespace ZALVALIN.Services.Desktop
 
         public Task<List<ItemSize>> GetSize(int itemId)
         {
-            this.mapperService = dtoMapperResolver(MapperType.MTSizeMapper);
+            this.mapperService = dtoMapperResolver(MapperType.MeasurementTypeSizeMapper);
 
             ISpecification<ItemMeasurementTypeSize> condition = new ItemMeasurementSizeSpecification(itemId);
             return unitOfWork.itemMeasurementTypeSizeRepository.Find<ItemSize>(this.mapperService.Map(), 

@@ -25,7 +25,7 @@ namespace ZALVALIN.Services.Desktop
         #region Public Methods
         public Task<List<ItemSize>> GetSize(int itemId)
         {
-            this.mapperService = dtoMapperResolver(MapperType.MTWeightMapper);
+            this.mapperService = dtoMapperResolver(MapperType.MeasurementTypeWeightMapper);
 
             ISpecification<ItemMeasurementTypeWeight> condition = new ItemMeasurementWeightSpecification(itemId);
             return unitOfWork.itemMeasurementTypeWeightRepository.Find<ItemSize>(this.mapperService.Map(), 

@@ -1,20 +1,12 @@
 using AutoMapper;
 using ZALVALIN.Domain.Desktop;
 using ZALVALIN.Domain.Common.Models;
-using ZALVALIN.Domain.Common.Constants;
-using ZALVALIN.Domain.Desktop.Entities;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
-using ZALVALIN.Domain.Desktop.Interfaces.Repositories;
 using ZALVALIN.Services.Common;
-using AppConstants = ZALVALIN.Domain.Common.Constants.AppConstants;
-using ZALVALIN.Domain.Common.Helpers;
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using Newtonsoft.Json;
 using StaffAccess = ZALVALIN.Domain.Common.Entities.Desktop.StaffAccess;
-using DbConstants = ZALVALIN.Domain.Common.Constants.DbConstants;
 using ZALVALIN.Domain.Common.Entities;
-using ZALVALIN.DataAccess.SQLiteNet.Repositories;
-using ZALVALIN.Domain.Common.Models.Sync;
 using System;
 using Store = ZALVALIN.Domain.Common.Entities.Desktop.Store;
 using System.Collections.Generic;
@@ -39,7 +31,7 @@ namespace ZALVALIN.Services.Desktop
                     {
                         List<Store> storeUpdates = new List<Store> {cloudData.data.StoreDetails};
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(storeUpdates.ToList<ISyncEntity>(), Screens.Stores, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(storeUpdates.ToList<ISyncEntity>(), Screens.Store, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<Store>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -63,7 +55,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -104,7 +96,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var staff in listUpdatedStaff)
                             {
                                 string title = GetEntityTitle(staff.FirstName, staff.LastName);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -121,7 +113,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.StoreTaxes != null && cloudData.data.StoreTaxes.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.StoreTaxes.ToList<ISyncEntity>(), Screens.Taxes, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.StoreTaxes.ToList<ISyncEntity>(), Screens.StoreTax, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<StoreTax>? listNewTax = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -145,7 +137,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var tax in listUpdatedTax)
                             {
                                 string title = GetEntityTitle(tax.Name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -162,7 +154,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.DineInTableGroups != null && cloudData.data.DineInTableGroups.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.DineInTableGroups.ToList<ISyncEntity>(), Screens.DineInTableGroup, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.DineInTableGroups.ToList<ISyncEntity>(), Screens.TableGroup, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<DineInTableGroup>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -186,7 +178,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -203,7 +195,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.DineInTableFeatures != null && cloudData.data.DineInTableFeatures.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.DineInTableFeatures.ToList<ISyncEntity>(), Screens.DineInTableFeature, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.DineInTableFeatures.ToList<ISyncEntity>(), Screens.TableFeature, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<Feature>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -227,7 +219,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -244,7 +236,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.DineInTables != null && cloudData.data.DineInTables.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.DineInTables.ToList<ISyncEntity>(), Screens.DineInTable, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.DineInTables.ToList<ISyncEntity>(), Screens.Table, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<DineInTable>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -268,7 +260,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -285,7 +277,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.Printers != null && cloudData.data.Printers.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.Printers.ToList<ISyncEntity>(), Screens.Printers, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.Printers.ToList<ISyncEntity>(), Screens.StorePrinter, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<Printer>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -309,7 +301,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, item.iPAddress));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, item.iPAddress));
                             }
                         }
                         if (entityUpdates != null)
@@ -326,7 +318,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.Discount != null && cloudData.data.Discount.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.Discount.ToList<ISyncEntity>(), Screens.Discount, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.Discount.ToList<ISyncEntity>(), Screens.NormalDiscount, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<Discount>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -350,7 +342,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.Name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, item.Rate + " " + item.Symbol));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, item.Rate + " " + item.Symbol));
                             }
                         }
                         if (entityUpdates != null)
@@ -367,7 +359,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.ItemGroups != null && cloudData.data.ItemGroups.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.ItemGroups.ToList<ISyncEntity>(), Screens.ItemGroups, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.ItemGroups.ToList<ISyncEntity>(), Screens.ItemGroup, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<ItemGroup>? listNewGroup = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -391,7 +383,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var group in listUpdatedGroup)
                             {
                                 string title = GetEntityTitle(group.name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -408,7 +400,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.Items != null && cloudData.data.Items.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.Items.ToList<ISyncEntity>(), Screens.Items, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.Items.ToList<ISyncEntity>(), Screens.AllItem, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<Item>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -432,7 +424,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, item.typeName));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, item.typeName));
                             }
                         }
                         if (entityUpdates != null)
@@ -449,7 +441,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.ItemModifiers != null && cloudData.data.ItemModifiers.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.ItemModifiers.ToList<ISyncEntity>(), Screens.ItemModifiers, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.ItemModifiers.ToList<ISyncEntity>(), Screens.ItemModifier, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<ItemModifier>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -473,7 +465,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -514,7 +506,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.Name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -531,7 +523,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.ToppingsSize != null && cloudData.data.ToppingsSize.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.ToppingsSize.ToList<ISyncEntity>(), Screens.ToppingsSize, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.ToppingsSize.ToList<ISyncEntity>(), Screens.PizzaToppingsSize, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<ToppingsSize>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -555,7 +547,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.Name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -572,7 +564,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.ToppingsGroup != null && cloudData.data.ToppingsGroup.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.ToppingsGroup.ToList<ISyncEntity>(), Screens.ToppingsGroup, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.ToppingsGroup.ToList<ISyncEntity>(), Screens.PizzaToppingsGroup, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<ToppingsGroup>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -596,7 +588,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.Name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -613,7 +605,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.Toppings != null && cloudData.data.Toppings.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.Toppings.ToList<ISyncEntity>(), Screens.Toppings, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.Toppings.ToList<ISyncEntity>(), Screens.PizzaToppings, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<Toppings>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -637,7 +629,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.Name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)
@@ -654,7 +646,7 @@ namespace ZALVALIN.Services.Desktop
                     if (cloudData.data.Stations != null && cloudData.data.Stations.Count > 0)
                     {
                         List<ISyncEntity>? listNew, listUpdated;
-                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.Stations.ToList<ISyncEntity>(), Screens.Stations, ref listCloudUpdatesEntities, out listNew, out listUpdated);
+                        CloudUpdatesEntity? entityUpdates = GetEntityUpdates(cloudData.data.Stations.ToList<ISyncEntity>(), Screens.ModuleStation, ref listCloudUpdatesEntities, out listNew, out listUpdated);
                         List<Station>? listNewItem = null;
                         if (listNew != null && listNew.Count > 0)
                         {
@@ -678,7 +670,7 @@ namespace ZALVALIN.Services.Desktop
                             foreach (var item in listUpdatedItem)
                             {
                                 string title = GetEntityTitle(item.Name, null);
-                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Updated, ""));
+                                entityUpdates?.listUpdates?.Add(GetNewCloudUpdateEntityDetails(title, UpdateType.Modified, ""));
                             }
                         }
                         if (entityUpdates != null)

@@ -8,7 +8,6 @@ using ZALVALIN.Domain.Desktop;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Desktop.Services;
 using ZALVALIN.Domain.Desktop.Specification;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Specification;
-using ZALVALIN.Domain.Desktop.Base;
 using System;
 using System.Collections.Generic;
 using System.Linq;

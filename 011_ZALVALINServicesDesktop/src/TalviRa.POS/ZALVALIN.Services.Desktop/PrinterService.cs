@@ -1,11 +1,9 @@
 using ZALVALIN.Domain.Common;
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Common.Interfaces;
-using ZALVALIN.Domain.Desktop.Extensions;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Specification;
-using ZALVALIN.Domain.Desktop.Base;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,11 +4,11 @@ using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Desktop.Specification.TakeAway;
 using ZALVALIN.POS.Printer;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using OrderItem = ZALVALIN.Domain.Desktop.Models.OrderItem;
 
 namespace ZALVALIN.Services.Desktop
 {

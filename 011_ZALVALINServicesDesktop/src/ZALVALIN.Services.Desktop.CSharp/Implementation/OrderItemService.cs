@@ -1,7 +1,6 @@
 using AutoMapper;
 using ZALVALIN.DataAccess.SQLiteNet;
 using ZALVALIN.Domain.Common.Entities.Desktop;
-using ZALVALIN.Domain.Common.Exceptions;
 using ZALVALIN.Domain.Common.Interfaces;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
@@ -365,7 +364,7 @@ namespace ZALVALIN.Services.Desktop
 		public async Task<List<OrderItemEntity>> UpdateOrderInsertNewItems(IOrder order, List<OrderItem> listOrderItem)
 		{
 			List<OrderItemEntity> listItemUpdated = new List<OrderItemEntity>();
-			List<OrderItem> listNewItem = this.UpdateOrderGetItemsByModificationType(listOrderItem, ModificationType.New);
+			List<OrderItem> listNewItem = this.UpdateOrderGetItemsByModificationType(listOrderItem, ModificationType.Inserted);
 			if (order != null && order.id > 0 && listNewItem != null && listNewItem.Count > 0)
 			{
 				foreach (OrderItem item in listNewItem)
@@ -374,7 +373,7 @@ namespace ZALVALIN.Services.Desktop
 					OrderItemEntity entity = this.GetItemEntity(item, order.StaffAccessId, order.StaffAccessSyncId, order.id);
 					if (entity != null)
 					{
-						entity.ModificationType = (int)ModificationType.Update;
+						entity.ModificationType = (int)ModificationType.Updated;
 						entity.QuantityOld = entity.Quantity;
 						await this.unitOfWork.orderItemRepository.Add(entity);
 						listItemUpdated.Add(entity);
@@ -427,7 +426,7 @@ namespace ZALVALIN.Services.Desktop
 							{
 								itemToUpdate.Seats = item.Seats;
 								itemToUpdate.Comments = item.Comments;
-								itemToUpdate.ModificationType = (int)ModificationType.Update;
+								itemToUpdate.ModificationType = (int)ModificationType.Updated;
 								listItemUpdated.Add(itemToUpdate);
 							}
 							// Update Discount On Item
@@ -471,7 +470,7 @@ namespace ZALVALIN.Services.Desktop
 		public async Task<List<OrderItemEntity>> UpdateOrderUpdateQuantityExistingItems(IOrder order, List<OrderItem> listOrderItem)
 		{
 			List<OrderItemEntity> listItemUpdated = new List<OrderItemEntity>();
-			List<OrderItem> listItem = UpdateOrderGetItemsByModificationType(listOrderItem, ModificationType.item_Qty_added_removed);
+			List<OrderItem> listItem = UpdateOrderGetItemsByModificationType(listOrderItem, ModificationType.QuantityModified);
 			if (order != null && order.id > 0 && listItem != null && listItem.Count > 0)
 			{
 				List<int> listItemIds = listItem.Select(x => x.OrderItemId).ToList();
@@ -488,7 +487,7 @@ namespace ZALVALIN.Services.Desktop
 								itemToUpdate.QuantityOld = itemToUpdate.Quantity;
 								itemToUpdate.Quantity = item.Quantity;
 								itemToUpdate.Price = item.Price;
-								itemToUpdate.ModificationType = (int)ModificationType.item_Qty_added_removed;
+								itemToUpdate.ModificationType = (int)ModificationType.QuantityModified;
 								itemToUpdate.InclusivePrice = item.UnitPriceInclusiveModifierUnitPrice;
 								itemToUpdate.OrderDiscount = item.orderDiscount;
 								this.unitOfWork.orderItemRepository.Update(itemToUpdate);
@@ -512,7 +511,7 @@ namespace ZALVALIN.Services.Desktop
 			List<OrderItemEntity> listItemUpdated = new List<OrderItemEntity>();
 			List<int> listItemIds = null;
 			if (listOrderItem != null && listOrderItem.Count > 0)
-				listItemIds = listOrderItem.Where(x => x.modificationType == ModificationType.Delete).Select(x => x.OrderItemId).ToList();
+				listItemIds = listOrderItem.Where(x => x.modificationType == ModificationType.Deleted).Select(x => x.OrderItemId).ToList();
 			if (order != null && order.id > 0)
 			{
 				List<OrderItemEntity> listExistingItem = await GetOrderItemsById(listItemIds);
@@ -521,7 +520,7 @@ namespace ZALVALIN.Services.Desktop
 					foreach (OrderItemEntity item in listExistingItem)
 					{
 						item.QuantityOld = 0;
-						item.ModificationType = (int)ModificationType.Delete;
+						item.ModificationType = (int)ModificationType.Deleted;
 						this.unitOfWork.orderItemRepository.Update(item);
 					}
 					listItemUpdated.AddRange(listExistingItem);
@@ -594,7 +593,7 @@ namespace ZALVALIN.Services.Desktop
 		/// <returns></returns>
 		public async Task<List<Discount>> GetOrderItemsDiscount(int orderId)
 		{
-			mapperService = dtoMapperResolver(MapperType.Mapper1);
+			mapperService = dtoMapperResolver(MapperType.OrderItemDiscountMapper);
 			ISpecification<OrderItemDiscount> spec = new OrderItemDiscountSpecification(orderId);
 			List<Discount> listDiscount = await unitOfWork.orderItemDiscountRepository.Find<Discount>(mapperService.Map(), null, spec);
 			if (listDiscount != null && listDiscount.Count > 0)

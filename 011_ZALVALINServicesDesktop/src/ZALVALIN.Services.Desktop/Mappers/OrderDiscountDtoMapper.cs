@@ -6,6 +6,7 @@ using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Services.Common;
+using Discount = ZALVALIN.Domain.Desktop.Models.Discount;
 namespace ZALVALIN.Services.Desktop.Mappers
 {
     public class OrderDiscountDtoMapper : MapperService, IMapperService

@@ -3,7 +3,6 @@ using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Services.Desktop.CustomExceptions;
 using ZALVALIN.Services.Common;
 using Microsoft.Extensions.Options;
 

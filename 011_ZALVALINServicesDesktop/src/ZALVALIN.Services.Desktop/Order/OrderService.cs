@@ -5,7 +5,6 @@ using ZALVALIN.Domain.Common.Interfaces;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Interfaces;
-using ZALVALIN.Domain.Desktop.Interfaces.Services.POSDesignServices;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.Specification;
@@ -14,6 +13,11 @@ using Microsoft.AspNetCore.Http;
 using System.Collections.ObjectModel;
 using static System.Net.Mime.MediaTypeNames;
 using OrderItem = ZALVALIN.Domain.Desktop.Models.OrderItem;
+using Discount = ZALVALIN.Domain.Desktop.Models.Discount;
+using CustomerInfo = ZALVALIN.Domain.Desktop.Models.CustomerInfo;
+using CustomerDeliveryAddress = ZALVALIN.Domain.Desktop.Models.CustomerDeliveryAddress;
+using OrderTax = ZALVALIN.Domain.Desktop.Models.OrderTax;
+using OrderItemTax = ZALVALIN.Domain.Desktop.Models.OrderItemTax;
 
 namespace ZALVALIN.Services.Desktop;
 
@@ -141,7 +145,7 @@ public abstract class OrderService
 
     private async Task<Discount> GetOrderDiscount(int orderId)
     {
-        mapperService = dtoMapperResolver(MapperType.orderDiscountMapper);
+        mapperService = dtoMapperResolver(MapperType.OrderDiscountMapper);
         var spec = new OrderDiscountSpecification(orderId);
 
         var dis = await unitOfWork.orderDiscountRepository.SingleOrDefault<Discount>(mapperService.Map(), null, spec);
@@ -159,7 +163,7 @@ public abstract class OrderService
     }
     private async Task<Domain.Common.Entities.Desktop.OrderDiscount> GetOrderDiscountEntity(int orderId)
     {
-        mapperService = dtoMapperResolver(MapperType.orderDiscountMapper);
+        mapperService = dtoMapperResolver(MapperType.OrderDiscountMapper);
         var spec = new OrderDiscountSpecification(orderId);
 
         return await unitOfWork.orderDiscountRepository.SingleOrDefault(spec);
@@ -193,7 +197,7 @@ public abstract class OrderService
     }
     public async Task<OrderLockDetails> GetOrderLockDetails(OrderLockDto lockDetails)
     {
-        mapperService = dtoMapperResolver(MapperType.orderLockDetailMapper);
+        mapperService = dtoMapperResolver(MapperType.OrderLockDetailsMapper);
         var spec = new OrderLockDetailSpecification(lockDetails.OrderId);
 
         return await unitOfWork.orderRepository.SingleOrDefault<OrderLockDetails>(mapperService.Map(), spec);
@@ -205,7 +209,7 @@ public abstract class OrderService
 
         Domain.Common.Entities.Desktop.Order order = await unitOfWork.orderRepository.SingleOrDefault(spec);
 
-        mapperService = dtoMapperResolver(MapperType.orderLockDetailMapper);
+        mapperService = dtoMapperResolver(MapperType.OrderLockDetailsMapper);
         OrderLockDetails data = mapperService.MapManual<OrderLockDetails, Domain.Common.Entities.Desktop.Order>(mapperService.Map(), order);
 
         if (order != null &&
@@ -227,7 +231,7 @@ public abstract class OrderService
     }
     public async Task<bool> UnLockOrder(OrderLockDto lockDetails)
     {
-        mapperService = dtoMapperResolver(MapperType.orderLockDetailMapper);
+        mapperService = dtoMapperResolver(MapperType.OrderLockDetailsMapper);
         var spec = new OrderLockDetailSpecification(lockDetails.OrderId);
 
         Domain.Common.Entities.Desktop.Order order = await unitOfWork.orderRepository.SingleOrDefault(spec);
@@ -256,7 +260,7 @@ public abstract class OrderService
     }
     public async Task<bool> UnLockAllOrder(OrderLockDto lockDetails)
     {
-        mapperService = dtoMapperResolver(MapperType.orderLockDetailMapper);
+        mapperService = dtoMapperResolver(MapperType.OrderLockDetailsMapper);
         var spec = new OrderLockDetailSpecification(lockDetails.LockedByStaffId, lockDetails.LockedOnStationId);
 
         List<Domain.Common.Entities.Desktop.Order> listOrder = await unitOfWork.orderRepository.Find(spec);
@@ -337,7 +341,7 @@ public abstract class OrderService
 
                     if (itemSize != null)
                     {
-                        if (item.itemType == (int)ItemType.CategorySizePrice)
+                        if (item.itemType == (int)enumItemType.CategorySizePrice)
                         {
                             item.SizeName = !string.IsNullOrEmpty(itemSize.Name) ? itemSize.Name : "";
                         }
@@ -490,14 +494,14 @@ public abstract class OrderService
             listOrderItem = GetUniqueOrderItems(order, listOrderItem);
 
             List<Domain.Common.Entities.Desktop.OrderItem> listItemUpdated = await orderItemService.UpdateOrderInsertNewItems(order, listOrderItem);
-            await UpdateOrderAddLog(order.id, order.StaffAccessId, order.StaffAccessSyncId, null, null, listItemUpdated, ModificationType.New);
+            await UpdateOrderAddLog(order.id, order.StaffAccessId, order.StaffAccessSyncId, null, null, listItemUpdated, ModificationType.Inserted);
             await orderItemTaxService.UpdateOrderInsertNewItemsTaxes(order, listOrderItem);
 
             listItemUpdated = await orderItemService.UpdateOrderUpdateExistingItems(order);
-            await UpdateOrderAddLog(order.id, order.StaffAccessId, order.StaffAccessSyncId, null, null, listItemUpdated, ModificationType.Edited);
+            await UpdateOrderAddLog(order.id, order.StaffAccessId, order.StaffAccessSyncId, null, null, listItemUpdated, ModificationType.Updated);
 
             listItemUpdated = await orderItemService.UpdateOrderUpdateQuantityExistingItems(order, listOrderItem);
-            await UpdateOrderAddLog(order.id, order.StaffAccessId, order.StaffAccessSyncId, approvedByStaffAccessId, approvedByStaffAccessSyncId, listItemUpdated, ModificationType.QuantityUpdated, order.listWasteItem);
+            await UpdateOrderAddLog(order.id, order.StaffAccessId, order.StaffAccessSyncId, approvedByStaffAccessId, approvedByStaffAccessSyncId, listItemUpdated, ModificationType.QuantityModified, order.listWasteItem);
 
             listItemUpdated = await orderItemService.UpdateOrderDeleteExistingItems(order, listOrderItem);
             await UpdateOrderAddLog(order.id, order.StaffAccessId, order.StaffAccessSyncId, approvedByStaffAccessId, approvedByStaffAccessSyncId, listItemUpdated, ModificationType.Deleted, order.listWasteItem);
@@ -634,7 +638,7 @@ public abstract class OrderService
                             log.OrderItemWasteReasons.Add(waste);
                         }
                     }
-                    else if (modificationType == ModificationType.QuantityUpdated)
+                    else if (modificationType == ModificationType.QuantityModified)
                     {
                         List<WasteItem> listItemDeleted = listWasteItem.Where(x => x.OrderItemId == item.Id).ToList();
 
@@ -679,14 +683,14 @@ public abstract class OrderService
 
             List<OrderItem> Items = null;
 
-            if (Order != null && Order.id > 0 && CurrentItem.modificationType == ModificationType.New && !CurrentItem.isCustomizable)
+            if (Order != null && Order.id > 0 && CurrentItem.modificationType == ModificationType.Inserted && !CurrentItem.isCustomizable)
             {
                 Items = listOrderItem.Where(x => x.identifier != CurrentItem.identifier && x.Quantity > 0 &&
                                                       x.Id == CurrentItem.Id && x.SyncId == CurrentItem.SyncId &&
                                                       x.measurementId == CurrentItem.measurementId &&
                                                       (string.IsNullOrWhiteSpace(x.Seats) ? string.Empty : x.Seats).Trim().Equals((string.IsNullOrWhiteSpace(CurrentItem.Seats) ? string.Empty : CurrentItem.Seats).Trim()) &&
                                                       (string.IsNullOrWhiteSpace(x.Comments) ? string.Empty : x.Comments).Trim().Equals((string.IsNullOrWhiteSpace(CurrentItem.Comments) ? string.Empty : CurrentItem.Comments).Trim()) &&
-                                                      x.modificationType != ModificationType.Deleted && x.modificationType != ModificationType.New &&
+                                                      x.modificationType != ModificationType.Deleted && x.modificationType != ModificationType.Inserted &&
                                                       ((x.discount == null && CurrentItem.discount == null) || (x.discount != null && CurrentItem.discount != null && x.discount.Id == 0 && string.IsNullOrWhiteSpace(x.discount.SyncId) && CurrentItem.discount.Id == 0 && string.IsNullOrWhiteSpace(CurrentItem.discount.SyncId)) || (x.discount != null && CurrentItem.discount != null && x.discount.Id != 0 && !string.IsNullOrWhiteSpace(x.discount.SyncId) && CurrentItem.discount.Id != 0 && !string.IsNullOrWhiteSpace(CurrentItem.discount.SyncId) && x. discount.Id == CurrentItem.discount.Id && x.discount.SyncId == CurrentItem.discount.SyncId)) &&
                                                       x.UnitPrice == CurrentItem.UnitPrice).ToList();
             }
@@ -807,7 +811,7 @@ public abstract class OrderService
 
                     listOrderItem.Where(x => x.identifier == existingItem.identifier).SingleOrDefault().Quantity += currentItemQty;
                     listOrderItem.Where(x => x.identifier == existingItem.identifier).SingleOrDefault().orderDiscount += orderDiscount;
-                    listOrderItem.Where(x => x.identifier == existingItem.identifier).SingleOrDefault().modificationType = ModificationType.QuantityUpdated;
+                    listOrderItem.Where(x => x.identifier == existingItem.identifier).SingleOrDefault().modificationType = ModificationType.QuantityModified;
 
                     listOrderItem.Where(x => x.identifier == CurrentItem.identifier).SingleOrDefault().Quantity = 0;
                 }
@@ -896,9 +900,9 @@ public abstract class OrderService
     {
         List<PrinterContent> listPrinterContent = new List<PrinterContent>();
 
-        listPrinterContent.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.Text_Default, isPrint = false, isLineFeed = false });
-        listPrinterContent.Add(new PrinterContent { content = Title, commandType = PrintCommandType.Text_BigSize, isPrint = true, isLineFeed = true });
-        listPrinterContent.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.Text_NormalSize, isPrint = false, isLineFeed = false });
+        listPrinterContent.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.Normal, isPrint = false, isLineFeed = false });
+        listPrinterContent.Add(new PrinterContent { content = Title, commandType = PrintCommandType.DoubleHeight, isPrint = true, isLineFeed = true });
+        listPrinterContent.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.CancelDoubleHeightWidth, isPrint = false, isLineFeed = false });
 
         return listPrinterContent;
     }
@@ -937,14 +941,14 @@ public abstract class OrderService
                 {
                     order.OrderDate = dbOrder.OrderDate.ToString("MM/dd/yyyy h:mmtt");
                 }
-                else if (slipType == SlipType.Resend)
+                else if (slipType == SlipType.ReSend)
                 {
                     order.OrderDate = DateTime.Now.ToString("MM/dd/yyyy h:mmtt");
                 }
 
                 listSlipContent.AddRange(slipService.GetOrderBasicInfo(order, staff, false));
 
-                if (slipType == SlipType.Resend)
+                if (slipType == SlipType.ReSend)
                 {
                     listSlipContent.AddRange(AddRensendHeader("RE SENT"));
 
@@ -1005,7 +1009,7 @@ public abstract class OrderService
 
     public async Task<List<PrinterContent>> GetKitchenSlipOnOrderUpdate(IOrder order, Domain.Common.Entities.Desktop.Order dbOrder, printer Printer, List<ItemPrinter> listItemPrinter)
     {
-        List<OrderItem> listItem = order.listItem.Where(x => (x.modificationType == ModificationType.New || x.modificationType == ModificationType.QuantityUpdated || x.modificationType == ModificationType.Deleted) && x.IsModified).ToList();
+        List<OrderItem> listItem = order.listItem.Where(x => (x.modificationType == ModificationType.Inserted || x.modificationType == ModificationType.QuantityModified || x.modificationType == ModificationType.Deleted) && x.IsModified).ToList();
 
         List<OrderItem> listPrinterItem = slipService.GetPrinterItem(Printer, listItemPrinter, listItem);
 
@@ -1059,7 +1063,7 @@ public abstract class OrderService
             {
                 string discountTitle = string.Empty;
 
-                if (order.discount.RateTypeId == (int)DiscountRateType.Percentage) discountTitle = $"@{order.discount.Rate}%"; else discountTitle = $"${order.discount.Rate}";
+                if (order.discount.RateTypeId == (int)enumRateType.PERCENT) discountTitle = $"@{order.discount.Rate}%"; else discountTitle = $"${order.discount.Rate}";
                 listSlipContent.AddRange(slipService.GetOrderDiscount(helperService.RoundOffTwoDecimal(order.discount.Amount).ToString(), discountTitle));
             }
             else

@@ -1,11 +1,8 @@
 using ZALVALIN.Domain.Common;
 using ZALVALIN.Domain.Common.Entities.Desktop;
-using ZALVALIN.Domain.Common.Entities.Desktop.EntityViewModel;
-using ZALVALIN.Domain.Common.Entities.Desktop.Forms;
 using ZALVALIN.Domain.Common.Interfaces;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
-using ZALVALIN.Domain.Common.Utilities;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using Microsoft.Extensions.Options;
@@ -13,8 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using static ZALVALIN.Domain.Common.Entities.Desktop.EntityViewModel.ReportForms;
-using static ZALVALIN.Domain.Common.Utilities.Enums;
 using static System.Net.WebRequestMethods;
 namespace ZALVALIN.Services.Desktop
 {
@@ -28,36 +23,6 @@ namespace ZALVALIN.Services.Desktop
             return unitOfWok.syncDismissDetailsRepository.SingleOrDefault(spec);
         }
 
-        public async ValueTask<SyncDetails?> GetSyncDetailsFromCloud(string StoreSyncId,string Identity)
-        {
-            var request = new RequestResponse<CloudData>()
-            {
-                StoreSyncId = StoreSyncId,
-                Identity = Identity
-            };
-            var cloudPost = new ApiService(new Uri(MachineInfo.CloudUri), "/api/v1/client/transaction/syncDetails", _HttpSendMethod.Post, request);
-            var tenantResponse = await cloudPost.Post2<RequestResponse<SyncDetails>>();
-            if (!(tenantResponse?.Success ?? false)) { return null; };
-         
-           
-            return tenantResponse.Data;
-        }
-        public async Task<RequestResponse<CloudData>?> GetCloudUpdates(string StoreSyncId, string Identity)
-        {
-            DateTimeObj syncPeriedDate = DateTiming.GetPeriodToDateTimeSave();
-            var request = new RequestResponse<CloudData>()
-            {
-                StoreSyncId = StoreSyncId,
-                Identity = Identity,
-                From = syncPeriedDate.LocalDateToday
-            };
-            var cloudPost = new ApiService(new Uri(MachineInfo.CloudUri), "/api/v1/client/transaction/syncUpdate", _HttpSendMethod.Post, request);
-            var tenantResponse = await cloudPost.Post2<RequestResponse<CloudData>>();
-            if (!(tenantResponse?.Success ?? false)) { return null; };
-              
-        
-            return tenantResponse;
-        }
         public async Task<CloudData> GetStationData()
         {
             var stationData = new CloudData();

@@ -12,6 +12,7 @@ using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.Specification;
+using OrderItemTax = ZALVALIN.Domain.Desktop.Models.OrderItemTax;
 
 namespace ZALVALIN.Services.Desktop
 {
@@ -42,11 +43,11 @@ namespace ZALVALIN.Services.Desktop
             var service = itemServiceResolver(helperService.GetItemType(itemType));
             if (itemType == ((int)enumItemType.Pizza) && measurementType == (int)enumMeasurementType.None)
             {
-                measurementType = ((int)enumMeasurementType.Portion);
+                measurementType = ((int)enumMeasurementType.Pizza);
             }
-            else if (itemType == ((int)enumItemType.Menu_Item) && measurementType == (int)enumMeasurementType.None)
+            else if (itemType == ((int)enumItemType.Individual) && measurementType == (int)enumMeasurementType.None)
             {
-                measurementType = ((int)enumMeasurementType.UnitCount);
+                measurementType = ((int)enumMeasurementType.Normal);
             }
             return service.GetSize(itemId, helperService.GetMeasurementType(measurementType));
         }
@@ -58,36 +59,36 @@ namespace ZALVALIN.Services.Desktop
 
         public Task<List<MenuItem>> GetAllItems()
         {
-            var spec = new MenuItemSpecification((int)enumItemFilterType.AllItem);
-            mapperService = dtoMapperResolver(MapperType.MenuItem);
+            var spec = new ActiveMenuItemsSpecification();
+            mapperService = dtoMapperResolver(MapperType.MenuItemMapper);
             return unitOfWork.itemRepository.Find<MenuItem>(mapperService.Map(), null, spec);
         }
 
         public Task<List<MenuItem>> GetGroupItemsByName(string  groupName)
         {
-            var spec = new MenuItemSpecification((int)enumItemFilterType.AllItem, groupName);
-            mapperService = dtoMapperResolver(MapperType.MenuItem);
+            var spec = new ActiveMenuItemsSpecification(groupName);
+            mapperService = dtoMapperResolver(MapperType.MenuItemMapper);
             return unitOfWork.itemRepository.Find<MenuItem>(mapperService.Map(), null, spec);
         }
 
         public Task<List<MenuItem>> GetGroupItems(int id)
         {
-            var spec = new MenuItemSpecification((int)enumItemFilterType.AllItem, id);
-            mapperService = dtoMapperResolver(MapperType.MenuItem);
+            var spec = new ActiveMenuItemsSpecification(id);
+            mapperService = dtoMapperResolver(MapperType.MenuItemMapper);
             return unitOfWork.itemRepository.Find<MenuItem>(mapperService.Map(), null, spec);
         }
 
         public Task<List<MenuItem>> FilterItems(string searchText)
         {
-            var spec = new MenuItemSpecification((int)enumItemFilterType.AllItem, searchText, null);
-            mapperService = dtoMapperResolver(MapperType.MenuItem);
+            var spec = new FilterItemsSpecification(searchText);
+            mapperService = dtoMapperResolver(MapperType.MenuItemMapper);
             return unitOfWork.itemRepository.Find<MenuItem>(mapperService.Map(), null, spec);
         }
 
         public Task<List<OrderItemTax>> GetItemTaxes(int itemId)
         {
             var spec = new MenuItemTaxSpecification(itemId);
-            mapperService = dtoMapperResolver(MapperType.OrderItemTax);
+            mapperService = dtoMapperResolver(MapperType.MenuItemTaxMapper);
             return unitOfWork.itemTaxRepository.Find<OrderItemTax>(mapperService.Map(), null, spec);
         }
 
@@ -96,11 +97,11 @@ namespace ZALVALIN.Services.Desktop
             var itemService = itemServiceResolver(helperService.GetItemType(itemType));
             if (itemType == ((int)enumItemType.Pizza) && measurementType == (int)enumMeasurementType.None)
             {
-                measurementType = ((int)enumMeasurementType.Portion);
+                measurementType = ((int)enumMeasurementType.Pizza);
             }
-            else if (itemType == ((int)enumItemType.Menu_Item) && measurementType == (int)enumMeasurementType.None)
+            else if (itemType == ((int)enumItemType.Individual) && measurementType == (int)enumMeasurementType.None)
             {
-                measurementType = ((int)enumMeasurementType.UnitCount);
+                measurementType = ((int)enumMeasurementType.Normal);
             }
             var unitPrice = await itemService.GetUnitPrice(itemId, helperService.GetMeasurementType(measurementType), sizeId);
             return unitPrice;
@@ -158,7 +159,7 @@ namespace ZALVALIN.Services.Desktop
 
         #endregion
 
-        public async Task<List<OrderDetails>> GetMyOrders(int staffAccessId) 
+        public async Task<List<OrderDetails>> GetMyOrders(int staffAccessId, string StaffAccessSyncId)
         {
             var listOrder = await localDbService.database
                 .QueryAsync<OrderDetails>(sqlQueryService.GetQuery(SqlQueryType.GetMyOrders), staffAccessId, (int)enumOrderStatus.Closed);
@@ -232,7 +233,7 @@ namespace ZALVALIN.Services.Desktop
             }
             else
             {
-                var listOrder = await GetMyOrders(staffAccessId);
+                var listOrder = await GetMyOrders(staffAccessId, staffAccessSyncId);
                 return listOrder != null && listOrder.Count > 0;
             }
         }
@@ -565,7 +566,7 @@ namespace ZALVALIN.Services.Desktop
         public async Task<List<LockedOrderFullDetails>> GetAllLockedOrders(string orderNo)
         {
             var spec = new LockedOrderSpecification(orderNo);
-            mapperService = dtoMapperResolver(MapperType.OrderToLock);
+            mapperService = dtoMapperResolver(MapperType.LockedOrderFullDetailsMapper);
             var listItem = await unitOfWork.orderRepository.Find<LockedOrderFullDetails>(mapperService.Map(), null, spec);
             return listItem;
         }
@@ -573,7 +574,7 @@ namespace ZALVALIN.Services.Desktop
         public async Task<bool> UnLockOrders(List<int> listOrder)
         {
             var spec = new LockedOrderSpecification(listOrder);
-            mapperService = dtoMapperResolver(MapperType.OrderToLock);
+            mapperService = dtoMapperResolver(MapperType.LockedOrderFullDetailsMapper);
             var listOrderToUpdate = await unitOfWork.orderRepository.Find(spec);
             if (listOrderToUpdate != null && listOrderToUpdate.Count > 0)
             {
@@ -594,7 +595,7 @@ namespace ZALVALIN.Services.Desktop
         public async Task<bool> UnLockOrder(string orderNo)
         {
             var spec = new LockedOrderSpecification(orderNo, null);
-            mapperService = dtoMapperResolver(MapperType.OrderToLock);
+            mapperService = dtoMapperResolver(MapperType.LockedOrderFullDetailsMapper);
             var orderToUpdate = await unitOfWork.orderRepository.SingleOrDefault(spec);     
             if (orderToUpdate != null)
             {

@@ -1,6 +1,5 @@
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
-using ZALVALIN.Domain.Desktop.Models.Response;
 using System;
 using System.Collections.Generic;
 using System.Net;

@@ -13,6 +13,8 @@ using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Specification;
 using ZALVALIN.DataAccess.SQLiteNet;
 using ZALVALIN.POS.Printer;
+using OrderItem = ZALVALIN.Domain.Desktop.Models.OrderItem;
+using OrderTax = ZALVALIN.Domain.Desktop.Models.OrderTax;
 
 namespace ZALVALIN.Services.Desktop
 {
@@ -76,7 +78,7 @@ namespace ZALVALIN.Services.Desktop
             return new PrinterContent()
             {
                 content = string.Empty,
-                commandType = PrintCommandType.CancelDoubleHeight,
+                commandType = PrintCommandType.CancelDoubleHeightWidth,
                 isPrint = false,
                 isLineFeed = false,
             };
@@ -112,7 +114,7 @@ namespace ZALVALIN.Services.Desktop
             List<PrinterContent> contentList = new List<PrinterContent>(); ;
             contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.DoubleHeight, isPrint = false, isLineFeed = false });
             contentList.Add(new PrinterContent { content = storeName, commandType = PrintCommandType.Normal, isPrint = true, isLineFeed = true });
-            contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.CancelDoubleHeight, isPrint = false, isLineFeed = false });
+            contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.CancelDoubleHeightWidth, isPrint = false, isLineFeed = false });
             contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.Normal, isPrint = false, isLineFeed = true });
             contentList.Add(new PrinterContent { content = storeAddress, commandType = PrintCommandType.Normal, isPrint = true, isLineFeed = true });
             contentList.Add(new PrinterContent { content = cityStatePostalCode, commandType = PrintCommandType.Normal, isPrint = true, isLineFeed = true });
@@ -278,7 +280,7 @@ namespace ZALVALIN.Services.Desktop
                 contentList.Add(new PrinterContent
                 {
                     content = string.Empty,
-                    commandType = PrintCommandType.CancelDoubleHeight,
+                    commandType = PrintCommandType.CancelDoubleHeightWidth,
                     isPrint = false,
                     isLineFeed = false
                 });
@@ -347,7 +349,7 @@ namespace ZALVALIN.Services.Desktop
                 contentList.Add(new PrinterContent
                 {
                     content = string.Empty,
-                    commandType = PrintCommandType.CancelDoubleHeight,
+                    commandType = PrintCommandType.CancelDoubleHeightWidth,
                     isPrint = false,
                     isLineFeed = false
                 });
@@ -370,7 +372,7 @@ namespace ZALVALIN.Services.Desktop
             contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.Normal, isPrint = true, isLineFeed = true });
             contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.Normal, isPrint = true, isLineFeed = true });
             contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.Normal, isPrint = true, isLineFeed = true });
-            contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.CutPaper, isPrint = true, isLineFeed = true });
+            contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.PaperCut, isPrint = true, isLineFeed = true });
 
             return contentList;
         }
@@ -379,7 +381,7 @@ namespace ZALVALIN.Services.Desktop
         {
             List<PrinterContent> contentList = new List<PrinterContent>();
 
-            contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.OpenCashDrawerNormal, isPrint = true, isLineFeed = true });
+            contentList.Add(new PrinterContent { content = string.Empty, commandType = PrintCommandType.OpenCashDrawer, isPrint = true, isLineFeed = true });
 
             return contentList;
         }
@@ -449,9 +451,9 @@ namespace ZALVALIN.Services.Desktop
             {
                 formattedString = GetEmptyString(itemLeftPadding) + name;
             }
-            if (slipType != SlipType.RePrintKitchen)
+            if (slipType != SlipType.ReSend)
             {
-                if (modificationType == ModificationType.VOID_ITEM || modificationType == ModificationType.VOID_ORDER_ITEM)
+                if (modificationType == ModificationType.Deleted || modificationType == ModificationType.VoidOrder)
                 {
                     formattedString += "     VOID";
                 }
@@ -1032,7 +1034,7 @@ namespace ZALVALIN.Services.Desktop
                 foreach (var item in listItem)
                 {
                     int quantity = item.Quantity;
-                    if (item.modificationType == ModificationType.VOID_ITEM)
+                    if (item.modificationType == ModificationType.Deleted)
                     {
                         quantity = item.QuantityOldFix - item.Quantity;
                         if (!(quantity > 0))
@@ -1051,7 +1053,7 @@ namespace ZALVALIN.Services.Desktop
                         isPrint = true,
                         isLineFeed = false
                     });
-                    listContent.AddRange(GetItemFormatted(item.group, item.Name, item.SizeName, item.modificationType, SlipType.Kitchen));
+                    listContent.AddRange(GetItemFormatted(item.group, item.Name, item.SizeName, item.modificationType, SlipType.New));
                     if (item.listModifier != null && item.listModifier.Count > 0)
                     {
                         listContent.AddRange(GetModifiersFormatted(item.listModifier.ToList()));
@@ -1092,7 +1094,7 @@ namespace ZALVALIN.Services.Desktop
 
                 foreach (var item in listItem)
                 {
-                    if (item.modificationType != ModificationType.VOID_ORDER_ITEM)
+                    if (item.modificationType != ModificationType.VoidOrder)
                     {
                         int quantity = item.Quantity;
                         listContent.Add(new PrinterContent
@@ -1102,7 +1104,7 @@ namespace ZALVALIN.Services.Desktop
                             isPrint = true,
                             isLineFeed = false
                         });
-                        listContent.AddRange(GetItemFormatted(item.group, item.Name, item.SizeName, item.modificationType, SlipType.RePrintKitchen));
+                        listContent.AddRange(GetItemFormatted(item.group, item.Name, item.SizeName, item.modificationType, SlipType.ReSend));
                         if (item.listModifier != null && item.listModifier.Count > 0)
                         {
                             listContent.AddRange(GetModifiersFormatted(item.listModifier.ToList()));
@@ -1142,7 +1144,7 @@ namespace ZALVALIN.Services.Desktop
                 listContent.Add(new PrinterContent
                 {
                     content = string.Empty,
-                    commandType = PrintCommandType.EmphasysMode,
+                    commandType = PrintCommandType.Bold,
                     isPrint = false,
                     isLineFeed = false
                 });
@@ -1174,7 +1176,7 @@ namespace ZALVALIN.Services.Desktop
                         listContent.AddRange(GetModifiersFormatted(item.listModifier.ToList(), maxPriceLength, item.Quantity));
                     }
 
-                    if (item.itemType == (int)CafeItemType.Pizza && item.isCustomizable && item.listPizzaTopping != null && item.listPizzaTopping.Count > 0)
+                    if (item.itemType == (int)enumItemType.Pizza && item.isCustomizable && item.listPizzaTopping != null && item.listPizzaTopping.Count > 0)
                     {
                         listContent.AddRange(GetPizzaToppingsFormatted(item.listPizzaTopping.ToList(), maxPriceLength, item.Quantity));
                     }
@@ -1299,7 +1301,7 @@ namespace ZALVALIN.Services.Desktop
             listContent.Add(new PrinterContent
             {
                 content = string.Empty,
-                commandType = PrintCommandType.CancelDoubleHeight,
+                commandType = PrintCommandType.CancelDoubleHeightWidth,
                 isPrint = false,
                 isLineFeed = false
             });

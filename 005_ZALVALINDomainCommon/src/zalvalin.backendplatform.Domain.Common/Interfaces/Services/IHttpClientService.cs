@@ -17,7 +17,7 @@ namespace ZALVALIN.Domain.Common.Interfaces.Services
 
         Task<HttpResponseMessage> GetItemAsync(string endPoint, string token = "");
         Task<TResponse> GetItemAsync<TResponse>(string endPoint, string token = "");
-        Task<TResponse> GetItemAsync<TResponse>(Dictionary<string, string> parameters, string endPoint, string token = "", System.Collections.Generic.Dictionary<string, string> headerList = null);
+        Task<TResponse> GetItemAsync<TResponse>(Dictionary<string, string> parameters, string endPoint, string token = "", System.Collections.Generic.Dictionary<string, string> headers = null);
         Task<HttpResponseMessage> GetFileAsync(string endPoint, string token = "", System.Collections.Generic.Dictionary<string, string> headerList = null);
         Task<TResponse> PostItemAsync<TResponse, TRequest>(TRequest item, string url, string token = "");
         Task<TResponse> PostItemAsync<TResponse, TRequest>(TRequest item, Dictionary<string, string> headerList, string url, string token = "");

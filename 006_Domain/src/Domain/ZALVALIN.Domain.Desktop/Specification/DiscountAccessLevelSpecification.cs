@@ -8,5 +8,10 @@ namespace ZALVALIN.Domain.Desktop.Specification
         public DiscountAccessLevelSpecification(string discountSynId, int accessId) :
             base(x => x.DiscountSyncId == discountSynId && x.LevelId == accessId)
         { }
+        public DiscountAccessLevelSpecification(int levelId, int discountLevelId) :
+            base(x => x.LevelId == levelId && x.StoreDiscount.DiscountLevelId == discountLevelId)
+        {
+            AddInclude(x => x.StoreDiscount);
+        }
     }
 }

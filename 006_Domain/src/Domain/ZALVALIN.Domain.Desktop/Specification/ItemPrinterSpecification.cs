@@ -9,6 +9,8 @@ namespace ZALVALIN.Domain.Desktop.Specification
          )
         { }
 
+        public ItemPrinterSpecification(List<string> listItemIds) : base(x => listItemIds.Contains(x.itemId.ToString()))
+        { }
         public ItemPrinterSpecification(int id, string syncId) : base(x => x.printerId == id
          && x.printerSyncId.Equals(syncId))
         { }

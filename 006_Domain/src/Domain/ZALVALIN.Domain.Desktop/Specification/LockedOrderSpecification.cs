@@ -10,6 +10,9 @@ namespace ZALVALIN.Domain.Desktop.Specification
 
         }
 
+        public LockedOrderSpecification(string orderNo) : base(x => x.IsLocked == true && (string.IsNullOrEmpty(orderNo) || x.OrderNo.Contains(orderNo)))
+        {
+        }
         public LockedOrderSpecification(string orderNo, string fake) : base(x => x.IsLocked == true && x.OrderNo == orderNo)
         {
 

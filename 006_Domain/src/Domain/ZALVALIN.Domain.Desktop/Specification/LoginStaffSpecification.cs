@@ -5,6 +5,12 @@ namespace ZALVALIN.Domain.Desktop.Specification
 {
     public class LoginStaffSpecification : BaseSpecifcation<StaffAccess>
     {
+        public LoginStaffSpecification() : base(x => x.IsLogin == true)
+        {
+        }
+        public LoginStaffSpecification(string name) : base(x => x.IsLogin == true && (x.FirstName + " " + x.LastName).Contains(name))
+        {
+        }
         public LoginStaffSpecification(List<int> listStaff) : base(x => x.IsLogin == true && listStaff.Contains(x.Id))
         {
 

@@ -8,6 +8,8 @@ namespace ZALVALIN.Domain.Desktop.Specification
         public MenuItemTaxSpecification(string syncId) : base(x => x.SyncId.Equals(syncId))
         { }
 
+        public MenuItemTaxSpecification(int itemId) : base(x => x.itemId == itemId && x.IsActive == true)
+        { }
         public MenuItemTaxSpecification(int id, string syncId) : base(x => x.taxId == id
          && x.taxSyncId.Equals(syncId))
         { }

@@ -21,7 +21,7 @@ public interface IMenuService
 
     Task<List<OrderItemTax>> GetItemTaxes(int itemId);
 
-    Task<List<OrderDetails>> GetMyOrders(int staffAccessId);
+    Task<List<OrderDetails>> GetMyOrders(int staffAccessId, string StaffAccessSyncId);
 
     Task<List<OrderStatsRaw>> GetMyOrdersStat(int staffAccessId, string StaffAccessSyncId);
 

@@ -27,7 +27,7 @@ namespace ZALVALIN.Services.Common
         public BaseAuthenticationService(IHelperService helperService, Func<ModuleType, IUnitOfWork> unitOfWorksResolver, IMapper mapper,IHttpContextAccessor context
             ) : base(mapper, helperService)
         {
-            unitOfWork = unitOfWorksResolver(ModuleType.ZALVALIN);
+            unitOfWork = unitOfWorksResolver(ModuleType.Cloud);
             this.context = context;
         }
 
@@ -296,7 +296,7 @@ namespace ZALVALIN.Services.Common
 
                 await unitOfWork.Complete();
 
-                var templateService = templateServiceResolver(TemplateType.OtpToUpdateContactDetails);
+                var templateService = templateServiceResolver(TemplateType.UpdateEmail);
 
                 templateService.mailDetails = new MailDetails();
                 templateService.mailDetails.To = model.newEmail;
@@ -326,7 +326,7 @@ namespace ZALVALIN.Services.Common
 
                 await unitOfWork.Complete();
 
-                var templateService = templateServiceResolver(TemplateType.OtpToUpdatePhoneNumber);
+                var templateService = templateServiceResolver(TemplateType.UpdatePhone);
 
                 templateService.mailDetails = new MailDetails();
                 templateService.mailDetails.To = dbUser.Email;

@@ -1,13 +1,10 @@
 using ZALVALIN.Domain.Common;
 using ZALVALIN.Domain.Common.Entities.Desktop;
-using ZALVALIN.Domain.Common.Enum;
 using ZALVALIN.Domain.Common.Interfaces;
-using ZALVALIN.Domain.Desktop.Interfaces.Repositories.Tables;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.Specification;
 using ZALVALIN.Domain.Desktop.Interfaces;
-using ZALVALIN.Domain.Desktop.Interfaces.Repositories;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,11 +1,9 @@
 using ZALVALIN.Domain.Common;
 using ZALVALIN.Domain.Common.Entities;
 using ZALVALIN.Domain.Common.Entities.Desktop;
-using ZALVALIN.Domain.Common.Enum;
 using ZALVALIN.Domain.Common.Interfaces;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Interfaces;
-using ZALVALIN.Domain.Desktop.Interfaces.Repositories;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.Specification;
@@ -32,7 +30,7 @@ namespace ZALVALIN.Services.Desktop
         public Task<List<TableGroup>> GetAll()
         {
             var spec = new TableGroupSpecification();
-            mapperService = dtoMapperResolver(MapperType.TableGroup);
+            mapperService = dtoMapperResolver(MapperType.TableGroupMapper);
             return unitOfWork.dineInTableGroupRepository.Find<TableGroup>(mapperService.Map(), null, spec);
         }
        

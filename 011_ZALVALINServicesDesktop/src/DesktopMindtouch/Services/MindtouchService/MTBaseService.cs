@@ -6,7 +6,6 @@ using ZALVALIN.Domain.Desktop.Specification;
 using ZALVALIN.Services.Common;
 using ZALVALIN.Domain.Common.Interfaces;
 using ZALVALIN.Domain.Common.Interfaces.Services;
-using ZALVALIN.Domain.Desktop.Specification.Common;
 
 namespace ZALVALIN.Services.Desktop
 {

@@ -1,6 +1,5 @@
 using AutoMapper;
 using ZALVALIN.Domain.Common.Entities;
-using ZALVALIN.Domain.Common.Entities.Common;
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
@@ -8,7 +7,6 @@ using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.Specification;
 using ZALVALIN.Services.Common;
 using ZALVALIN.Domain.Common.Interfaces.Services;
-using ZALVALIN.Domain.Desktop.Specification.Common;
 
 namespace ZALVALIN.Services.Desktop
 {

@@ -1,6 +1,5 @@
 using AutoMapper;
 using ZALVALIN.Domain.Common.Entities;
-using ZALVALIN.Domain.Common.Entities.Common;
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
@@ -20,7 +19,7 @@ namespace ZALVALIN.Services.Desktop
 
         public Task<List<ItemSize>> GetSize(int itemId)
         {
-            mapperService = dtoMapperResolver(MapperType.MeasurementNumber);
+            mapperService = dtoMapperResolver(MapperType.MeasurementTypeNumberMapper);
             var t = new ItemMeasurementNumberSpecification(itemId);
             return unitOfWork.itemMeasurementTypeNumberRepository.Find<ItemSize>(mapperService.Map(), null, t);
         }

@@ -1,6 +1,5 @@
 using AutoMapper;
 using ZALVALIN.Domain.Common.Entities;
-using ZALVALIN.Domain.Common.Entities.Common;
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
@@ -20,7 +19,7 @@ namespace ZALVALIN.Services.Desktop
 
         public Task<List<ItemSize>> GetSize(int itemId)
         {
-            mapperService = dtoMapperResolver(MapperType.MeasurementScale);
+            mapperService = dtoMapperResolver(MapperType.MeasurementTypeScaleMapper);
             var t = new ItemMeasurementScaleSpecification(itemId);
             return unitOfWork.itemMeasurementTypeScaleRepository.Find<ItemSize>(mapperService.Map(), null, t);
         }

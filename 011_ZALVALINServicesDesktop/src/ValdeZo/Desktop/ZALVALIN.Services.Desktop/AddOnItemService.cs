@@ -2,7 +2,6 @@ using AutoMapper;
 using ZALVALIN.Domain.Common.Entities;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain;
-using ZALVALIN.Domain.Desktop.Entities.Desktop;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.Specification;

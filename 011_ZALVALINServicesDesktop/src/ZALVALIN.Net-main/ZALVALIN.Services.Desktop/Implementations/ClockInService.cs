@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using ZALVALIN.Domain.Common;
-using ZALVALIN.Domain.Common.Constant;
 using ZALVALIN.Domain.Common.Entities.Desktop;
-using ZALVALIN.Domain.Common.Enums;
+using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Common.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
@@ -399,7 +398,7 @@ namespace ZALVALIN.Services.Desktop
             if (storeOpenTime.HasValue)
             {
                 ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.SettledBy == staffAccessId && x.SettledBySync == staffAccessSyncId
-                     && x.OrderStatus == OrderStatus.Paid && x.SettledOn >= storeOpenTime.Value);
+                     && x.OrderStatus == (int)enumOrderStatus.Settled && x.SettledOn >= storeOpenTime.Value);
                 List<Order>? listOrder = await this.unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                     roundOff = listOrder.Where(x => x.RoundOff.Value > 0.00M).Sum(x => x.RoundOff.Value);
@@ -414,7 +413,7 @@ namespace ZALVALIN.Services.Desktop
             if (storeOpenTime.HasValue)
             {
                 ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.SettledBy == staffAccessId && x.SettledBySync == staffAccessSyncId
-                     && x.OrderStatus == OrderStatus.Paid && x.SettledOn >= storeOpenTime.Value);
+                     && x.OrderStatus == (int)enumOrderStatus.Settled && x.SettledOn >= storeOpenTime.Value);
                 List<Order>? listOrder = await this.unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                     roundOff = listOrder.Where(x => x.RoundOff.Value < 0.00M).Sum(x => x.RoundOff.Value);
@@ -441,7 +440,7 @@ namespace ZALVALIN.Services.Desktop
             if (storeOpenTime.HasValue)
             {
                 ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.SettledBy == staffAccessId && x.SettledBySync == staffAccessSyncId
-                    && x.OrderStatus == OrderStatus.Paid && x.SettledOn >= storeOpenTime.Value);
+                    && x.OrderStatus == (int)enumOrderStatus.Settled && x.SettledOn >= storeOpenTime.Value);
                 List<Order>? listOrder = await this.unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -470,7 +469,7 @@ namespace ZALVALIN.Services.Desktop
             if (storeOpenTime.HasValue)
             {
                 ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.SettledBy == staffAccessId && x.SettledBySync == staffAccessSyncId
-                    && x.OrderStatus == OrderStatus.Paid && x.SettledOn >= storeOpenTime.Value);
+                    && x.OrderStatus == (int)enumOrderStatus.Settled && x.SettledOn >= storeOpenTime.Value);
                 List<Order>? listOrder = await this.unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -553,13 +552,13 @@ namespace ZALVALIN.Services.Desktop
         public async Task<SalesStat> GetDebitSale(int staffAccessId, string staffAccessSyncId)
         {
             SalesStat Sale = new SalesStat();
-            Sale.PaymentModeId = (int)PaymentMode.Debit;
+            Sale.PaymentModeId = (int)PaymentMode.DebitCard;
             Sale.PaymentModeName = "Debit";
             DateTime? storeOpenTime = await GetStoreOpenTime();
             if (storeOpenTime.HasValue)
             {
                 ISpecification<OrderPayment> spec = new BaseSpecifcation<OrderPayment>(x => x.Order.SettledBy == staffAccessId && x.Order.SettledBySync == staffAccessSyncId
-                    && x.Order.OrderStatus == OrderStatus.Paid && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == PaymentMode.Debit);
+                    && x.Order.OrderStatus == (int)enumOrderStatus.Settled && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == (int)PaymentMode.DebitCard);
                 List<OrderPayment>? listOrder = await this.unitOfWork.orderPaymentRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -583,13 +582,13 @@ namespace ZALVALIN.Services.Desktop
         public async Task<SalesStat> GetActualDebitSale(int staffAccessId, string staffAccessSyncId)
         {
             SalesStat Sale = new SalesStat();
-            Sale.PaymentModeId = (int)PaymentMode.Debit;
+            Sale.PaymentModeId = (int)PaymentMode.DebitCard;
             Sale.PaymentModeName = "Debit";
             DateTime? storeOpenTime = await GetStoreOpenTime();
             if (storeOpenTime.HasValue)
             {
                 ISpecification<OrderPayment> spec = new BaseSpecifcation<OrderPayment>(x => x.Order.SettledBy == staffAccessId && x.Order.SettledBySync == staffAccessSyncId
-                    && x.Order.OrderStatus == OrderStatus.Paid && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == PaymentMode.Debit);
+                    && x.Order.OrderStatus == (int)enumOrderStatus.Settled && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == (int)PaymentMode.DebitCard);
                 List<OrderPayment>? listOrder = await this.unitOfWork.orderPaymentRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -613,13 +612,13 @@ namespace ZALVALIN.Services.Desktop
         public async Task<SalesStat> GetCreditSale(int staffAccessId, string staffAccessSyncId)
         {
             SalesStat Sale = new SalesStat();
-            Sale.PaymentModeId = (int)PaymentMode.Credit;
+            Sale.PaymentModeId = (int)PaymentMode.CreditCard;
             Sale.PaymentModeName = "Credit";
             DateTime? storeOpenTime = await GetStoreOpenTime();
             if (storeOpenTime.HasValue)
             {
                 ISpecification<OrderPayment> spec = new BaseSpecifcation<OrderPayment>(x => x.Order.SettledBy == staffAccessId && x.Order.SettledBySync == staffAccessSyncId
-                    && x.Order.OrderStatus == OrderStatus.Paid && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == PaymentMode.Credit);
+                    && x.Order.OrderStatus == (int)enumOrderStatus.Settled && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == (int)PaymentMode.CreditCard);
                 List<OrderPayment>? listOrder = await this.unitOfWork.orderPaymentRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -643,13 +642,13 @@ namespace ZALVALIN.Services.Desktop
         public async Task<SalesStat> GetActualCreditSale(int staffAccessId, string staffAccessSyncId)
         {
             SalesStat Sale = new SalesStat();
-            Sale.PaymentModeId = (int)PaymentMode.Credit;
+            Sale.PaymentModeId = (int)PaymentMode.CreditCard;
             Sale.PaymentModeName = "Credit";
             DateTime? storeOpenTime = await GetStoreOpenTime();
             if (storeOpenTime.HasValue)
             {
                 ISpecification<OrderPayment> spec = new BaseSpecifcation<OrderPayment>(x => x.Order.SettledBy == staffAccessId && x.Order.SettledBySync == staffAccessSyncId
-                    && x.Order.OrderStatus == OrderStatus.Paid && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == PaymentMode.Credit);
+                    && x.Order.OrderStatus == (int)enumOrderStatus.Settled && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == (int)PaymentMode.CreditCard);
                 List<OrderPayment>? listOrder = await this.unitOfWork.orderPaymentRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -668,7 +667,7 @@ namespace ZALVALIN.Services.Desktop
             if (storeOpenTime.HasValue)
             {
                 ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.SettledByStaffAccess.IsCashier == true && x.SettledBy != staffAccessId && x.SettledBySync != staffAccessSyncId
-                    && x.OrderStatus == OrderStatus.Paid && x.SettledOn >= storeOpenTime.Value);
+                    && x.OrderStatus == (int)enumOrderStatus.Settled && x.SettledOn >= storeOpenTime.Value);
                 List<Order>? listOrder = await this.unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -687,7 +686,7 @@ namespace ZALVALIN.Services.Desktop
             if (storeOpenTime.HasValue)
             {
                 ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.SettledByStaffAccess.IsCashier == true && x.SettledBy != staffAccessId && x.SettledBySync != staffAccessSyncId
-                    && x.OrderStatus == OrderStatus.Paid && x.SettledOn >= storeOpenTime.Value);
+                    && x.OrderStatus == (int)enumOrderStatus.Settled && x.SettledOn >= storeOpenTime.Value);
                 List<Order>? listOrder = await this.unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -737,13 +736,13 @@ namespace ZALVALIN.Services.Desktop
         public async Task<SalesStat> GetOtherCashierDebitSale(int staffAccessId, string staffAccessSyncId)
         {
             SalesStat Sale = new SalesStat();
-            Sale.PaymentModeId = (int)PaymentMode.Debit;
+            Sale.PaymentModeId = (int)PaymentMode.DebitCard;
             Sale.PaymentModeName = "Debit";
             DateTime? storeOpenTime = await GetStoreOpenTime();
             if (storeOpenTime.HasValue)
             {
                 ISpecification<OrderPayment> spec = new BaseSpecifcation<OrderPayment>(x => x.Order.SettledByStaffAccess.IsCashier == true && x.Order.SettledBy != staffAccessId && x.Order.SettledBySync != staffAccessSyncId
-                    && x.Order.OrderStatus == OrderStatus.Paid && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == PaymentMode.Debit);
+                    && x.Order.OrderStatus == (int)enumOrderStatus.Settled && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == (int)PaymentMode.DebitCard);
                 List<OrderPayment>? listOrder = await this.unitOfWork.orderPaymentRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -756,13 +755,13 @@ namespace ZALVALIN.Services.Desktop
         public async Task<SalesStat> GetOtherCashierActualDebitSale(int staffAccessId, string staffAccessSyncId)
         {
             SalesStat Sale = new SalesStat();
-            Sale.PaymentModeId = (int)PaymentMode.Debit;
+            Sale.PaymentModeId = (int)PaymentMode.DebitCard;
             Sale.PaymentModeName = "Debit";
             DateTime? storeOpenTime = await GetStoreOpenTime();
             if (storeOpenTime.HasValue)
             {
                 ISpecification<OrderPayment> spec = new BaseSpecifcation<OrderPayment>(x => x.Order.SettledByStaffAccess.IsCashier == true && x.Order.SettledBy != staffAccessId && x.Order.SettledBySync != staffAccessSyncId
-                    && x.Order.OrderStatus == OrderStatus.Paid && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == PaymentMode.Debit);
+                    && x.Order.OrderStatus == (int)enumOrderStatus.Settled && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == (int)PaymentMode.DebitCard);
                 List<OrderPayment>? listOrder = await this.unitOfWork.orderPaymentRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -775,13 +774,13 @@ namespace ZALVALIN.Services.Desktop
         public async Task<SalesStat> GetOtherCashierCreditSale(int staffAccessId, string staffAccessSyncId)
         {
             SalesStat Sale = new SalesStat();
-            Sale.PaymentModeId = (int)PaymentMode.Credit;
+            Sale.PaymentModeId = (int)PaymentMode.CreditCard;
             Sale.PaymentModeName = "Credit";
             DateTime? storeOpenTime = await GetStoreOpenTime();
             if (storeOpenTime.HasValue)
             {
                 ISpecification<OrderPayment> spec = new BaseSpecifcation<OrderPayment>(x => x.Order.SettledByStaffAccess.IsCashier == true && x.Order.SettledBy != staffAccessId && x.Order.SettledBySync != staffAccessSyncId
-                    && x.Order.OrderStatus == OrderStatus.Paid && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == PaymentMode.Credit);
+                    && x.Order.OrderStatus == (int)enumOrderStatus.Settled && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == (int)PaymentMode.CreditCard);
                 List<OrderPayment>? listOrder = await this.unitOfWork.orderPaymentRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -794,13 +793,13 @@ namespace ZALVALIN.Services.Desktop
         public async Task<SalesStat> GetOtherCashierActualCreditSale(int staffAccessId, string staffAccessSyncId)
         {
             SalesStat Sale = new SalesStat();
-            Sale.PaymentModeId = (int)PaymentMode.Credit;
+            Sale.PaymentModeId = (int)PaymentMode.CreditCard;
             Sale.PaymentModeName = "Credit";
             DateTime? storeOpenTime = await GetStoreOpenTime();
             if (storeOpenTime.HasValue)
             {
                 ISpecification<OrderPayment> spec = new BaseSpecifcation<OrderPayment>(x => x.Order.SettledByStaffAccess.IsCashier == true && x.Order.SettledBy != staffAccessId && x.Order.SettledBySync != staffAccessSyncId
-                    && x.Order.OrderStatus == OrderStatus.Paid && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == PaymentMode.Credit);
+                    && x.Order.OrderStatus == (int)enumOrderStatus.Settled && x.Order.SettledOn >= storeOpenTime.Value && x.paymentMode == (int)PaymentMode.CreditCard);
                 List<OrderPayment>? listOrder = await this.unitOfWork.orderPaymentRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -837,7 +836,7 @@ namespace ZALVALIN.Services.Desktop
             DateTime? storeOpenTime = await GetStoreOpenTime();
             if (storeOpenTime.HasValue)
             {
-                ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.OrderStatus == OrderStatus.Paid && x.SettledBy == staffAccessId
+                ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.OrderStatus == (int)enumOrderStatus.Settled && x.SettledBy == staffAccessId
                      && x.SettledBySync == staffAccessSyncId && x.SettledOn >= storeOpenTime.Value);
                 List<Order>? listOrder = await this.unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
@@ -877,7 +876,7 @@ namespace ZALVALIN.Services.Desktop
             if (storeOpenTime.HasValue)
             {
                 ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.SettledBy != staffAccessId && x.SettledBySync != staffAccessSyncId
-                     && x.OrderStatus == OrderStatus.Paid && x.SettledByStaffAccess.IsCashier == true && x.SettledOn >= storeOpenTime.Value);
+                     && x.OrderStatus == (int)enumOrderStatus.Settled && x.SettledByStaffAccess.IsCashier == true && x.SettledOn >= storeOpenTime.Value);
                 List<Order>? listOrder = await this.unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                     roundOff = listOrder.Where(x => x.RoundOff.Value > 0.00M).Sum(x => x.RoundOff.Value);
@@ -892,7 +891,7 @@ namespace ZALVALIN.Services.Desktop
             if (storeOpenTime.HasValue)
             {
                 ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.SettledBy != staffAccessId && x.SettledBySync != staffAccessSyncId
-                     && x.OrderStatus == OrderStatus.Paid && x.SettledByStaffAccess.IsCashier == true && x.SettledOn >= storeOpenTime.Value);
+                     && x.OrderStatus == (int)enumOrderStatus.Settled && x.SettledByStaffAccess.IsCashier == true && x.SettledOn >= storeOpenTime.Value);
                 List<Order>? listOrder = await this.unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                     roundOff = listOrder.Where(x => x.RoundOff.Value < 0.00M).Sum(x => x.RoundOff.Value);
@@ -906,7 +905,7 @@ namespace ZALVALIN.Services.Desktop
             DateTime? storeOpenTime = await GetStoreOpenTime();
             if (storeOpenTime.HasValue)
             {
-                ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.OrderStatus == OrderStatus.Paid && x.SettledBy != staffAccessId
+                ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.OrderStatus == (int)enumOrderStatus.Settled && x.SettledBy != staffAccessId
                      && x.SettledBySync != staffAccessSyncId && x.SettledByStaffAccess.IsCashier == true && x.SettledOn >= storeOpenTime.Value);
                 List<Order>? listOrder = await this.unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)

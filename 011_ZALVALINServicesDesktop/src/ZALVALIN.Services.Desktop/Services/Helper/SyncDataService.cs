@@ -9,8 +9,6 @@ using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.Specification;
 using ZALVALIN.Domain.Desktop.ViewModels;
-using ZALVALIN.Domain.Entities.Static;
-using ZALVALIN.Domain.Entities.Static.Response;
 using ZALVALIN.DataAccess.SQLiteNet;
 using Microsoft.AspNetCore.Http;
 using System;
@@ -113,11 +111,11 @@ namespace ZALVALIN.Services.Desktop
             RequestResponse<CloudData> response = new RequestResponse<CloudData>();
             try
             {
-                response = await this.httpService.Get<CloudData>(Urls.getMasterData + storeId, token);
+                response = await SetupStationData(storeId, token);
             }
             catch (Exception ex)
             {
-                response.Message = $"GetMasterData Service Error: {ex.Message}";
+                response.message = $"GetMasterData Service Error: {ex.Message}";
             }
             return response;
         }
@@ -147,7 +145,7 @@ namespace ZALVALIN.Services.Desktop
 
         public async Task<RequestResponse> SyncCloudOnSettleOrder(SyncOrderRequest syncOrderRequest)
         { 
-            RequestResponse response = await this.httpService.Post<SyncOrderRequest>(Urls.syncCloudOnSettleOrder, syncOrderRequest);
+            RequestResponse response = await SummarySyncDataToCloud(syncOrderRequest);
             return response;
         }
 
@@ -195,7 +193,7 @@ namespace ZALVALIN.Services.Desktop
 
         public async Task<Order> GetOrder(int orderId)
         {
-            ISpecification<Order> spec = new OrderDetailSpecification(orderId);
+            ISpecification<Order> spec = new OrderDetailSpecification(orderId, null);
             return await unitOfWok.orderRepository.FirstOrDefault(spec);
         }
 

@@ -8,6 +8,7 @@ using ZALVALIN.POS.Printer;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using OrderItem = ZALVALIN.Domain.Desktop.Models.OrderItem;
 
 namespace ZALVALIN.Services.Desktop
 {

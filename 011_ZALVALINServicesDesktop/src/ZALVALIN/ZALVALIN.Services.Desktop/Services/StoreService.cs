@@ -99,7 +99,7 @@ namespace ZALVALIN.Services.Desktop
         }
         public Task<AuthenticateStaffResponseViewModel?> GetStoreAccess(string PassCode)
         {
-            mapperService = dtoMapperResolver(MapperType.AuthenticationModule);
+            mapperService = dtoMapperResolver(MapperType.StaffAuthenticatorMapper);
             var specification = new StoreAccessByPassCodeSpecification(PassCode);
             return unitOfWork.staffAccessRepository.SingleOrDefault<AuthenticateStaffResponseViewModel>(mapperService.Map(), null, specification);
         }
@@ -113,8 +113,8 @@ namespace ZALVALIN.Services.Desktop
             if (staff != null && staff.IsActive)
             {
                 //allow to access
-                mapperService = dtoMapperResolver(MapperType.AuthenticationModule);
-                response = mapperService.MapManual(mapperService.Map(), staff);
+                mapperService = dtoMapperResolver(MapperType.StaffAuthenticatorMapper);
+                response = mapperService.MapManual<AuthenticateStaffResponseViewModel, StaffAccess>(mapperService.Map(), staff);
 
                 if (!staff.IsLogin)
                 {

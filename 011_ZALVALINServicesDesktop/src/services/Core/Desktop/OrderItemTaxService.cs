@@ -101,7 +101,7 @@ namespace ZALVALIN.Services.Desktop
         {
             if (order is not null)
             {
-                List<OrderItem> listItem = orderItemService.UpdateOrderGetItemsByModificationType(listOrderItem, ModificationType.New);
+                List<OrderItem> listItem = orderItemService.UpdateOrderGetItemsByModificationType(listOrderItem, ModificationType.Inserted);
                 List<Domain.Common.Entities.Desktop.OrderItemTax> listTax = GetItemTaxEntities(order, listItem);
                 if (listTax is not null && listTax.Count > 0)
                 {

@@ -24,8 +24,8 @@ public class MeasurementTypeSizeDtoMapper : MapperService, IMapperService
                 .ForMember(dest => dest.SyncId, opt => opt.MapFrom(src => src.SyncId))
                 .ForMember(dest => dest.measurementId, opt => opt.MapFrom(src => src.Id))
                 .ForMember(dest => dest.Name, opt => opt.MapFrom(src =>
-                    string.Format("({0} {1} x {2} {3} x {4} {5} (HxWxD))", src.height, src.heightSizeName, src.width,
-                    src.widthSizeName, src.depth, src.depthSizeName)))
+                    string.Format("({0} {1} x {2} {3} x {4} {5} (HxWxD))", new object[] { src.height, src.heightSizeName, src.width,
+                    src.widthSizeName, src.depth, src.depthSizeName })))
                 .ForMember(dest => dest.UnitPrice, opt => opt.MapFrom(src => src.unitPrice))
                 .ForMember(dest => dest.IsActive, opt => opt.MapFrom(src => src.IsActive));
         });

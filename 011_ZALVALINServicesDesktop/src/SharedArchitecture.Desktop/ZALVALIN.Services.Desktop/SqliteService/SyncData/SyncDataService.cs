@@ -3,7 +3,6 @@ using ZALVALIN.Domain.Common.Enums;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Common;
 using ZALVALIN.Domain.Common.Entities;
-using ZALVALIN.Domain.Common.Helpers;
 using ZALVALIN.Domain.Desktop.Interfaces;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using System;
@@ -149,7 +148,7 @@ namespace ZALVALIN.Services.Desktop
                                                                              List<ItemMeasurementTypeSize>? listMTSize,
                                                                              List<ItemMeasurementTypeWeight>? listMTWeight)
         {
-            if (measurementTypeId == (int)ItemMeasurementTypeId.Number)
+            if (measurementTypeId == (int)enumMeasurementType.Number)
             {
                 if (listMTNumber != null && listMTNumber.Count > 0)
                 {
@@ -161,7 +160,7 @@ namespace ZALVALIN.Services.Desktop
                     return null;
                 }
             }
-            else if (measurementTypeId == (int)ItemMeasurementTypeId.Scale)
+            else if (measurementTypeId == (int)enumMeasurementType.Scale)
             {
                 if (listMTScale != null && listMTScale.Count > 0)
                 {
@@ -173,7 +172,7 @@ namespace ZALVALIN.Services.Desktop
                     return null;
                 }
             }
-            else if (measurementTypeId == (int)ItemMeasurementTypeId.Size)
+            else if (measurementTypeId == (int)enumMeasurementType.Size)
             {
                 if (listMTSize != null && listMTSize.Count > 0)
                 {
@@ -185,7 +184,7 @@ namespace ZALVALIN.Services.Desktop
                     return null;
                 }
             }
-            else if (measurementTypeId == (int)ItemMeasurementTypeId.Weight)
+            else if (measurementTypeId == (int)enumMeasurementType.Weight)
             {
                 if (listMTWeight != null && listMTWeight.Count > 0)
                 {

@@ -17,6 +17,7 @@ using System.Threading.Tasks;
 using CustomerInfo = ZALVALIN.Domain.Desktop.Models.CustomerInfo;
 using CustomerDeliveryAddress = ZALVALIN.Domain.Desktop.Models.CustomerDeliveryAddress;
 using Order = ZALVALIN.Domain.Common.Entities.Cloud.Order;
+using OrderDeliveryInfo = ZALVALIN.Domain.Common.Entities.Desktop.OrderDeliveryInfo;
 
 namespace ZALVALIN.Services.Desktop
 {
@@ -118,8 +119,8 @@ namespace ZALVALIN.Services.Desktop
         public async Task<CustomerHistoricInfo> GetHistoricInfo(int customerId)
         {
             return await localDbService.database.FindWithQueryAsync<CustomerHistoricInfo>
-                 (sqlQueryService.GetQuery(SqlQueryType.CUSTOMER_HISTORIC_INFO), customerId, (int)CloudDataTransferFlag.Posted,
-                 customerId, (int)CloudDataTransferFlag.Posted);
+                 (sqlQueryService.GetQuery(SqlQueryType.CUSTOMER_HISTORIC_INFO), customerId, (int)Domain.Common.Models.enumOrderStatus.Settled,
+                 customerId, (int)Domain.Common.Models.enumOrderStatus.Settled);
         }
 
         public async Task<CustomerHistoricInfo> GetHistoricInfoCloud(string storeId, string identity, string phone)
@@ -172,7 +173,7 @@ namespace ZALVALIN.Services.Desktop
         public async Task<List<OrderDetails>> GetTopOrders(int customerId)
         {
             return await localDbService.database.QueryAsync<OrderDetails>
-                 (sqlQueryService.GetQuery(SqlQueryType.CUSTOMER_TOP_ORDERS), customerId,(int)CloudDataTransferFlag.Posted);
+                 (sqlQueryService.GetQuery(SqlQueryType.CUSTOMER_TOP_ORDERS), customerId,(int)Domain.Common.Models.enumOrderStatus.Settled);
         }
 
         public async Task<List<OrderDetails>> GetTopOrdersCloud(string storeId, string identity, string phone)

@@ -58,13 +58,13 @@ public abstract class POSPrinter
     {
         switch (commandType)
         {
-            case PrintCommandType.JustificationCenter:
+            case PrintCommandType.Center:
                 return PrinterCommand.JustificationCenter;
 
-            case PrintCommandType.JustificationLeft:
+            case PrintCommandType.Left:
                 return PrinterCommand.JustificationLeft;
 
-            case PrintCommandType.JustificationRight:
+            case PrintCommandType.Right:
                 return PrinterCommand.JustificationRight;
 
             case PrintCommandType.DoubleHeight:
@@ -73,10 +73,10 @@ public abstract class POSPrinter
             case PrintCommandType.DoubleWidth:
                 return PrinterCommand.DoubleWidth;
 
-            case PrintCommandType.SetColorRed:
+            case PrintCommandType.ColorRed:
                 return PrinterCommand.SetColorRed;
 
-            case PrintCommandType.SetColorBlack:
+            case PrintCommandType.ColorBlack:
                 return PrinterCommand.SetColorBlack;
 
             case PrintCommandType.PaperCut:

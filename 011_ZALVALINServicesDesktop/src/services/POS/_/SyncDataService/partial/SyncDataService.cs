@@ -42,7 +42,7 @@ namespace ZALVALIN.Services.Desktop
             List<ISyncEntity> listNew = GetNewRecords(listRecord.ToList<ISyncEntity>());
             List<ISyncEntity> listUpdated = GetUpdatedRecords(listRecord.ToList<ISyncEntity>());
 
-            measurementService = measurementTypeResolver(enumMeasurementType.count);
+            measurementService = measurementTypeResolver(enumMeasurementType.Normal);
 
             if (listNew != null && listNew.Count > 0)
                 await measurementService.AddOnSync(listNew, listNewItem);
@@ -60,7 +60,7 @@ namespace ZALVALIN.Services.Desktop
             List<ISyncEntity> listNew = GetNewRecords(listRecord.ToList<ISyncEntity>());
             List<ISyncEntity> listUpdated = GetUpdatedRecords(listRecord.ToList<ISyncEntity>());
 
-            measurementService = measurementTypeResolver(enumMeasurementType.numbers);
+            measurementService = measurementTypeResolver(enumMeasurementType.Number);
 
             if (listNew != null && listNew.Count > 0)
                 await measurementService.AddOnSync(listNew, listNewItem);
@@ -78,7 +78,7 @@ namespace ZALVALIN.Services.Desktop
             List<ISyncEntity> listNew = GetNewRecords(listRecord.ToList<ISyncEntity>());
             List<ISyncEntity> listUpdated = GetUpdatedRecords(listRecord.ToList<ISyncEntity>());
 
-            measurementService = measurementTypeResolver(enumMeasurementType.size);
+            measurementService = measurementTypeResolver(enumMeasurementType.Size);
 
             if (listNew != null && listNew.Count > 0)
                 await measurementService.AddOnSync(listNew, listNewItem);
@@ -96,7 +96,7 @@ namespace ZALVALIN.Services.Desktop
             List<ISyncEntity> listNew = GetNewRecords(listRecord.ToList<ISyncEntity>());
             List<ISyncEntity> listUpdated = GetUpdatedRecords(listRecord.ToList<ISyncEntity>());
 
-            measurementService = measurementTypeResolver(enumMeasurementType.scale);
+            measurementService = measurementTypeResolver(enumMeasurementType.Scale);
 
             if (listNew != null && listNew.Count > 0)
                 await measurementService.AddOnSync(listNew, listNewItem);
@@ -114,7 +114,7 @@ namespace ZALVALIN.Services.Desktop
             List<ISyncEntity> listNew = GetNewRecords(listRecord.ToList<ISyncEntity>());
             List<ISyncEntity> listUpdated = GetUpdatedRecords(listRecord.ToList<ISyncEntity>());
 
-            measurementService = measurementTypeResolver(enumMeasurementType.weight);
+            measurementService = measurementTypeResolver(enumMeasurementType.Weight);
 
             if (listNew != null && listNew.Count > 0)
                 await measurementService.AddOnSync(listNew, listNewItem);

@@ -1,0 +1,6 @@
+namespace ZALVALIN.Domain.Common.Interfaces.Services
+{
+    public interface INotificationService
+    {
+    }
+}
