@@ -54,11 +54,11 @@ namespace ZALVALIN.Desktop.Api.Controllers
         protected string GetImagesUploadFolder()
         {
             string path = this.hostingEnvironment.ContentRootPath;
-            path = path.Substring(0, path.LastIndexOf("\\"));
-            path = Path.Combine(path, "Assets\\Upload");
+            path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
+            path = Path.Combine(path, "Assets", "Upload");
 
             path= AppDomain.CurrentDomain.BaseDirectory;
-            return AppDomain.CurrentDomain.BaseDirectory + "\\Assets\\Upload";
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assets", "Upload");
         }
     }
 }

@@ -13,11 +13,9 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 using System;
 using System.Linq;
-using ZALVALIN.Common.Extensions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZALVALIN.Services.Common;
-using ZALVALIN.Domain.Common.Models.CloudMapper;
 
 namespace ZALVALIN.Desktop.Api.Controllers
 {
@@ -78,7 +76,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         public async Task<IActionResult> GetOrderNotSyncCount(int staffAccessId)
         {
             int data;
-            if (staffAccessId == 0)
+            if (staffAccessId != 0)
             {
                 data = await syncDataService.GetOrderNotSyncCount(staffAccessId);
             }

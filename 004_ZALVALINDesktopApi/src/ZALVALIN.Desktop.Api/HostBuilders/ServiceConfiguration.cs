@@ -122,13 +122,13 @@ namespace ZALVALIN.Desktop.Api.HostBuilders
             {
                 switch (key)
                 {
-                    case enumItemType.IndividualItem:
+                    case enumItemType.Individual:
                         return serviceProvider.GetService<IndividualItemService>();
-                    case enumItemType.AddOnItem:
+                    case enumItemType.AddOns:
                         return serviceProvider.GetService<AddOnItemService>();
-                    case enumItemType.ComboItem:
+                    case enumItemType.Combo:
                         return serviceProvider.GetService<ComboItemService>();
-                    case enumItemType.PizzaItem:
+                    case enumItemType.Pizza:
                         return serviceProvider.GetService<PizzaItemService>();
                     default:
                         return null;
@@ -224,7 +224,7 @@ namespace ZALVALIN.Desktop.Api.HostBuilders
             {
                 switch (key)
                 {
-                    case PrinterModel.EpsonTmM30:
+                    case PrinterModel.EPSONTMm30:
                         return serviceProvider.GetService<EPSONTMm30Printer>();
                     default:
                         return null;

@@ -1,6 +1,5 @@
 using AutoMapper;
 using ZALVALIN.Common;
-using ZALVALIN.Common.Enums;
 using ZALVALIN.Common.Models;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Enums;

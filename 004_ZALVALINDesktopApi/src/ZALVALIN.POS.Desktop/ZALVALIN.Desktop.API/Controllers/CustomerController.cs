@@ -3,12 +3,11 @@ using ZALVALIN.Common.Models;
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Desktop.Requests;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
-using ZALVALIN.Services.Desktop.Model;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
+using CustomerInfo = ZALVALIN.Domain.Desktop.Models.CustomerInfo;
 
 namespace ZALVALIN.Desktop.Api.Controllers
 {

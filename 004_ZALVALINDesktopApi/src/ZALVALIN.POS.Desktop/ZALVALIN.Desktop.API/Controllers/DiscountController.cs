@@ -7,6 +7,7 @@ using ZALVALIN.Domain.Desktop.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
+using Discount = ZALVALIN.Domain.Common.Entities.Desktop.Discount;
 
 namespace ZALVALIN.Desktop.Api.Controllers
 {
