@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using ZALVALIN.Common.Models;
+using OrderItem = ZALVALIN.Domain.Desktop.Models.OrderItem;
 #nullable disable
 namespace ZALVALIN.Services.Station
 {
@@ -44,14 +45,14 @@ namespace ZALVALIN.Services.Station
             }
             else
             {
-                count = await GetOrderNotPrintCount();
+                count = await GetStaffOrderNotPrintCount();
             }
             return count;
         }
         private async Task<int> GetStaffOrderNotPrintCount()
         {
             headerList = accountService.GetHeaders();
-            var response = await httpService.GetItemAsync<RequestResponse<int>>(null, SetEndPoint("GetOrderNotPrintCount"),
+            var response = await httpService.GetItemAsync<RequestResponse<int>>(StaffParam(), SetEndPoint("GetOrderNotPrintCount"),
                 "", headerList);           
             return response.data;
         }
@@ -65,7 +66,7 @@ namespace ZALVALIN.Services.Station
         public async Task<List<OrderDetails>> GetMyOrders()
         {
             headerList = accountService.GetHeaders();
-            var response = await httpService.GetItemAsync<RequestResponse<List<OrderDetails>>>(null, SetEndPoint("GetMyOrders"),
+            var response = await httpService.GetItemAsync<RequestResponse<List<OrderDetails>>>(StaffParam(), SetEndPoint("GetMyOrders"),
                 "", headerList);
             
             return response?.data;

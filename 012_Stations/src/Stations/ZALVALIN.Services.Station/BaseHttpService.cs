@@ -1,5 +1,4 @@
 using ZALVALIN.Common.Models;
-using ZALVALIN.Domain.Common.Entities.Data;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.ViewModels;
@@ -76,6 +75,20 @@ namespace ZALVALIN.Services.Station
         }
 
         public Dictionary<string, string> GetHeaders() => headerList;
+
+        /// <summary>
+        /// the logged in staff (StaffId of the auth headers) as the staffAccessId query parameter
+        /// </summary>
+        /// <returns></returns>
+        protected Dictionary<string, string> StaffParam()
+        {
+            var parameters = new Dictionary<string, string>();
+            if (headerList != null && headerList.TryGetValue("StaffId", out var staffId))
+            {
+                parameters.Add("staffAccessId", staffId);
+            }
+            return parameters;
+        }
 
         public void ClearHeaders()
         {

@@ -1,12 +1,12 @@
 using ZALVALIN.Common.Models;
 using ZALVALIN.Domain.Common;
 using ZALVALIN.Domain.Common.Entities.Desktop;
-using ZALVALIN.Domain.Common.Entities.SaleData;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using Microsoft.Extensions.Options;
+using System.Globalization;
 
 namespace ZALVALIN.Services.Station
 {
@@ -97,7 +97,7 @@ namespace ZALVALIN.Services.Station
             {
                 { nameof(cashDrawerId), cashDrawerId.ToString() },
                 { nameof(cashDrawerSyncId), cashDrawerSyncId },
-                { nameof(amount), amount.ToString() }
+                { nameof(amount), amount.ToString(CultureInfo.InvariantCulture) }
             };
             headerList = accountService.GetHeaders();
             return httpService.GetItemAsync<RequestResponse<bool>>(param, SetEndPoint("CashierIn"), headers: headerList);
@@ -107,8 +107,8 @@ namespace ZALVALIN.Services.Station
         {
             var param = new Dictionary<string, string>()
             {
-                { nameof(cashInHand), cashInHand.ToString() },
-                { nameof(cashShortAmount), cashShortAmount.ToString() },
+                { nameof(cashInHand), cashInHand.ToString(CultureInfo.InvariantCulture) },
+                { nameof(cashShortAmount), cashShortAmount.ToString(CultureInfo.InvariantCulture) },
                 { nameof(cashShortReason), cashShortReason }
             };
             headerList = accountService.GetHeaders();
@@ -125,7 +125,7 @@ namespace ZALVALIN.Services.Station
         {
             var param = new Dictionary<string, string> {
                 { nameof(amountProvidedBy), amountProvidedBy.ToString() },
-                { nameof(amount), amount.ToString() }
+                { nameof(amount), amount.ToString(CultureInfo.InvariantCulture) }
                 };
             headerList = accountService.GetHeaders();
             return httpService.GetItemAsync<RequestResponse<bool>>(param, SetEndPoint("StaffBankIn"), headers: headerList);
@@ -135,8 +135,8 @@ namespace ZALVALIN.Services.Station
         {
             var param = new Dictionary<string, string>
             {
-                { nameof(cashInHand), cashInHand.ToString() },
-                { nameof(cashShortAmount), cashShortAmount.ToString() },
+                { nameof(cashInHand), cashInHand.ToString(CultureInfo.InvariantCulture) },
+                { nameof(cashShortAmount), cashShortAmount.ToString(CultureInfo.InvariantCulture) },
                 { nameof(cashShortReason), cashShortReason }
             };
             headerList = accountService.GetHeaders();

@@ -5,6 +5,8 @@ using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using Microsoft.Extensions.Options;
+using CustomerInfo = ZALVALIN.Domain.Desktop.Models.CustomerInfo;
+using CustomerDeliveryAddress = ZALVALIN.Domain.Desktop.Models.CustomerDeliveryAddress;
 
 namespace ZALVALIN.Services.Station
 {

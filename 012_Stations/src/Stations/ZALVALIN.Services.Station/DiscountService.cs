@@ -1,12 +1,8 @@
 using ZALVALIN.Common.Models;
-using ZALVALIN.Domain.Common.Entities.Data;
-using ZALVALIN.Domain.Common.Entities.Modifier;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.ViewModels;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Common.Entities.SaleData;
-using ZALVALIN.Domain.Desktop.Models.DataExchange;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using Microsoft.Extensions.Options;
 using ZALVALIN.Domain.Common.Entities.Desktop;

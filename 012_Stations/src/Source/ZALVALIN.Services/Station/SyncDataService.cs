@@ -42,8 +42,8 @@ namespace ZALVALIN.Services.Station
                 access_token = user.Token;
             }
 
-            httpService.SetClientHeader(ref headerList, user.StoreSyncId);
             headerList = accountService.GetHeaders();
+            httpService.SetClientHeader(ref headerList, user.StoreSyncId);
             return httpService.PostItemAsync<RequestResponse<string>, string>(user.StoreSyncId, headerList, SetEndPoint("ForceStopSyncInProgress"), access_token);
         }
         public Task<RequestResponse<ModuleStation>> UpdateStationIdentity(ActivateStoreStationRequest station)
@@ -99,20 +99,20 @@ namespace ZALVALIN.Services.Station
         public async Task<bool> HasUnSyncedOrders()
         {
             headerList = accountService.GetHeaders();
-            RequestResponse<bool> response = await httpService.GetItemAsync<RequestResponse<bool>>(null, SetEndPoint("HasUnSyncedOrders"), "", headerList);
+            RequestResponse<bool> response = await httpService.GetItemAsync<RequestResponse<bool>>(StaffParam(), SetEndPoint("HasUnSyncedOrders"), "", headerList);
             return response.data;
         }
         async Task<int> GetStaffOrderNotSyncCount()
         {
             headerList = accountService.GetHeaders();
-            RequestResponse<int> response = await httpService.GetItemAsync<RequestResponse<int>>(null, SetEndPoint("GetOrderNotSyncCount"), "", headerList);
+            RequestResponse<int> response = await httpService.GetItemAsync<RequestResponse<int>>(StaffParam(), SetEndPoint("GetOrderNotSyncCount"), "", headerList);
             return response.data;
         }
 
         public async Task<List<OrderDetails>> GetMyOrders()
         {
             headerList = accountService.GetHeaders();
-            RequestResponse<List<OrderDetails>> response = await httpService.GetItemAsync<RequestResponse<List<OrderDetails>>>(null, SetEndPoint("GetMyOrders"), "", headerList);
+            RequestResponse<List<OrderDetails>> response = await httpService.GetItemAsync<RequestResponse<List<OrderDetails>>>(StaffParam(), SetEndPoint("GetMyOrders"), "", headerList);
             return response?.data;
         }
         public async Task<List<OrderDetails>> GetAllOrders()
