@@ -3,7 +3,6 @@ using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.ViewModels;
 using ZALVALIN.Domain.Station.Interfaces.Services;
-using ZALVALIN.POS.Windows.Handlers.Attributes;
 using System;
 using System.Threading.Tasks;
 

@@ -77,7 +77,7 @@ public class TakeAwayOrderViewModel : OrderViewModel
     protected override void Init()
     {
         base.Init();
-        IsTakeAwayOrDriveThru = CurrentOrder != null && CurrentOrder.OrderType == enumOrderType.Takeaway;
+        IsTakeAwayOrDriveThru = CurrentOrder != null && CurrentOrder.OrderType == enumOrderType.TakeAway;
     }
 
     ~TakeAwayOrderViewModel()

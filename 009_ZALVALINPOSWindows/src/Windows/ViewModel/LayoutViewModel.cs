@@ -123,6 +123,9 @@ namespace ZALVALIN.POS.Windows.ViewModel
         public ICommand ConfirmationBoxOpenCommand { get; set; }
         public ICommand OrderNotSyncViewCommand { get; set; }
         public ICommand OrderNotPrintViewCommand { get; set; }
+        public Thickness WindowBorderThickness { get => windowStateManager.WindowBorderThickness; }
+        public MaterialDesignThemes.Wpf.ISnackbarMessageQueue MessageQueue { get => messageStateManager.MessageQueue; }
+        public bool HasError { get => messageStateManager.HasError; }
 
         #region Property Changed Event
         private void OnCurrentViewModelChanged()

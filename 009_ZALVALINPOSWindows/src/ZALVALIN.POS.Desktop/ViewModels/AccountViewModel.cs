@@ -35,6 +35,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
         public string Role => authenticator.CurrentStaff?.Role;
         public string Designation => authenticator.CurrentStaff?.Designation;
 
+        public ICommand LogoutCommand { get; }
         public ICommand ClockoutInitCommand { get; }
         public ICommand LockedUsersCommand { get; }
         public ICommand LockedOrdersCommand { get; }

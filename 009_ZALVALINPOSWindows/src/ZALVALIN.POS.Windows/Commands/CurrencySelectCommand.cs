@@ -18,11 +18,11 @@ namespace ZALVALIN.POS.Windows.Commands
         {
             if (parameter != null && parameter is CurrencyNote)
             {
-                if ((CurrencyNote)parameter == CurrencyNote.AUD_0)
+                if ((CurrencyNote)parameter == CurrencyNote.Balance)
                 {
                     viewModel.Amount = viewModel.Balance;
                 }
-                else if((CurrencyNote)parameter== CurrencyNote.ROUND_OFF)
+                else if((CurrencyNote)parameter== CurrencyNote.BalanceRound)
                 {
                     viewModel.Amount = viewModel.BalanceRound;
                 }

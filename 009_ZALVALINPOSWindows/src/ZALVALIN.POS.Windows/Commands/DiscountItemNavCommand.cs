@@ -51,7 +51,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 if (listDiscount != null && listDiscount.Count > 0)
                 {
                     OrderItem item = orderStateManager.OrderItems.Where(x => x.identifier == parameter).FirstOrDefault();
-                    if (item != null && item.modificationType != Domain.Common.Models.ModificationType.Delete)
+                    if (item != null && item.modificationType != Domain.Common.Models.ModificationType.Deleted)
                     {
                         navigator.DialogViewModel = viewModelFactory.CreateChildViewModel(ViewType.DiscountItemView);
                         DiscountItemViewModel viewModel = (DiscountItemViewModel)navigator.DialogViewModel;

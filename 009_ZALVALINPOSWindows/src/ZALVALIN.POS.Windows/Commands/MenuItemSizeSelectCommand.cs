@@ -49,7 +49,7 @@ namespace ZALVALIN.POS.Windows.Commands
             {
                 decimal unitPrice = 0.00m;
                 RequestResponse<decimal> response;
-                if (orderStateManager.CurrentItem.itemType == (int)Domain.Common.Enums.EnumData.enumItemType.PIZZA)
+                if (orderStateManager.CurrentItem.itemType == (int)enumItemType.Pizza)
                 {
                     string pizzaSizeName = !string.IsNullOrEmpty(sizeName) ? sizeName : "";
                     response = await menuService.GetItemUnitPrice(orderStateManager.CurrentItem.Id, orderStateManager.CurrentItem.itemType, orderStateManager.CurrentItem.meaurementType, measurementTypeId);

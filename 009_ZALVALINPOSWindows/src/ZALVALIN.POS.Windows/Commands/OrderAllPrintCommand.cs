@@ -110,12 +110,12 @@ namespace ZALVALIN.POS.Windows.Commands
             var listUniquePrinter = slipService.GetItemUniquePrinter(listItemPrinter);
             if (listUniquePrinter != null && listUniquePrinter.Count > 0)
             {
-                printerService = printerServiceResolver(PrinterModel.Bixolon);
+                printerService = printerServiceResolver(PrinterModel.EPSONTMm30);
                 bool isPrinted = true;
                 foreach (printer Printer in listUniquePrinter)
                 {
                     var listPrinterItem = slipService.GetPrinterItem(Printer, listItemPrinter, order.listItem.ToList());
-                    var listSlipContent = await orderService.GetKitchenSlip(order, dbOrder, Printer, listItemPrinter, SlipType.Kitchen);
+                    var listSlipContent = await orderService.GetKitchenSlip(order, dbOrder, Printer, listItemPrinter, SlipType.New);
                     if (listSlipContent != null && listSlipContent.Count > 0)
                     {
                         isPrinted = printerService.Print(listSlipContent, Printer.ip);

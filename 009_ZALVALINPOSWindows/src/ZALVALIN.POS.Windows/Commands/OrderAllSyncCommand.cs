@@ -44,8 +44,8 @@ namespace ZALVALIN.POS.Windows.Commands
                                 SyncOrderRequest request = new SyncOrderRequest()
                                 {
                                     orderId = order.id,
-                                    StoreId = stationStateManager.CurrentStaff.StoreId,
-                                    Identity = stationStateManager.StationInfo.ServerUDID
+                                    StoreId = authenticator.CurrentStaff.StoreId,
+                                    Identity = authenticator.StationInfo.ServerUDID
                                 };
                                 var response = await syncDataService.SyncCloudOnSettleOrder(request);
                                 if (response != null && response.status)

@@ -1,4 +1,3 @@
-using ZALVALIN.Domain.Common.Enums.EnumData;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
@@ -28,17 +27,17 @@ namespace ZALVALIN.POS.Windows.Commands
 
         public override void Execute(object parameter)
         {
-            if (parameter is enumOrderType && stationStateManager.CurrentStaff != null)
+            if (parameter is enumOrderType && authenticator.CurrentStaff != null)
             {
                 appStateManager.OrderType = (enumOrderType)parameter;
                 windowStateManager.showDataDialog = false;
                 orderStateManager.Order = CurrentOrderResolver(appStateManager.OrderType);
-                orderStateManager.Order.StationId = stationStateManager.StationInfo.id;
-                orderStateManager.Order.StationSyncId = stationStateManager.StationInfo.syncId;
-                orderStateManager.Order.StaffAccessId = stationStateManager.CurrentStaff.id;
-                orderStateManager.Order.StaffAccessSyncId = stationStateManager.CurrentStaff.syncId;
+                orderStateManager.Order.StationId = authenticator.StationInfo.id;
+                orderStateManager.Order.StationSyncId = authenticator.StationInfo.syncId;
+                orderStateManager.Order.StaffAccessId = authenticator.CurrentStaff.id;
+                orderStateManager.Order.StaffAccessSyncId = authenticator.CurrentStaff.syncId;
                 orderStateManager.Order.IsOnline = false;
-                orderStateManager.Order.StaffName = $"{stationStateManager.CurrentStaff.FirstName} {stationStateManager.CurrentStaff.LastName}";
+                orderStateManager.Order.StaffName = $"{authenticator.CurrentStaff.FirstName} {authenticator.CurrentStaff.LastName}";
                 orderStateManager.OrderName = helperService.GetOrderTypeName(appStateManager.OrderType);
                 InitDiscount();
                 orderStateManager.OrderNo = "New";

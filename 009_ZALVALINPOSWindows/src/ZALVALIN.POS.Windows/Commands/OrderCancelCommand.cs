@@ -1,4 +1,5 @@
 using ZALVALIN.Domain.Common.Models;
+using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.POS.Windows.Stores;
@@ -37,7 +38,7 @@ namespace ZALVALIN.POS.Windows.Commands
         }
         private async Task UnlockOrder()
         { 
-            OrderLockDetails lockDetails = orderLockManager.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, (int)Domain.Common.Enums.EnumData.enumOrderLockType.BACK);
+            OrderLockDetails lockDetails = authenticator.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, (int)Domain.Common.Enums.EnumData.enumOrderLockType.BACK);
             if (lockDetails != null)
             {
                 RequestResponse response = await orderService.UnLock(lockDetails);

@@ -1,4 +1,3 @@
-using ZALVALIN.POS.Windows.Dialogs.OrderCombineViewModels;
 using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.POS.Windows.Services;
 using ZALVALIN.POS.Windows.Stores;

@@ -1,8 +1,6 @@
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Station.Interfaces.Services;
-using ZALVALIN.Domain.Station.Models;
-using ZALVALIN.POS.Windows.MessageBoxes;
 using ZALVALIN.POS.Windows.Services.Interfaces;
 using ZALVALIN.POS.Windows.Stores;
 using ZALVALIN.POS.Windows.ViewModel;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Station.Interfaces.Services;
-using ZALVALIN.Domain.Station.Models;
 using ZALVALIN.POS.Windows.Services.Interfaces;
 
 namespace ZALVALIN.POS.Windows.Commands

@@ -11,7 +11,6 @@ using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.POS.Windows.Services.Interfaces;
 using ZALVALIN.POS.Printer;
-using ZALVALIN.Domain.Station.Models;
 
 namespace ZALVALIN.POS.Windows.Commands
 {
@@ -56,7 +55,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 var defaultPrinter = responseDefaultPrinter?.data;
                 if(defaultPrinter is not null) 
                 {
-                    printerService = printerServiceResolver.Invoke(PrinterModel.Default);
+                    printerService = printerServiceResolver.Invoke(PrinterModel.EPSONTMm30);
                     List<PrinterContent> listSlipContent = await orderService.GetCustomerSlip(orderStateManager.Order.id, orderStateManager.Order.OrderType, false);
                     Task<bool> printTask = Task.Run(() => printerService.Print(listSlipContent, defaultPrinter.iPAddress));
                     bool isPrinted = await printTask;

@@ -69,10 +69,10 @@ namespace ZALVALIN.POS.Windows.Commands
         private async Task Print(List<PrinterContent> listSlipContent)
         {
             var responseDefaultPrinter = await slipService.GetDefaultPrinter();
-            Printer? defaultPrinter = responseDefaultPrinter?.data;
+            var defaultPrinter = responseDefaultPrinter?.data;
             if (defaultPrinter != null)
             {
-                printerService = printerServiceResolver(PrinterModel.Epson);
+                printerService = printerServiceResolver(PrinterModel.EPSONTMm30);
                 var printTask = Task.Run(() => printerService.Print(listSlipContent, defaultPrinter.iPAddress, null));
                 var isPrinted = await printTask;
 

@@ -1,4 +1,5 @@
 using ZALVALIN.POS.Windows.Model.Enum;
+using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.POS.Windows.ViewModel;
 
 namespace ZALVALIN.POS.Windows.Commands

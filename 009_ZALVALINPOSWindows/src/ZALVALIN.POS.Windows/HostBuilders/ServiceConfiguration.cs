@@ -28,6 +28,15 @@ namespace ZALVALIN.POS.Windows.HostBuilders
     using System;
     using System.Net.Http;
     using System.Net.Security;
+    using ISyncDataService = ZALVALIN.Domain.Station.Interfaces.Services.ISyncDataService;
+    using IStoreService = ZALVALIN.Domain.Station.Interfaces.Services.IStoreService;
+    using IAccountService = ZALVALIN.Domain.Station.Interfaces.Services.IAccountService;
+    using IClockInService = ZALVALIN.Domain.Station.Interfaces.Services.IClockInService;
+    using ITableService = ZALVALIN.Domain.Station.Interfaces.Services.ITableService;
+    using ICustomerInfoService = ZALVALIN.Domain.Station.Interfaces.Services.ICustomerInfoService;
+    using IOrderService = ZALVALIN.Domain.Station.Interfaces.Services.IOrderService;
+    using IDiscountService = ZALVALIN.Domain.Station.Interfaces.Services.IDiscountService;
+    using IStationService = ZALVALIN.POS.Windows.Services.Interfaces.IStationService;
 
     /// <summary>
     /// Defines the <see cref="ServiceConfiguration" />
@@ -82,10 +91,10 @@ namespace ZALVALIN.POS.Windows.HostBuilders
 
                     switch (key)
                     {
-                        case enumOrderType.DINEIN: return serviceProvider.GetService<DineInOrder>();
-                        case enumOrderType.TAKEAWAY: return serviceProvider.GetService<TakeAwayOrder>();
-                        case enumOrderType.DRIVETHRU: return serviceProvider.GetService<DriveThruOrder>();
-                        case enumOrderType.DELIVERY: return serviceProvider.GetService<DeliveryOrder>();
+                        case enumOrderType.DineIn: return serviceProvider.GetService<DineInOrder>();
+                        case enumOrderType.TakeAway: return serviceProvider.GetService<TakeAwayOrder>();
+                        case enumOrderType.DriveThru: return serviceProvider.GetService<DriveThruOrder>();
+                        case enumOrderType.Delivery: return serviceProvider.GetService<DeliveryOrder>();
                         default: return null;
                     }
                 });
@@ -133,10 +142,10 @@ namespace ZALVALIN.POS.Windows.HostBuilders
 
                     switch (key)
                     {
-                        case enumOrderType.DINEIN: return serviceProvider.GetService<IDineInOrderStore>();
-                        case enumOrderType.TAKEAWAY: return serviceProvider.GetService<ITakeAwayOrderStore>();
-                        case enumOrderType.DRIVETHRU: return serviceProvider.GetService<IDriveThruOrderStore>();
-                        case enumOrderType.DELIVERY: return serviceProvider.GetService<IDeliveryOrderStore>();
+                        case enumOrderType.DineIn: return serviceProvider.GetService<IDineInOrderStore>();
+                        case enumOrderType.TakeAway: return serviceProvider.GetService<ITakeAwayOrderStore>();
+                        case enumOrderType.DriveThru: return serviceProvider.GetService<IDriveThruOrderStore>();
+                        case enumOrderType.Delivery: return serviceProvider.GetService<IDeliveryOrderStore>();
                         default: return null;
                     }
                 });

@@ -2,14 +2,10 @@ using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Enums;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Desktop.Services.ServiceModel;
-using ZALVALIN.POS.Printer.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using ZALVALIN.DataAccess.SQLite.Common.Enums;
-using ZALVALIN.Domain.Common.Models.DTO;
 using ZALVALIN.Domain.Desktop.Models.DTO;
 
 namespace ZALVALIN.POS.Windows.Stores
@@ -148,7 +144,7 @@ namespace ZALVALIN.POS.Windows.Stores
             CurrentItem.Quantity = 1;          
             CurrentItem.UnitPrice = unitPrice;
             CurrentItem.Price = unitPrice;
-            CurrentItem.modificationType = ModificationType.New;
+            CurrentItem.modificationType = ModificationType.Inserted;
             CurrentItem.IsDiscounted = item.IsDiscounted;
             CurrentItem.discount = new Discount();
             return true;
@@ -206,7 +202,7 @@ namespace ZALVALIN.POS.Windows.Stores
                                                   && x.discount.Id != 0 && CurrentItem.discount.Id != 0
                                                   && !string.IsNullOrWhiteSpace(x.discount.SyncId) && !string.IsNullOrWhiteSpace(CurrentItem.discount.SyncId)
                                                   && x.discount.Id == CurrentItem.discount.Id && x.discount.SyncId == CurrentItem.discount.SyncId))
-                                              && x.modificationType == ModificationType.New).ToList();
+                                              && x.modificationType == ModificationType.Inserted).ToList();
             }
             else
             {
@@ -373,7 +369,7 @@ namespace ZALVALIN.POS.Windows.Stores
                 }
 
                 OrderItem existingItem = null;
-                if (CurrentItem.itemType != (int)ItemType.Pizza || (CurrentItem.itemType == (int)ItemType.Pizza && !CurrentItem.isCustomizable))
+                if (CurrentItem.itemType != (int)enumItemType.Pizza || (CurrentItem.itemType == (int)enumItemType.Pizza && !CurrentItem.isCustomizable))
                 {
                     existingItem = GetExistingItem();
                 }
@@ -397,7 +393,7 @@ namespace ZALVALIN.POS.Windows.Stores
 
                         if (Order != null && Order.id > 0)
                         {
-                            OrderItems.First().modificationType = ModificationType.New;
+                            OrderItems.First().modificationType = ModificationType.Inserted;
                             OrderItems.First().IsModified = true;
                         }
 
@@ -458,7 +454,7 @@ namespace ZALVALIN.POS.Windows.Stores
 
                             if (Order != null && Order.id > 0 && OrderItems[i].OrderItemId > 0)
                             {
-                                OrderItems[i].modificationType = ModificationType.Update;
+                                OrderItems[i].modificationType = ModificationType.Updated;
                                 OrderItems[i].IsModified = true;
                             }
                         } 
@@ -501,7 +497,7 @@ namespace ZALVALIN.POS.Windows.Stores
                     {
                         if (OrderItems[i].identifier == identifier && OrderItems[i].OrderItemId > 0)
                         {
-                            OrderItems[i].modificationType = ModificationType.Delete;
+                            OrderItems[i].modificationType = ModificationType.Deleted;
                             OrderItems[i].IsModified = true;
                             OrderItems[i].Quantity = OrderItems[i].QuantityOld;
                             CalculateSubTotal();
@@ -521,7 +517,7 @@ namespace ZALVALIN.POS.Windows.Stores
                 {
                     if (OrderItems[i] != null && OrderItems[i].OrderItemId > 0)
                     {
-                        OrderItems[i].modificationType = ModificationType.Delete;
+                        OrderItems[i].modificationType = ModificationType.Deleted;
                         OrderItems[i].IsModified = true;
                         OrderItems[i].Quantity = OrderItems[i].QuantityOld;
                     }
@@ -623,7 +619,7 @@ namespace ZALVALIN.POS.Windows.Stores
 
                 OrderItems.ToList().ForEach(x => {
 
-                    if (x.modificationType != ModificationType.Delete)
+                    if (x.modificationType != ModificationType.Deleted)
                     {
                         var listModifier = helperService.ConvertObservableCollectionToList(x.listModifier);
                         var listPizzaTopping = helperService.ConvertObservableCollectionToList(x.listPizzaTopping);
@@ -656,7 +652,7 @@ namespace ZALVALIN.POS.Windows.Stores
 
                 OrderItems.ToList().ForEach(x => 
                 {
-                    if (x.modificationType != ModificationType.Delete)
+                    if (x.modificationType != ModificationType.Deleted)
                     {
                         List<MenuItemModifierGroup> listModifier = helperService.ConvertObservableCollectionToList(x.listModifier);
                         List<MenuItemPizzaToppingGroup> listPizzaTopping = helperService.ConvertObservableCollectionToList(x.listPizzaTopping);
@@ -987,7 +983,7 @@ namespace ZALVALIN.POS.Windows.Stores
                 for (int i = 0; i < OrderItems.Count; i++)
                 {
                     OrderItem item = OrderItems[i];
-                    if (item.modificationType != ModificationType.Delete)
+                    if (item.modificationType != ModificationType.Deleted)
                     {
                         if (item.IsDiscounted && (item.discount == null || (item.discount != null && string.IsNullOrWhiteSpace(item.discount.SyncId)) || item.discount.Id == 0))
                         {

@@ -1,10 +1,8 @@
 using ZALVALIN.Domain.Common;
 using ZALVALIN.Domain.Common.Interfaces.Services;
 using ZALVALIN.Domain.Common.Models;
-using ZALVALIN.Domain.Desktop.Extras;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.ViewModels;
-using ZALVALIN.Domain.Station.Constants;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Printer;
 using ZALVALIN.POS.Windows.Commands;
@@ -13,7 +11,6 @@ using ZALVALIN.POS.Windows.Services.Interfaces;
 using ZALVALIN.POS.Windows.Stores;
 using ZALVALIN.POS.Windows.View;
 using ZALVALIN.POS.Windows.ViewModel.Factories;
-using ZALVALIN.POS.Windows.ViewModel.Interface;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
@@ -105,7 +102,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
             this.authenticator = authenticator;
             this.messageStateManager = messageStateManager;
 
-            PrintSendCommand = new PrintSendCommand(windowStateManager, appStateManager, orderService, messageStateManager, allOrdersRenavigator, orderStateManagerResolver, slipService, printerServiceResolver, responseHandler);
+            PrintSendCommand = new OrderPrintCommand(windowStateManager, appStateManager, orderService, messageStateManager, allOrdersRenavigator, orderStateManagerResolver, slipService, printerServiceResolver, responseHandler);
             OrderPrintCommand = new OrderPrintCommand(windowStateManager, appStateManager, orderService, messageStateManager, allOrdersRenavigator, orderStateManagerResolver, slipService, printerServiceResolver, responseHandler);
             OrderEditCommand = new OrderEditCommand(
                 windowStateManager, orderStateManagerResolver(appStateManager.OrderType),
@@ -150,7 +147,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
                 data.listTax = orderStateManager.OrderTaxes;
                 order = data;
 
-                showSettleButton = (order.OrderStatus < OrderStatus.Settled && authenticator.CurrentStaff?.LevelId > 2);
+                showSettleButton = (order.OrderStatus < enumOrderStatus.Settled && authenticator.CurrentStaff?.LevelId > 2);
                 ScheduleOrderElapsedTimeUpdate();
             }
 
@@ -179,7 +176,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
             if (ApprovalViewModel != null)
             {
                 ApprovalViewModel.identifier = Order;
-                ApprovalViewModel.modificationType = ModificationType.Void;
+                ApprovalViewModel.modificationType = ModificationType.VoidOrder;
             }
             ManagerApprovalView ApprovalView = new ManagerApprovalView() { DataContext = ApprovalViewModel };
             windowStateManager.ShowDialog(ApprovalView, "dialogData");

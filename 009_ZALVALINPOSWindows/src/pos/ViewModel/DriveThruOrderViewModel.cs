@@ -1,5 +1,4 @@
 using ZALVALIN.Domain.Common.Models;
-using ZALVALIN.Domain.Common.Users;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Windows.Navigators;

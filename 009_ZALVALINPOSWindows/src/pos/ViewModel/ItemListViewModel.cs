@@ -2,7 +2,6 @@ using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Windows.Commands;
-using ZALVALIN.POS.Windows.Models;
 using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.POS.Windows.Stores;
 using ZALVALIN.POS.Windows.ViewModel.Factories;

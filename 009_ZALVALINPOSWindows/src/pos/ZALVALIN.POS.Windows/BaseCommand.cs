@@ -10,8 +10,8 @@ namespace ZALVALIN.POS.Windows
     {
         private bool _isExecuting;
 
-        protected readonly IAuthenticator _authenticator;
-        protected readonly IRenavigator _renavigator;
+        protected readonly IAuthenticator authenticator;
+        protected readonly IRenavigator renavigator;
         protected IMessageStateManager messageStateManager;
         protected readonly IWindowStateManager windowStateManager;
 
@@ -35,13 +35,13 @@ namespace ZALVALIN.POS.Windows
         protected BaseCommand(IWindowStateManager windowStateManager, IRenavigator renavigator)
         {
             this.windowStateManager = windowStateManager;
-            _renavigator = renavigator;
+            this.renavigator = renavigator;
         }
-        protected BaseCommand(IAuthenticator authenticator, IRenavigator renavigator,
-            IMessageStateManager messageStateManager, IWindowStateManager windowStateManager)
+        protected BaseCommand(IAuthenticator authenticator = null, IRenavigator renavigator = null,
+            IMessageStateManager messageStateManager = null, IWindowStateManager windowStateManager = null)
         {
-            _authenticator = authenticator;
-            _renavigator = renavigator;
+            this.authenticator = authenticator;
+            this.renavigator = renavigator;
             this.messageStateManager = messageStateManager;
             this.windowStateManager = windowStateManager;
         }

@@ -22,25 +22,25 @@ namespace ZALVALIN.POS.Windows.Commands
             if (!string.IsNullOrEmpty(loginViewModel.UserName) && !string.IsNullOrEmpty(loginViewModel.Password))
             {
                 windowStateManager.ShowSpinner();
-                var response = await lt.Login(loginViewModel.UserName, loginViewModel.Password);
+                var response = await authenticator.Login(loginViewModel.UserName, loginViewModel.Password);
                 if (response.status)
                 {
                     windowStateManager.HideSpinner();
-                    lu.HasError = false;
-                    lu.MessageQueue.Enqueue("Login Successfully");
+                    messageStateManager.HasError = false;
+                    messageStateManager.MessageQueue.Enqueue("Login Successfully");
                     renavigator.Renavigate();
                 }
                 else
                 {
-                    lu.HasError = true;
-                    lu.MessageQueue.Enqueue(response.message);
+                    messageStateManager.HasError = true;
+                    messageStateManager.MessageQueue.Enqueue(response.message);
                 }
                 windowStateManager.HideSpinner();
             }
             else
             {
-                lu.HasError = true;
-                lu.MessageQueue.Enqueue("User name is required \nPassword is required");
+                messageStateManager.HasError = true;
+                messageStateManager.MessageQueue.Enqueue("User name is required \nPassword is required");
             }
         }
     }

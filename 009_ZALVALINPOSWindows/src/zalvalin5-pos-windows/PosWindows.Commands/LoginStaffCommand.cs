@@ -1,6 +1,5 @@
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Desktop.Services.Interfaces;
 using ZALVALIN.Domain.Desktop.ViewModels;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Windows.Navigators;
@@ -40,17 +39,17 @@ namespace ZALVALIN.POS.Windows.Commands
 
         private async Task LoadOrderNotPrint()
         {
-            if(lt.CurrentStaff != null)
+            if(authenticator.CurrentStaff != null)
             {
-                    windowStateManager.OrderNotPrint = await slipService.GetOrderNotPrintCount(lt.CurrentStaff.LevelId) > 0;
+                    windowStateManager.OrderNotPrint = await slipService.GetOrderNotPrintCount(authenticator.CurrentStaff.LevelId) > 0;
             }
 
         }
         private async Task LoadOrderNotSync()
         {
-            if (lt.CurrentStaff != null)
+            if (authenticator.CurrentStaff != null)
             {
-                    windowStateManager.OrderNotSync = await syncDataService.GetOrderNotSyncCount(lt.CurrentStaff.LevelId) > 0;
+                    windowStateManager.OrderNotSync = await syncDataService.GetOrderNotSyncCount(authenticator.CurrentStaff.LevelId) > 0;
             }
         }
 
@@ -64,12 +63,12 @@ namespace ZALVALIN.POS.Windows.Commands
             {
                 windowStateManager.ShowSpinner();
                 await Task.Delay(500);
-                var response = await lt.LoginStaff(viewModel.PassCode, lt.StationInfo.id, lt.StationInfo.syncId);
+                var response = await authenticator.LoginStaff(viewModel.PassCode, authenticator.StationInfo.id, authenticator.StationInfo.syncId);
                 viewModel.PassCode = string.Empty;
                 if (response != null && response.status)
                 {
                     AuthenticateStaffResponseViewModel staff = response.data;
-                    responseHandler.HandelSuccessResponse(response, toHideSpinner:true);
+                    responseHandler.HandelSuccessResponse(response);
 
                     if (staff.LevelId <= (int)enumStaffLevel.store_lead)
                     {
@@ -79,7 +78,7 @@ namespace ZALVALIN.POS.Windows.Commands
                             LoadOrderNotSync();
                             NavigateToMenuScreen();
                         }
-                        else if (lt.IsClockedIn)
+                        else if (authenticator.IsClockedIn)
                         {
                             LoadOrderNotPrint();
                             LoadOrderNotSync();
@@ -92,7 +91,7 @@ namespace ZALVALIN.POS.Windows.Commands
                     }
                     else if (staff.CanUseStaffBank.Value.Equals(true) && staff.IsCashier.Value.Equals(false))
                     {
-                        if (lt.IsClockedIn && lt.IsStaffBankIn)
+                        if (authenticator.IsClockedIn && authenticator.IsStaffBankIn)
                         {
                             LoadOrderNotPrint();
                             LoadOrderNotSync();
@@ -105,7 +104,7 @@ namespace ZALVALIN.POS.Windows.Commands
                     }
                     else if (staff.CanUseStaffBank.Value.Equals(false) && staff.IsCashier.Value.Equals(true))
                     {
-                        if (lt.IsClockedIn && lt.IsCashierIn)
+                        if (authenticator.IsClockedIn && authenticator.IsCashierIn)
                         {
                             LoadOrderNotPrint();
                             LoadOrderNotSync();
@@ -124,8 +123,8 @@ namespace ZALVALIN.POS.Windows.Commands
             }
             else
             {
-                lu.HasError = true;
-                lu.MessageQueue.Enqueue("Please enter passcode");
+                messageStateManager.HasError = true;
+                messageStateManager.MessageQueue.Enqueue("Please enter passcode");
 
             }
         }

@@ -1,9 +1,7 @@
 using System.Security.Principal;
 using System.Windows.Media.Effects;
-using ZALVALIN.Domain.Common.Exceptions.WebApi;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Desktop.Services.Interfaces;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.POS.Windows.Services.Interfaces;
@@ -41,7 +39,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 await UnlockOrder();
             }
             windowStateManager.showDataDialog = false;
-            var response = await lt.LogOut();
+            var response = await authenticator.LogOut();
             if (response != null && response.status)
             {
                 windowStateManager.ShowMessageBox = false;
@@ -57,14 +55,14 @@ namespace ZALVALIN.POS.Windows.Commands
                 {
                     responseHandler.HandelErrorResponse(response);
                 }
-                lu.HasError = true;
-                lu.MessageQueue.Enqueue(response.message);
+                messageStateManager.HasError = true;
+                messageStateManager.MessageQueue.Enqueue(response.message);
             }
             windowStateManager.HideSpinner();
         }
         async Task UnlockOrder()
         {
-            var lockDetails = lt.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, (int)enumOrderLockType.Sales);
+            var lockDetails = authenticator.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, (int)enumOrderLockType.Sales);
             if(lockDetails != null)
             {
                 var response = await orderService.UnLock(lockDetails);
@@ -74,7 +72,7 @@ namespace ZALVALIN.POS.Windows.Commands
                     {
                         responseHandler.HandelErrorResponse(response);
                     }
-                    lu.NotifyOrderUnlock(response);
+                    messageStateManager.NotifyOrderUnlock(response);
                 }
             }
         }

@@ -1,7 +1,6 @@
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Interfaces.Services;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Desktop.Validators;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Windows.Stores;
 using ZALVALIN.POS.Windows.ViewModel;

@@ -7,7 +7,6 @@ using ZALVALIN.POS.Windows.ViewModel;
 using System.Linq;
 using ZALVALIN.POS.Windows.Commands;
 using ZALVALIN.POS.Windows.Navigators;
-using ZALVALIN.POS.Windows.Models;
 using System.Threading.Tasks;
 using System.Windows;
 using ZALVALIN.Domain.Common.Models;
@@ -46,8 +45,8 @@ namespace ZALVALIN.POS.Windows.Commands
                                     {
                                         SyncOrderRequest o = new SyncOrderRequest();
                                         o.orderId = order.id;
-                                        o.StoreId = POS.Windows.Stores.AppStateManager.CurrentStaff.StoreId;
-                                        o.Identity = POS.Windows.Stores.AppStateManager.StationInfo.ServerUDID;
+                                        o.StoreId = authenticator.CurrentStaff.StoreId;
+                                        o.Identity = authenticator.StationInfo.ServerUDID;
                                         var response = await syncDataService.SyncCloudOnSettleOrder(o);
                                         if (response != null && response.status)
                                             {

@@ -1,5 +1,3 @@
-using ZALVALIN.Domain.Common.Entities.Station;
-using ZALVALIN.Domain.Common.Enum;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Common.ViewModels;
 using ZALVALIN.Domain.Desktop.Models;
@@ -7,7 +5,6 @@ using ZALVALIN.Domain.Desktop.ViewModels;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Printer;
 using ZALVALIN.POS.Windows.Commands;
-using ZALVALIN.POS.Windows.Models;
 using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.POS.Windows.Stores;
 using ZALVALIN.POS.Windows.ViewModel;
@@ -18,8 +15,6 @@ using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using System.Windows;
-using ZALVALIN.POS.Windows.Extension;
-using ZALVALIN.POS.Windows.Helper;
 using ZALVALIN.POS.Windows.Services.Interfaces;
 
 namespace ZALVALIN.POS.Windows.Commands
@@ -62,7 +57,7 @@ namespace ZALVALIN.POS.Windows.Commands
 
                 if (approvedByStaffAccessId  > 0 
                     && !string.IsNullOrWhiteSpace(approvedByStaffAccessSyncId) 
-                    && viewModel.modificationType == ModificationType.Delete)
+                    && viewModel.modificationType == ModificationType.Deleted)
                 {
                     messageStateManager.HasError = false;
                     orderStateManager.ManagerAboveStaffAccessId = approvedByStaffAccessId;
@@ -74,7 +69,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 }
                 else if(approvedByStaffAccessId  > 0 
                     && !string.IsNullOrWhiteSpace(approvedByStaffAccessSyncId) 
-                    && viewModel.modificationType == ModificationType.Update)
+                    && viewModel.modificationType == ModificationType.Updated)
                 {
                     messageStateManager.HasError = false;
                     orderStateManager.ManagerAboveStaffAccessId = approvedByStaffAccessId;

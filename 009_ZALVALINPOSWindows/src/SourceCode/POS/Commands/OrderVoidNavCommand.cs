@@ -1,5 +1,4 @@
 using ZALVALIN.POS.Windows.ViewModel;
-using ZALVALIN.POS.Windows.Models;
 using ZALVALIN.POS.Windows.Stores;
 using Microsoft.AspNetCore.Mvc;
 using System;
@@ -8,10 +7,8 @@ using System.Threading.Tasks;
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Station.Interfaces.Services;
-using ZALVALIN.Domain.Common.Validation;
 using System.Net.NetworkInformation;
 using ZALVALIN.Domain.Common.ViewModels;
-using ZALVALIN.POS.Windows.Helper;
 using ZALVALIN.POS.Windows.Services.Interfaces;
 
 namespace ZALVALIN.POS.Windows.Commands
@@ -42,11 +39,11 @@ namespace ZALVALIN.POS.Windows.Commands
             {
                     if (orderStateManager.Order != null && orderStateManager.Order.id > 0 
                     && orderStateManager.OrderItems != null && orderStateManager.OrderItems.Count > 0
-                    && orderStateManager.OrderItems.Where(x=> x.modificationType != ModificationType.Delete).Count() > 0)
+                    && orderStateManager.OrderItems.Where(x=> x.modificationType != ModificationType.Deleted).Count() > 0)
                     {
                         if (orderStateManager.Order != null && orderStateManager.Order.id > 0)
                         {
-                         var RecLockModel = RecordLockHelper.GetOrderLockModel
+                         var RecLockModel = authenticator.GetOrderLockModel
                                                 (orderStateManager.Order.id,
                                                 orderStateManager.Order.OrderType,
                                                 4);
@@ -60,7 +57,7 @@ namespace ZALVALIN.POS.Windows.Commands
                                 }
                                 else
                                 {
-                                    NotificationHelper.NotifyOrderLock(response);
+                                    messageStateManager.NotifyOrderLock(response);
                                     responseHandler.HandelErrorResponse(response);
                                 }
                             }

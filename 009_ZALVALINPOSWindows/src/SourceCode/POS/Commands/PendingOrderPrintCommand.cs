@@ -1,7 +1,6 @@
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Station.Interfaces.Repositories;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Printer;
 using ZALVALIN.POS.Windows.Stores;
@@ -12,8 +11,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using ZALVALIN.POS.Windows.Commands;
 using ZALVALIN.POS.Windows.Navigators;
-using ZALVALIN.POS.Windows.Models;
-using ZALVALIN.POS.Windows.Helper;
 
 namespace ZALVALIN.POS.Windows.Commands
 {
@@ -92,7 +89,7 @@ namespace ZALVALIN.POS.Windows.Commands
             var listUniquePrinter = slipService.GetItemUniquePrinter(listItemPrinter);
             if (listUniquePrinter != null && listUniquePrinter.Count > 0)
             {
-                printerService = printerServiceResolver(PrinterModel.desktop);
+                printerService = printerServiceResolver(PrinterModel.EPSONTMm30);
                 var isPrinted = false;
                 foreach (var Printer in listUniquePrinter)
                 {
@@ -105,7 +102,7 @@ namespace ZALVALIN.POS.Windows.Commands
                         dbOrder,
                         Printer,
                         listItemPrinter,
-                        SlipType.Kitchen
+                        SlipType.New
                     );
                     if (listSlipContent != null && listSlipContent.Count > 0)
                     {
@@ -126,13 +123,13 @@ namespace ZALVALIN.POS.Windows.Commands
                 if (isPrinted)
                 {
                     orderDetails.Show = false;
-                    NotificationHelper.ShowSuccess("Order " + orderDetails.OrderNo + " Printed");
+                    messageStateManager.ShowSuccess("Order " + orderDetails.OrderNo + " Printed");
                 }
                 else
                 {
                     orderDetails.IsSelected = orderDetails.IsSyincing = false;
                     windowStateManager.OrderNotPrint = true;
-                    NotificationHelper.ShowError("Order " + orderDetails.OrderNo + " not Printed");
+                    messageStateManager.ShowError("Order " + orderDetails.OrderNo + " not Printed");
                 }
             }
         }

@@ -1,6 +1,4 @@
-using ZALVALIN.Domain.Common.Enum;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Station.Interfaces.Repositories;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Windows.Stores;
 using ZALVALIN.POS.Windows.ViewModel;

@@ -36,7 +36,7 @@ public class DecreaseOrderItemCommand : BaseCommand
                 if (Item.Quantity > 1)
                 {
                     viewModel.ShowManagerApprovalDialog(identifier: identifier,
-                                                        modificationType: ModificationType.DecreaseQuantity,
+                                                        modificationType: ModificationType.QuantityModified,
                                                         1);
                 }
             }

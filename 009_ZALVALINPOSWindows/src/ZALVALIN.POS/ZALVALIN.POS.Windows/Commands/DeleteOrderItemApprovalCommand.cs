@@ -77,7 +77,7 @@ public class DeleteOrderItemApprovalCommand : BaseAsyncCommand
                 approvedByStaffAccessSyncId = staff.syncId;
             }
 
-            if (approvedByStaffAccessId > 0 && !string.IsNullOrWhiteSpace(approvedByStaffAccessSyncId) && viewModel.modificationType == ModificationType.Void)
+            if (approvedByStaffAccessId > 0 && !string.IsNullOrWhiteSpace(approvedByStaffAccessSyncId) && viewModel.modificationType == ModificationType.VoidOrder)
             {
                 messageStateManager.HasError = false;
                 orderStateManager.ManagerAboveStaffAccessId = approvedByStaffAccessId;
@@ -86,7 +86,7 @@ public class DeleteOrderItemApprovalCommand : BaseAsyncCommand
                 orderStateManager.AddWasteItem(viewModel.identifier, viewModel.selectedReasonId, viewModel.selectedReasonSyncId, viewModel.Comments, viewModel.wastedQuantity, viewModel.isWaste);
                 windowStateManager.HideDialog("dialogData");
             }
-            else if (approvedByStaffAccessId > 0 && !string.IsNullOrWhiteSpace(approvedByStaffAccessSyncId) && viewModel.modificationType == ModificationType.DecreaseQuantity)
+            else if (approvedByStaffAccessId > 0 && !string.IsNullOrWhiteSpace(approvedByStaffAccessSyncId) && viewModel.modificationType == ModificationType.QuantityModified)
             {
                 messageStateManager.HasError = false;
                 orderStateManager.ManagerAboveStaffAccessId = approvedByStaffAccessId;
@@ -160,7 +160,7 @@ public class DeleteOrderItemApprovalCommand : BaseAsyncCommand
         RequestResponse<Domain.Common.Entities.Desktop.Printer> responseDefaultPrinter = await slipService.GetDefaultPrinter();
 
         Domain.Common.Entities.Desktop.Printer defaultPrinter = responseDefaultPrinter?.data;
-        printerService = printerServiceResolver(PrinterModel.epson);
+        printerService = printerServiceResolver(PrinterModel.EPSONTMm30);
 
         bool isPrinted = false;
 

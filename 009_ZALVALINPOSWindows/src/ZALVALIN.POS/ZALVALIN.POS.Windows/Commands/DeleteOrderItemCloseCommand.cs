@@ -56,12 +56,12 @@ public class DeleteOrderItemCloseCommand : BaseAsyncCommand
 
     private async Task UnlockOrder()
     {
-        OrderLockDetails lockDetails = this.GetOrderLockModel(this.orderStateManager.Order.id, this.orderStateManager.Order.OrderType, 4);
+        OrderLockDetails lockDetails = this.authenticator.GetOrderLockModel(this.orderStateManager.Order.id, this.orderStateManager.Order.OrderType, 4);
 
         if (lockDetails != null)
         {
             RequestResponse response = await this.orderService.UnLock(lockDetails);
-            this.NotifyOrderUnlock(response);
+            this.messageStateManager.NotifyOrderUnlock(response);
 
             if (response != null && !response.status)
             {

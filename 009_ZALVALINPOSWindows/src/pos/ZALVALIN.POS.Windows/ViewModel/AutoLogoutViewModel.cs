@@ -1,4 +1,5 @@
 using ZALVALIN.Domain.Common.Models;
+using ZALVALIN.POS.Windows.Commands;
 using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.POS.Windows.Services.Interfaces;
 using ZALVALIN.POS.Windows.Stores;

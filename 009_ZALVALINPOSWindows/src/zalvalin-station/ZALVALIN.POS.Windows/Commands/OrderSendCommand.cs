@@ -2,15 +2,12 @@ using AutoMapper;
 using ZALVALIN.Domain.Common.Entities.Desktop;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
-using ZALVALIN.Domain.Desktop.ViewModels.Order;
+using OrderItem = ZALVALIN.Domain.Desktop.Models.OrderItem;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Printer;
-using ZALVALIN.POS.Windows.Constants;
 using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.POS.Windows.Services.Interfaces;
 using ZALVALIN.POS.Windows.Stores;
-using ZALVALIN.POS.Windows.Validators;
-using ZALVALIN.Services.Station.Services.Interfaces;
 using MaterialDesignThemes.Wpf;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
 using Microsoft.EntityFrameworkCore.Infrastructure;
@@ -42,7 +39,7 @@ namespace ZALVALIN.POS.Windows.Commands
        : base(windowStateManager, renavigator)
         {
             this.appStateManager = appStateManager;
-            this.lu = messageStateManager;
+            this.messageStateManager = messageStateManager;
             this.orderService = orderService;
             this.orderStateManagerResolver = orderStateManagerResolver;
             this.printerServiceResolver = printerServiceResolver;
@@ -61,7 +58,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 orderStateManager.SetOrderModel();
                 bool validOrderItem = false;
                 bool validItemQuantity = false;
-                if (orderStateManager.OrderItems != null && orderStateManager.OrderItems.Where(x => x.modificationType != ModificationType.Void).ToList().Count > 0)
+                if (orderStateManager.OrderItems != null && orderStateManager.OrderItems.Where(x => x.modificationType != ModificationType.VoidOrder).ToList().Count > 0)
                     validOrderItem = true;
                 if (orderStateManager.OrderItems != null && !orderStateManager.OrderItems.Any(x => x.Quantity == 0))
                     validItemQuantity = true;
@@ -69,7 +66,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 {
 
                     {
-                        lu.HasError = false;
+                        messageStateManager.HasError = false;
                         bool success = false;
                         if (!orderStateManager.HasOrderAndAllItemsDiscount())
                         {
@@ -145,7 +142,7 @@ namespace ZALVALIN.POS.Windows.Commands
                         }
                         else
                         {
-                            lu.ShowError("Please Clear Order discount because all items are already discounted");
+                            messageStateManager.ShowError("Please Clear Order discount because all items are already discounted");
                         }
 
 
@@ -153,7 +150,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 }
                 else
                 {
-                    lu.ShowError("Please atleast add one item to order");
+                    messageStateManager.ShowError("Please atleast add one item to order");
                 }
 
             }
@@ -227,7 +224,7 @@ namespace ZALVALIN.POS.Windows.Commands
             {
                 if (order.listItem != null && order.listItem.Count > 0)
                 {
-                    var orderListItem = order.listItem.Where(x => (x.modificationType == ModificationType.Add || x.modificationType == ModificationType.Modify || x.modificationType == ModificationType.Void) && x.IsModified);
+                    var orderListItem = order.listItem.Where(x => (x.modificationType == ModificationType.Inserted || x.modificationType == ModificationType.Updated || x.modificationType == ModificationType.VoidOrder) && x.IsModified);
                     var countCreatedOrModified = orderListItem.Count();
                     returnValue = countCreatedOrModified > 0;
 
@@ -247,7 +244,7 @@ namespace ZALVALIN.POS.Windows.Commands
             if (listUniquePrinter != null && listUniquePrinter.Count > 0)
             {
 
-                printerService = printerServiceResolver(PrinterModel.Simurg);
+                printerService = printerServiceResolver(PrinterModel.EPSONTMm30);
 
                 bool isPrinted = false;
 
@@ -319,12 +316,12 @@ namespace ZALVALIN.POS.Windows.Commands
             var responseDefaultPrinter = await this.slipService.GetDefaultPrinter();
             var defaultPrinter = responseDefaultPrinter?.data;
 
-            List<OrderItem> listModifiedItem = order.listItem.Where(x => (x.modificationType == ModificationType.Add || x.modificationType == ModificationType.Modify || x.modificationType == ModificationType.Void) && x.IsModified).ToList();
+            List<OrderItem> listModifiedItem = order.listItem.Where(x => (x.modificationType == ModificationType.Inserted || x.modificationType == ModificationType.Updated || x.modificationType == ModificationType.VoidOrder) && x.IsModified).ToList();
             var listItemPrinter = await this.slipService.GetItemsPrinter(String.Join(",", listModifiedItem.Select(x => x.Id).ToList()));
             var listUniquePrinter = slipService.GetItemUniquePrinter(listItemPrinter);
             if (listUniquePrinter != null && listUniquePrinter.Count > 0)
             {
-                printerService = printerServiceResolver(PrinterModel.Simurg);
+                printerService = printerServiceResolver(PrinterModel.EPSONTMm30);
                 bool isPrinted = false;
 
                 foreach (var Printer in listUniquePrinter)
@@ -398,15 +395,15 @@ namespace ZALVALIN.POS.Windows.Commands
 
         private void ShowPrinterOffline(string printerName)
         {
-            lu.ShowError(string.Format("{0} is Offline trying on Default Printer", printerName));
+            messageStateManager.ShowError(string.Format("{0} is Offline trying on Default Printer", printerName));
         }
         private void ShowDefaultPrinterOffline(string printerName)
         {
-            lu.ShowError(string.Format("Default " + "{0} is also Offline", printerName));
+            messageStateManager.ShowError(string.Format("Default " + "{0} is also Offline", printerName));
         }
         private void ShowNotPrinted(int orderId)
         {
-            lu.ShowError(string.Format("Failed to Print Order {0}", orderId));
+            messageStateManager.ShowError(string.Format("Failed to Print Order {0}", orderId));
             windowStateManager.OrderNotPrint = true;
         }
 
@@ -424,14 +421,14 @@ namespace ZALVALIN.POS.Windows.Commands
                 {
                     if (!((bool)isModified))
                     {
-                        lu.HasError = true;
-                        lu.MessageQueue.Enqueue("No Modification to the Order");
+                        messageStateManager.HasError = true;
+                        messageStateManager.MessageQueue.Enqueue("No Modification to the Order");
                     }
 
                 }
                 else
                 {
-                    lu.ShowError("Some error occured while processing current transaction. Please try after sometime");
+                    messageStateManager.ShowError("Some error occured while processing current transaction. Please try after sometime");
 
                 }
             }

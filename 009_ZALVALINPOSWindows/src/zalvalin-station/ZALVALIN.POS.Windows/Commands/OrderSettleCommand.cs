@@ -6,17 +6,13 @@ using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Desktop.ViewModels;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Printer;
-using ZALVALIN.POS.Windows.Constants;
-using ZALVALIN.POS.Windows.Helpers;
 using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.POS.Windows.Services.Interfaces;
 using ZALVALIN.POS.Windows.Stores;
 using ZALVALIN.POS.Windows.ViewModel;
-using ZALVALIN.Services.Station.Services.Interfaces;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using static ZALVALIN.POS.Windows.Constants.Constant;
 
 namespace ZALVALIN.POS.Windows.Commands
 {
@@ -56,9 +52,9 @@ namespace ZALVALIN.POS.Windows.Commands
 
         private async Task LoadOrderNotPrint()
         {
-            if (lt.CurrentStaff != null)
+            if (authenticator.CurrentStaff != null)
             {
-                windowStateManager.OrderNotPrint = (await slipService.GetOrderNotPrintCount(lt.CurrentStaff.LevelId)) > 0;
+                windowStateManager.OrderNotPrint = (await slipService.GetOrderNotPrintCount(authenticator.CurrentStaff.LevelId)) > 0;
 
             }
         }
@@ -80,13 +76,13 @@ namespace ZALVALIN.POS.Windows.Commands
                     {
                         orderStateManager.Order.listPayment.ToList().ForEach(x =>
                         {
-                            if (x.PaymentMode == PaymentMode.CASH)
+                            if (x.PaymentMode == PaymentMode.Cash)
                             {
                             }
                         });
                     }
-                    orderStateManager.Order.SettledById = lt.CurrentStaff.id;
-                    orderStateManager.Order.SettledBySyncId = lt.CurrentStaff.syncId;
+                    orderStateManager.Order.SettledById = authenticator.CurrentStaff.id;
+                    orderStateManager.Order.SettledBySyncId = authenticator.CurrentStaff.syncId;
                     var responseSettled = await orderService.SettleOrder(orderStateManager.Order);
                     if (responseSettled != null && responseSettled.status)
                     {
@@ -99,7 +95,7 @@ namespace ZALVALIN.POS.Windows.Commands
                         //slip orders
                         await PrintCustomerSlip(orderId, orderType, orderNo);
                         //sync orders
-                        SyncOrderRequest syncOrderRequest = new SyncOrderRequest { orderId = orderId, StoreSyncId = lt.StationInfo.StoreSyncId, Identity = lt.StationInfo.ServerUDID };
+                        SyncOrderRequest syncOrderRequest = new SyncOrderRequest { orderId = orderId, StoreSyncId = authenticator.StationInfo.StoreSyncId, Identity = authenticator.StationInfo.ServerUDID };
                         if (windowStateManager.IsConnectedToInternet)
                         {
                             var response = await syncDataService.SyncCloudOnSettleOrder(syncOrderRequest);
@@ -151,7 +147,7 @@ namespace ZALVALIN.POS.Windows.Commands
             var defaultPrinter = responseDefaultPrinter?.data;
             if (defaultPrinter != null)
             {
-                printerService = printerServiceResolver(PrinterModel.Simurg);
+                printerService = printerServiceResolver(PrinterModel.EPSONTMm30);
                 var listSlipContent = await orderService.GetCustomerSlip(orderId, orderType);
                 var printTask = Task.Run(() => printerService
                                                .Print(listSlipContent, ip: defaultPrinter.iPAddress));

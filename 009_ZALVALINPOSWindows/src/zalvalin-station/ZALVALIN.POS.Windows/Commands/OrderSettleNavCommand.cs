@@ -1,7 +1,6 @@
 using ZALVALIN.Domain.Desktop.Models;
 using ZALVALIN.Domain.Station.Interfaces.Services;
 using ZALVALIN.POS.Printer;
-using ZALVALIN.POS.Windows.Constants;
 using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.POS.Windows.Services.Interfaces;
 using ZALVALIN.POS.Windows.Stores;
@@ -33,7 +32,7 @@ namespace ZALVALIN.POS.Windows.Commands
         }
         public async override Task ExecuteAsync()
         {
-            var lockDetails = lt.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, 3);
+            var lockDetails = authenticator.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, 3);
             if (lockDetails != null)
             {
                 var lockRespose = await orderService.Lock(lockDetails);
@@ -47,7 +46,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 {
 
                     responseHandler.HandelSuccessResponse(lockRespose,true);
-                    lu.NotifyOrderLock(lockRespose);
+                    messageStateManager.NotifyOrderLock(lockRespose);
 
 
 

@@ -14,7 +14,7 @@ namespace ZALVALIN.POS.Windows.Commands
 
         public override void Execute(object parameter)
         {
-              lw.Renavigate();
+              renavigator.Renavigate();
         }
     }
 }

@@ -1,0 +1,17 @@
+using ZALVALIN.POS.Windows.Navigators;
+using ZALVALIN.POS.Windows.Stores;
+
+namespace ZALVALIN.POS.Windows.Commands
+{
+    public class LockedOrdersCommand : BaseCommand
+    {
+        public LockedOrdersCommand(IWindowStateManager windowStateManager, IRenavigator renavigator) : base(windowStateManager, renavigator)
+        {
+        }
+
+        public override void Execute(object parameter)
+        {
+            renavigator.Renavigate();
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using ZALVALIN.Domain.Common.Interfaces.Services;
+using ZALVALIN.Domain.Common.Models;
+using ZALVALIN.Domain.Desktop.Models;
+using ZALVALIN.POS.Windows.Model.Enum;
+using ZALVALIN.POS.Windows.Navigators;
+using ZALVALIN.POS.Windows.Stores;
+using ZALVALIN.POS.Windows.ViewModel.Factories;
+using System;
+
+namespace ZALVALIN.POS.Windows.Commands
+{
+    public class TakeAwayOrderCommand : OrderBaseCommand
+    {
+        public TakeAwayOrderCommand(IAuthenticator authenticator, IMessageStateManager messageStateManager,
+            IRenavigator renavigator, IWindowStateManager windowStateManager, IOrderStore orderStateManager,
+            IHelperService helperService,
+            Func<enumOrderType, IOrder> CurrentOrderResolver, IAppStateManager appStateManager, IViewModelFactory viewModelFactory) :
+            base(authenticator, messageStateManager,
+                renavigator, windowStateManager, orderStateManager, helperService,
+                CurrentOrderResolver, appStateManager, viewModelFactory)
+        {
+
+        }
+        public override void Execute(object parameter)
+        {
+            base.Execute(enumOrderType.TakeAway);
+            renavigator.Renavigate();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZALVALIN.POS.Windows.Model.Enum
+{
+    public enum DisplayType
+    {
+        App,
+        Grid,
+        List
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZALVALIN.POS.Windows.Model
+{
+    public class Settings
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using ZALVALIN.POS.Windows.Stores;
+using System;
+using System.ComponentModel;
+
+namespace ZALVALIN.POS.Windows.ViewModel
+{
+    public class BaseViewModel : INotifyPropertyChanged, IDisposable
+    {
+        public delegate TViewModel CreateViewModel<TViewModel>() where TViewModel : BaseViewModel;
+
+        protected IWindowStateManager windowStateManager;
+        protected IMessageStateManager messageStateManager;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void NotifyPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public virtual void Dispose() { }
+    }
+}

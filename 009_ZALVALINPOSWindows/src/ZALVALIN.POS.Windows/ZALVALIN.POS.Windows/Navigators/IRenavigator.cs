@@ -1,0 +1,7 @@
+namespace ZALVALIN.POS.Windows.Navigators
+{
+    public interface IRenavigator
+    {
+        void Renavigate();
+    }
+}

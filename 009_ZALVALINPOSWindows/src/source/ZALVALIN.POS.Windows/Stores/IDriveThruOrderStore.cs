@@ -1,0 +1,6 @@
+namespace ZALVALIN.POS.Windows.Stores
+{
+    public interface IDriveThruOrderStore : IOrderStore
+    {
+    }
+}

@@ -1,0 +1,23 @@
+// Stands in for the MaterialDesignThemes.Wpf controls and icon kinds that 009 uses (Card, PopupBox, PackIconKind),
+// and maps the MaterialDesign XAML namespace onto them.
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+[assembly: XmlnsDefinition("http://materialdesigninxaml.net/winfx/xaml/themes", "MaterialDesignThemes.Wpf")]
+[assembly: XmlnsPrefix("http://materialdesigninxaml.net/winfx/xaml/themes", "materialDesign")]
+
+namespace MaterialDesignThemes.Wpf
+{
+    public class Card : ContentControl
+    {
+    }
+
+    public class PopupBox : ContentControl
+    {
+    }
+
+    public enum PackIconKind
+    {
+        ClockOutline
+    }
+}
