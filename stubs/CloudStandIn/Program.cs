@@ -31,7 +31,7 @@ app.MapPost("/api/Account/Authenticate", async (HttpRequest r) =>
     var request = await Body<AuthenticateRequest>(r) ?? new();
     var data = cloud.Load();
     var user = data.Users.FirstOrDefault(x => string.Equals(x.UserName, request.UserName, StringComparison.OrdinalIgnoreCase));
-    if (user == null || user.Password != request.Password) return Refuse<AuthenticateResponseViewModel>("Invalid user name or password");
+    if (user == null || user.Password != request.Password) return Refuse<AuthenticateResponseViewModel>("Either email or password is wrong.");
     var store = data.Stores.FirstOrDefault(x => user.Stores.Contains(x.SyncId))?.Data.StoreDetails;
     return Json(Yes(new AuthenticateResponseViewModel
     {

@@ -4,6 +4,7 @@ using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Services.Common;
 using ZALVALIN.Services.Desktop;
 using Microsoft.EntityFrameworkCore;
+using System.Text.Json.Serialization;
 
 namespace ZALVALIN.Desktop.Api
 {
@@ -25,7 +26,9 @@ namespace ZALVALIN.Desktop.Api
             services.AddWebRequestClient();
             services.AddSwagger();
             services.AddHttpContextAccessor();
-            services.AddControllers();
+            // the order models are registered as services too; actions read them from the request
+            services.AddControllers().ConfigureApiBehaviorOptions(options => options.DisableImplicitFromServicesParameters = true)
+                .AddJsonOptions(options => options.JsonSerializerOptions.ReferenceHandler = ReferenceHandler.IgnoreCycles);
         }
 
         public void Configure(IApplicationBuilder app)

@@ -2,6 +2,7 @@ using Microsoft.EntityFrameworkCore;
 using ZALVALIN.DataAccess.SQLite;
 using ZALVALIN.DataAccess.SQLite.UnitOfWork;
 using ZALVALIN.Domain.Common.Entities.Desktop;
+using ZALVALIN.Tests.Support;
 
 namespace ZALVALIN.Tests.DataAccess
 {
@@ -11,9 +12,8 @@ namespace ZALVALIN.Tests.DataAccess
         public async Task Migrate_makes_the_store_database_the_model_expects()
         {
             // StoreDbContext.OnConfiguring keeps StoreDb.db under ZALVALIN.Desktop.Api/Assets/data/database of the base directory.
-            Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "ZALVALIN.Desktop.Api", "Assets", "data", "database"));
+            StationClients.DeleteStoreDatabase();
             using var context = new StoreDbContext(new DbContextOptions<StoreDbContext>());
-            context.Database.EnsureDeleted();
 
             context.Database.Migrate();
 
