@@ -63,7 +63,7 @@ namespace ZALVALIN.Services.Common
                 using (SmtpClient smtp = new SmtpClient(smtpSettings.smtp, smtpSettings.port))
                 {
                     smtp.Credentials = new NetworkCredential(smtpSettings.userName, smtpSettings.password);
-                    smtp.EnableSsl = true;
+                    smtp.EnableSsl = smtpSettings.enableSsl;
                     await smtp.SendMailAsync(message);
                 }
                 message.Dispose();
@@ -95,7 +95,7 @@ namespace ZALVALIN.Services.Common
                 using (SmtpClient smtp = new SmtpClient(smtpSettings.smtp, smtpSettings.port))
                 {
                     smtp.Credentials = new NetworkCredential(smtpSettings.userName, smtpSettings.password);
-                    smtp.EnableSsl = true;
+                    smtp.EnableSsl = smtpSettings.enableSsl;
                     await smtp.SendMailAsync(message);
                 }
                 return new RequestResponse() { status = true, message = "Email sent successfully." };
@@ -109,9 +109,9 @@ namespace ZALVALIN.Services.Common
         {
             var email = new MimeMessage();
             if (!string.IsNullOrEmpty(mailDetails.from))
-                email.Sender = MailboxAddress.Parse(mailDetails.from);
+                email.From.Add(MailboxAddress.Parse(mailDetails.from));
             else
-                email.Sender = MailboxAddress.Parse(companyDetails.ContactEmail);
+                email.From.Add(MailboxAddress.Parse(companyDetails.ContactEmail));
             email.To.Add(MailboxAddress.Parse(mailDetails.To));
             email.Subject = mailDetails.subject;
             email.Body = new TextPart(MimeKit.Text.TextFormat.Html) { Text = mailDetails.body };
@@ -123,8 +123,9 @@ namespace ZALVALIN.Services.Common
                     var port = smtpSettings.port;
                     var userName = smtpSettings.userName;
                     var password = smtpSettings.password;
-                    smtp.Connect(host, port, true);
-                    smtp.Authenticate(userName, password);
+                    smtp.Connect(host, port, smtpSettings.enableSsl);
+                    if (!string.IsNullOrEmpty(userName))
+                        smtp.Authenticate(userName, password);
                     await smtp.SendAsync(email);
                     smtp.Disconnect(true);
                     return new RequestResponse() { status = true, message = "Email sent successfully." };

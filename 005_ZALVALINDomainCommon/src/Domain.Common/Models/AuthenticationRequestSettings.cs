@@ -6,5 +6,7 @@ namespace ZALVALIN.Domain.Common.Models
         public string PasswordEncryptionKey { get; set; }
         public int AccountLockOutHours { get; set; }
         public int JWTValidMinutes { get; set; }
+        public string JWTIssuer { get; set; }
+        public string JWTAudience { get; set; }
     }
 }

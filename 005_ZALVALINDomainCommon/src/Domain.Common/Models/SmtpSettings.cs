@@ -6,5 +6,6 @@ namespace ZALVALIN.Domain.Common.Models
         public int port { get; set; }
         public string userName { get; set; }
         public string password { get; set; }
+        public bool enableSsl { get; set; } = true;
     }
 }

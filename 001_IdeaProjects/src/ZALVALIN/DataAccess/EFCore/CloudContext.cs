@@ -31,5 +31,11 @@ namespace ZALVALIN.DataAccess.EFCore
         public virtual DbSet<Style> Style { get; set; }
         public virtual DbSet<StaffAccessLevel> StaffAccessLevel { get; set; }
         public virtual DbSet<StoreModuleStation> StoreModuleStation { get; set; }
+
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            modelBuilder.Entity<User>().HasMany(x => x.UserStoreAccesses).WithOne(x => x.User);
+            modelBuilder.Entity<User>().HasMany(x => x.Stores).WithOne(x => x.User);
+        }
     }
 }

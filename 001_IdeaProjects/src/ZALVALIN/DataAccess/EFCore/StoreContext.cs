@@ -111,5 +111,11 @@ namespace ZALVALIN.DataAccess.EFCore
         public virtual DbSet<Role> Role { get; set; }
         public virtual DbSet<SyncDetails> SyncDetails { get; set; }
         public virtual DbSet<SyncRecordDetails> SyncRecordDetails { get; set; }
+
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            modelBuilder.Entity<User>().HasMany(x => x.UserStoreAccesses).WithOne(x => x.User);
+            modelBuilder.Entity<User>().HasMany(x => x.Stores).WithOne(x => x.User);
+        }
     }
 }

@@ -132,6 +132,7 @@ namespace ZALVALIN.Services.Common
                 if (user.AccessFailedCount > 0)
                 {
                     user.AccessFailedCount = 0;
+                    user.LockoutEnabled = false;
                     await unitOfWork.Complete();
                 }
 
@@ -180,6 +181,8 @@ namespace ZALVALIN.Services.Common
             {
                 Subject = new ClaimsIdentity(claims),
                 Expires = TokenExpiresOn,
+                Issuer = settings.JWTIssuer,
+                Audience = settings.JWTAudience,
                 SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(key), SecurityAlgorithms.HmacSha256Signature)
             };
             var token = tokenHandler.CreateToken(tokenDescriptor);
@@ -258,7 +261,7 @@ namespace ZALVALIN.Services.Common
                 return new RequestResponse { status = false, message = "User doesn't exists in our database." };
             }
 
-            if (dbUser.isPasswordResetRequested == false)
+            if (dbUser.isPasswordResetRequested != true)
             {
                 return new RequestResponse { status = false, message = "Reset password link has been expired." };
             }
@@ -273,7 +276,7 @@ namespace ZALVALIN.Services.Common
 
         public RequestResponse CheckResetPasswordLinkExpires(string EncryptedEmail, User dbUser)
         {
-            if (dbUser != null && dbUser.isPasswordResetRequested == false)
+            if (dbUser != null && dbUser.isPasswordResetRequested != true)
             {
                 return new RequestResponse { status = false, message = "Reset password link has been expired." };
             }
