@@ -60,7 +60,7 @@ namespace ZALVALIN.Services.Desktop
 
         public string GetImageFolder()
         {
-            return Path.Combine(GetContentRoot(), "Assets", "Upload");
+            return Path.Combine(AppContext.BaseDirectory, "Assets", "Upload");
         }
     }
 }

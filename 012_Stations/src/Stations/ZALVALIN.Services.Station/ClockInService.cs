@@ -73,10 +73,10 @@ namespace ZALVALIN.Services.Station
             return httpService.PostItemAsync<RequestResponse<bool>, string>(string.Empty, headerList, SetEndPoint("ClockOut"), string.Empty);
         }
 
-        public Task<RequestResponse<StaffCashInLog>> GetCashierInDetails()
+        public Task<RequestResponse<List<StaffCashInLog>>> GetCashierInDetails()
         {
             headerList = accountService.GetHeaders();
-            return httpService.GetItemAsync<RequestResponse<StaffCashInLog>>(null, SetEndPoint("GetCashierInDetails"), string.Empty, headerList);
+            return httpService.GetItemAsync<RequestResponse<List<StaffCashInLog>>>(null, SetEndPoint("GetCashierInDetails"), string.Empty, headerList);
         }
 
         public Task<RequestResponse<StaffCashInLog>> GetStaffCashierInDetails()

@@ -15,7 +15,7 @@ namespace ZALVALIN.Domain.Station.Interfaces.Services
         Task<RequestResponse<StaffClockInLog>> GetClockInDetails();
         Task<RequestResponse<bool>> ClockIn();
         Task<RequestResponse<bool>> ClockOut();
-        Task<RequestResponse<StaffCashInLog>> GetCashierInDetails();
+        Task<RequestResponse<List<StaffCashInLog>>> GetCashierInDetails();
         Task<RequestResponse<StaffCashInLog>> GetStaffCashierInDetails();
         Task<RequestResponse<StaffCashInLog>> GetTillStartDetails();
         Task<RequestResponse<bool>> CashierIn(int cashDrawerId, string cashDrawerSyncId, decimal amount);

@@ -20,13 +20,13 @@ namespace ZALVALIN.Services.Desktop.Mappers
         public new MapperConfiguration Map()
         {
 
-            string imageLocation = string.Empty;
+            string imagesFolder = string.Empty;
             return new MapperConfiguration(cfg =>
             {
                 cfg.CreateMap<StaffAccess, StaffUserViewModel>()
                     .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.Id))
                     .ForMember(dest => dest.FirstName, opt => opt.MapFrom(src => src.FirstName))
-                    .ForMember(dest => dest.Photo, opt => opt.MapFrom(src => System.IO.Path.Combine(imageLocation, src.profilePic)))
+                    .ForMember(dest => dest.Photo, opt => opt.MapFrom(src => System.IO.Path.Combine(imagesFolder, src.profilePic)))
                     .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.Id))
                     .ForMember(dest => dest.IsLogin, opt => opt.MapFrom(src => src.IsLogin))
                     .ForMember(dest => dest.LogInOn, opt => opt.MapFrom(src => src.LogInOn != null ? src.LogInOn.Value.ToString("dd/MMM/yyyy hh:mm") : ""))

@@ -260,6 +260,7 @@ namespace ZALVALIN.Services.Desktop
 
                 // Clock out if clocked in
                 await ClockOut(staffAccessId, staffAccessSyncId);
+                await this.unitOfWork.Complete();
                 return true;
             }
             else
@@ -316,6 +317,7 @@ namespace ZALVALIN.Services.Desktop
 
                 // Clock out if clocked in
                 await ClockOut(staffAccessId, staffAccessSyncId);
+                await this.unitOfWork.Complete();
 
                 return true;
             }
