@@ -195,6 +195,7 @@ namespace ZALVALIN.Services.Desktop
         {            
                 IOrder order = await GetOrderDetails(id);
                 order = await base.GetOrder(order);
+                if (order == null) return null;
                 ((DeliveryOrder)order).CustomerInfo = await GetCustomerInfo(id);
                 ((DeliveryOrder)order).CustomerDeliveryAddress = await GetCustomerDeliveryAddress(id);
                 

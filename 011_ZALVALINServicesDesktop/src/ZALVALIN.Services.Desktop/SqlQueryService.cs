@@ -129,7 +129,7 @@ namespace ZALVALIN.Services.Desktop
             query.Append(" FROM");
             query.Append(" [Order]");
             query.Append(" WHERE");
-            query.Append(" (StaffAccessId=? OR SettledBy=?)");
+            query.Append(" (StaffAccessId=? OR SettledBy=?) AND (StaffAccessSyncId=? OR SettledBySync=?)");
             query.Append(" AND OrderDate>=?");
             query.Append(" GROUP BY");
             query.Append(" OrderStatus, OrderType");
@@ -590,7 +590,7 @@ namespace ZALVALIN.Services.Desktop
         {
             query.Clear();
             query.Append(" SELECT");
-            query.Append(" OT.itemId,OT.TaxId,OT.RateType,OT.Rate,");
+            query.Append(" OT.itemId,OT.TaxId,OT.TaxSyncId,OT.RateType,OT.Rate,");
             query.Append(" IT.TaxName,IT.Symbol");
             query.Append(" FROM OrderItemTax AS OT");
             query.Append(" INNER JOIN");

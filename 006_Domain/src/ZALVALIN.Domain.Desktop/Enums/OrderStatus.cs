@@ -3,6 +3,6 @@ namespace ZALVALIN.Domain.Desktop.Enums
     public enum OrderStatus
     {
         Inqueue = 2,
-        Settled = 4
+        Settled = 9
     }
 }

@@ -118,7 +118,7 @@ namespace ZALVALIN.Services.Desktop
         {
             IOrder order = await GetOrderDetails(id);
             order = await base.GetOrder(order);
-            ((TakeAwayOrder)order).CustomerInfo = await GetCustomerInfo(id);
+            if (order is TakeAwayOrder takeAwayOrder) takeAwayOrder.CustomerInfo = await GetCustomerInfo(id);
             return order;
         }
 

@@ -219,7 +219,9 @@ public abstract class OrderService
         {
             order.IsLocked = true;
             order.LockedByStaffId = lockDetails.LockedByStaffId;
+            order.LockedByStaffSyncId = (await unitOfWork.staffAccessRepository.FirstOrDefault(new BaseSpecifcation<Domain.Common.Entities.Desktop.StaffAccess>(x => x.Id == lockDetails.LockedByStaffId)))?.SyncId;
             order.LockedOnStationId = lockDetails.LockedOnStationId;
+            order.LockedOnStationSyncId = (await unitOfWork.stationRepository.FirstOrDefault(new BaseSpecifcation<Domain.Common.Entities.Desktop.Station>(x => x.Id == lockDetails.LockedOnStationId)))?.SyncId;
             order.LockTypeId = lockDetails.LockTypeId;
             order.LockedOn = DateTime.Now;
 
@@ -325,7 +327,7 @@ public abstract class OrderService
             List<OrderItem> listItem = await orderItemService.GetOrderItems(order.id);
 
             var imagesFolder = settingsService.GetImageFolder();
-            listItem.ForEach(x => x.photo = Path.Combine(imagesFolder, x.photo));
+            listItem.ForEach(x => x.photo = string.IsNullOrEmpty(x.photo) ? x.photo : Path.Combine(imagesFolder, x.photo));
 
             List<Discount> listItemsDiscount = await orderItemService.GetOrderItemsDiscount(order.id);
             List<OrderModifier> listOrderModifier = await orderItemService.GetOrderModifiers(order.id);
@@ -914,7 +916,7 @@ public abstract class OrderService
 
         if (listPrinterItem != null && listPrinterItem.Count > 0)
         {
-
+            order.OrderNo ??= dbOrder?.OrderNo;
             if (slipType == SlipType.Void)
             {
                 order.OrderNo = dbOrder.OrderNo;

@@ -178,7 +178,7 @@ namespace ZALVALIN.Services.Desktop
                 {
                     listOrderStats = await localDbService.database.QueryAsync<OrderStatsRaw>(
                         sqlQueryService.GetQuery(SqlQueryType.GetMyOrdersStats), staffAccessId, staffAccessId, staffAccessSyncId, staffAccessSyncId,
-                        storeOpenTime.Value.ToString("yyyy-MM-dd hh:mm:ss"));
+                        storeOpenTime.Value.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
             }
             else
@@ -189,7 +189,7 @@ namespace ZALVALIN.Services.Desktop
                     var storeOpenTime = storeCloseDetails.ShiftDate.Add(storeCloseDetails.CloseTime!.Value);
                     listOrderStats = await localDbService.database.QueryAsync<OrderStatsRaw>(
                         sqlQueryService.GetQuery(SqlQueryType.GetMyOrdersStats), staffAccessId, staffAccessId, staffAccessSyncId, staffAccessSyncId,
-                        storeOpenTime.ToString("yyyy-MM-dd hh:mm:ss"));
+                        storeOpenTime.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
             }
             return listOrderStats;
@@ -206,7 +206,7 @@ namespace ZALVALIN.Services.Desktop
                 {
                     listOrderStats = await localDbService.database
                     .QueryAsync<OrderStatsRaw>(sqlQueryService.GetQuery(SqlQueryType.GetOrdersStats),
-                    storeOpenTime.Value.ToString("yyyy-MM-dd hh:mm:ss"));
+                    storeOpenTime.Value.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
             }
             else
@@ -217,7 +217,7 @@ namespace ZALVALIN.Services.Desktop
                     var storeOpenTime = storeCloseDetails.ShiftDate.Add(storeCloseDetails.CloseTime!.Value);
                     listOrderStats = await localDbService.database
                     .QueryAsync<OrderStatsRaw>(sqlQueryService.GetQuery(SqlQueryType.GetOrdersStats),
-                    storeOpenTime.ToString("yyyy-MM-dd hh:mm:ss"));
+                    storeOpenTime.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
             }
             return listOrderStats;
@@ -243,7 +243,7 @@ namespace ZALVALIN.Services.Desktop
             var storeOpenTime = await clockInService.GetStoreOpenTime();
             if (storeOpenTime != null)
             {
-                var spec = new BaseSpecifcation<ZALVALIN.Domain.Common.Entities.Desktop.Order>(x => x.StaffAccessId == staffAccessId && x.StaffAccessSyncId == staffAccessSyncId && x.OrderStatus == (int)enumOrderStatus.Closed && x.OrderDate >= storeOpenTime.Value);
+                var spec = new BaseSpecifcation<ZALVALIN.Domain.Common.Entities.Desktop.Order>(x => x.StaffAccessId == staffAccessId && x.StaffAccessSyncId == staffAccessSyncId && x.OrderStatus == (int)enumOrderStatus.Settled && x.OrderDate >= storeOpenTime.Value);
                 var listOrder = await unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {
@@ -258,7 +258,7 @@ namespace ZALVALIN.Services.Desktop
             var storeOpenTime = await clockInService.GetStoreOpenTime();
             if (storeOpenTime != null)
             {
-                var spec = new BaseSpecifcation<ZALVALIN.Domain.Common.Entities.Desktop.Order>(x => x.StaffAccessId == staffAccessId && x.StaffAccessSyncId == staffAccessSyncId && x.OrderStatus == (int)enumOrderStatus.Closed && x.OrderDate >= storeOpenTime.Value);
+                var spec = new BaseSpecifcation<ZALVALIN.Domain.Common.Entities.Desktop.Order>(x => x.StaffAccessId == staffAccessId && x.StaffAccessSyncId == staffAccessSyncId && x.OrderStatus == (int)enumOrderStatus.Settled && x.OrderDate >= storeOpenTime.Value);
                 var listOrder = await unitOfWork.orderRepository.Find(spec);
                 if (listOrder != null && listOrder.Count > 0)
                 {

@@ -1375,7 +1375,7 @@ namespace ZALVALIN.Services.Desktop
 
         public async Task<int> GetOrderNotPrintCount(string staffAccessId)
         {
-            ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.StaffAccessSyncId == staffAccessId
+            ISpecification<Order> spec = new BaseSpecifcation<Order>(x => x.StaffAccessId.ToString() == staffAccessId
                                                                         && x.IsActive == true
                                                                         && x.OrderStatus < (int)enumOrderStatus.Paid
                                                                         && x.IsPrinted == false
@@ -1470,7 +1470,7 @@ namespace ZALVALIN.Services.Desktop
                 }
             }
             ISpecification<ZALVALIN.Domain.Common.Entities.Desktop.OrderItem> spec = new BaseSpecifcation<ZALVALIN.Domain.Common.Entities.Desktop.OrderItem>(x => x.OrderId == orderId
-                                                                        && listItemIds.Any(y => y == x.itemSyncId));
+                                                                        && listItemIds.Any(y => y == x.itemId.ToString()));
             List<ZALVALIN.Domain.Common.Entities.Desktop.OrderItem> listOrderItem = await unitOfWork.orderItemRepository.Find(spec);
             if (listOrderItem != null && listOrderItem.Count > 0)
             {
@@ -1507,7 +1507,7 @@ namespace ZALVALIN.Services.Desktop
                 }
             }
             ISpecification<ZALVALIN.Domain.Common.Entities.Desktop.OrderItem> spec = new BaseSpecifcation<ZALVALIN.Domain.Common.Entities.Desktop.OrderItem>(x => x.OrderId == orderId
-                                                                        && listItemIds.Any(y => y == x.itemSyncId));
+                                                                        && listItemIds.Any(y => y == x.itemId.ToString()));
             List<ZALVALIN.Domain.Common.Entities.Desktop.OrderItem> listOrderItem = await unitOfWork.orderItemRepository.Find(spec);
             if (listOrderItem != null && listOrderItem.Count > 0)
             {

@@ -61,11 +61,13 @@ namespace ZALVALIN.Services.Station
             return httpService.GetItemAsync<RequestResponse<CustomerHistoricInfo>>(param, SetEndPoint("GetHistoricInfo"), headers: headerList);
         }
 
-        public Task<RequestResponse<CustomerHistoricInfo>> GetHistoricInfoCloud(string phone)
+        public Task<RequestResponse<CustomerHistoricInfo>> GetHistoricInfoCloud(string storeId, string moduleId, string phone)
         {
             var param = new Dictionary<string, string>
             {
-                { "phone", phone }
+                { "phone", phone },
+                { nameof(storeId), storeId },
+                { "identity", moduleId }
             };
             headerList = accountService.GetHeaders();
             return httpService.GetItemAsync<RequestResponse<CustomerHistoricInfo>>(param, SetEndPoint("GetHistoricInfoCloud"), headers: headerList);

@@ -22,6 +22,11 @@ namespace ZALVALIN.Services.Station
             return listMenuItem?.Where(x => x.Id == Id).FirstOrDefault();
         }
 
+        public Task<RequestResponse<List<MenuGroup>>> GetMenuGroups()
+        {
+            return Get<List<MenuGroup>>("GetMenuGroups");
+        }
+
         public Task<RequestResponse<List<MenuItem>>> GetGroupItems(int id)
         {
             return Get<List<MenuItem>>("GetGroupItems", new Dictionary<string, string> { { nameof(id), id.ToString() } });

@@ -214,7 +214,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         private List<OrderStats> FormatOrderStat(List<OrderStatsRaw> data)
         {
             var allOrderInQueue = data == null ? 0 : data.Where(x => x.OrderStatus == 2).Sum(x => x.Total);
-            var allOrderSettled = data == null ? 0 : data.Where(x => x.OrderStatus == 4).Sum(x => x.Total);
+            var allOrderSettled = data == null ? 0 : data.Where(x => x.OrderStatus == (int)OrderStatus.Settled).Sum(x => x.Total);
 
             var dineInInqueue = 0;
             var dineInSettled = 0;
@@ -222,7 +222,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
             {
                 var dineIn = data.Where(x => x.OrderType == (int)StoreService.DineIn && x.OrderStatus == 2).FirstOrDefault();
                 dineInInqueue = dineIn == null ? dineInInqueue : dineIn.Total;
-                dineIn = data.Where(x => x.OrderType == (int)StoreService.DineIn && x.OrderStatus == 4).FirstOrDefault();
+                dineIn = data.Where(x => x.OrderType == (int)StoreService.DineIn && x.OrderStatus == (int)OrderStatus.Settled).FirstOrDefault();
                 dineInSettled = dineIn == null ? dineInSettled : dineIn.Total;
             }
 
@@ -232,7 +232,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
             {
                 var takeAway = data.Where(x => x.OrderType == (int)StoreService.TakeOut && x.OrderStatus == 2).FirstOrDefault();
                 takeAwayInqueue = takeAway == null ? takeAwayInqueue : takeAway.Total;
-                takeAway = data.Where(x => x.OrderType == (int)StoreService.TakeOut && x.OrderStatus == 4).FirstOrDefault();
+                takeAway = data.Where(x => x.OrderType == (int)StoreService.TakeOut && x.OrderStatus == (int)OrderStatus.Settled).FirstOrDefault();
                 takeAwaySettled = takeAway == null ? takeAwaySettled : takeAway.Total;
             }
 
@@ -242,7 +242,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
             {
                 var delivery = data.Where(x => x.OrderType == (int)StoreService.Delivery && x.OrderStatus == 2).FirstOrDefault();
                 deliveryInqueue = delivery == null ? deliveryInqueue : delivery.Total;
-                delivery = data.Where(x => x.OrderType == (int)StoreService.Delivery && x.OrderStatus == 4).FirstOrDefault();
+                delivery = data.Where(x => x.OrderType == (int)StoreService.Delivery && x.OrderStatus == (int)OrderStatus.Settled).FirstOrDefault();
                 deliverySettled = delivery == null ? deliverySettled : delivery.Total;
             }
 
@@ -252,7 +252,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
             {
                 var driveThru = data.Where(x => x.OrderType == (int)StoreService.DriveThru && x.OrderStatus == 2).FirstOrDefault();
                 driveThruInqueue = driveThru == null ? driveThruInqueue : driveThru.Total;
-                driveThru = data.Where(x => x.OrderType == (int)StoreService.DriveThru && x.OrderStatus == 4).FirstOrDefault();
+                driveThru = data.Where(x => x.OrderType == (int)StoreService.DriveThru && x.OrderStatus == (int)OrderStatus.Settled).FirstOrDefault();
                 driveThruSettled = driveThru == null ? driveThruSettled : driveThru.Total;
             }
 

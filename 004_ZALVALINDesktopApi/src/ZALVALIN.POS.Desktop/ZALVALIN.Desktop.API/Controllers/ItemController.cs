@@ -14,33 +14,28 @@ namespace ZALVALIN.Desktop.Api.Controllers
     [ApiController]
     public class ItemController : BaseController
     {
-        private readonly ITableGroupService tableGroupService;
-        private readonly ITableService tableService;
-        public ItemController(IHelperService helperService, IMapper mapper, IHttpContextAccessor context, IOptions<AppSettings> appSettings, ITableGroupService tableGroupService, ITableService tableService) : base(helperService, mapper, context, appSettings)
+        private readonly IItemService itemService;
+        public ItemController(IHelperService helperService, IMapper mapper, IHttpContextAccessor context, IOptions<AppSettings> appSettings, Func<enumItemType, IItemService> itemServiceResolver) : base(helperService, mapper, context, appSettings)
         {
-            this.tableGroupService = tableGroupService;
-            this.tableService = tableService;
+            this.itemService = itemServiceResolver(enumItemType.Individual);
         }
 
         [HttpGet("GetSize")]
-        public async Task<IActionResult> GetSize(string itemId, enumMeasurementType measurementType)
+        public async Task<IActionResult> GetSize(int itemId, enumMeasurementType measurementType)
         {
-            var data = await tableGroupService.GetAll();
+            var data = await itemService.GetSize(itemId, measurementType);
             if (data != null)
-                PrepareResopnse(data, true, "Dine In Tables Group fetched Successfully");
+                PrepareResopnse(data, true, "Item Sizes fetched Successfully");
             else
-                PrepareResopnse(data, false, "Unable to fetch Dine In Tables Group");
+                PrepareResopnse(data, false, "Unable to fetch Item Sizes");
             return Ok(response);
         }
 
         [HttpGet("GetUnitPrice")]
-        public async Task<IActionResult> GetUnitPrice(string itemId, enumMeasurementType measurementType, string sizeId)
+        public async Task<IActionResult> GetUnitPrice(int itemId, enumMeasurementType measurementType, int? sizeId)
         {
-            var data = await tableService.GetAllTables();
-            if (data != null)
-                PrepareResopnse(data, true, "All Dine In Tables fetched Successfully");
-            else
-                PrepareResopnse(data, false, "Unable to fetch All Dine In Tables");
+            var data = await itemService.GetUnitPrice(itemId, measurementType, sizeId);
+            PrepareResopnse(data, true, "Item Unit Price fetched Successfully");
             return Ok(response);
         }
     }

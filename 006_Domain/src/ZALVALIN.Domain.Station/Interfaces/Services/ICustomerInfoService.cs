@@ -12,7 +12,7 @@ namespace ZALVALIN.Domain.Station.Interfaces.Services
         Task<RequestResponse<CustomerInfo>> GetBasicInfo(string phone);
         Task<RequestResponse<List<CustomerDeliveryAddress>>> GetDeliveryAddress(int customerId);
         Task<RequestResponse<CustomerHistoricInfo>> GetHistoricInfo(int customerId);
-        Task<RequestResponse<CustomerHistoricInfo>> GetHistoricInfoCloud(string phone);
+        Task<RequestResponse<CustomerHistoricInfo>> GetHistoricInfoCloud(string storeId, string moduleId, string phone);
         Task<RequestResponse<CustomerInfo>> UpdateBasicInfo(CustomerInfo basicInfo);
         Task<RequestResponse<List<OrderDetails>>> GetTopOrders(int customerId);
         Task<RequestResponse<List<OrderDetails>>> GetTopOrdersCloud(string storeId, string moduleId, string phone);

@@ -7,6 +7,7 @@ namespace ZALVALIN.Domain.Station.Interfaces.Services
     public interface IMenuHttpService
     {
         MenuItem FilterMenuItemList(ObservableCollection<MenuItem> listMenuItem, int Id);
+        Task<RequestResponse<List<MenuGroup>>> GetMenuGroups();
         Task<RequestResponse<List<MenuItem>>> GetGroupItems(int id);
         Task<RequestResponse<List<MenuItem>>> FilterItems(string searchText);
         Task<RequestResponse<List<ItemSize>>> GetMenuItemSize(int itemId, int itemType, int measurementType);

@@ -107,7 +107,7 @@ namespace ZALVALIN.Services.Desktop
                 {
                     foreach (var tax in listTax)
                     {
-                        bool isTaxAlreadyExists = order.listItem.Where(x => x.Id == tax.Id && x.OrderItemId > 0).Any();
+                        bool isTaxAlreadyExists = order.listItem.Where(x => x.Id == tax.ItemId && x.OrderItemId > 0).Any();
                         if (!isTaxAlreadyExists)
                         {
                             await unitOfWork.orderItemTaxRepository.Add(tax);

@@ -137,7 +137,16 @@ namespace ZALVALIN.Services.Desktop
             var item = await httpService.GetItemAsync<Domain.Common.Entities.Cloud.CustomerInfo>(queryStrings, $"Customer/GetHistoricInfo", null, headers);
 
             var historicInfo = new CustomerHistoricInfo();
-
+            var listOrder = item?.OrderDeliveryInfo?.Select(x => x.Order).Where(x => x?.OrderStatus == (int)Domain.Common.Models.enumOrderStatus.Settled).OrderBy(x => x.OrderDate).ToList();
+            if (listOrder != null && listOrder.Count > 0)
+            {
+                historicInfo.LastOrderDate = listOrder.Last().OrderDate.ToString("yyyy-MM-dd HH:mm:ss");
+                historicInfo.CustomerSinceDate = listOrder.First().OrderDate.ToString("yyyy-MM-dd HH:mm:ss");
+                historicInfo.TotalOrders = listOrder.Count;
+                historicInfo.TotalPurchases = listOrder.Sum(x => x.Total);
+                historicInfo.AverageOrderAmount = listOrder.Average(x => x.Total);
+                historicInfo.LastOrderAmount = listOrder.Last().Total;
+            }
             return historicInfo;
         }
 
@@ -153,6 +162,7 @@ namespace ZALVALIN.Services.Desktop
                 info.email = basicInfo.Email;
                 info.notes = basicInfo.Notes;
                 this.unitOfWork.customerInfoRepository.Update(info);
+                await this.unitOfWork.Complete();
             }
         }
 

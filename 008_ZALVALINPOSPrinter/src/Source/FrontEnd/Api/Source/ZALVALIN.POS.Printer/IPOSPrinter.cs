@@ -10,5 +10,5 @@ public interface IPOSPrinter
 
     bool DisConnect();
 
-    bool Print(List<PrinterContent> listContent, string ip, List<string>? defaultIP);
+    bool Print(List<PrinterContent> listContent, string ip, List<string>? defaultIP = null);
 }

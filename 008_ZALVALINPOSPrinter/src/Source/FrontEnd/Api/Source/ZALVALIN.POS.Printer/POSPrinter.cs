@@ -109,12 +109,18 @@ public abstract class POSPrinter
             case PrintCommandType.FontC:
                 return PrinterCommand.FontC;
 
+            case PrintCommandType.CenterBold:
+                return PrinterCommand.JustificationCenter + PrinterCommand.Bold;
+
+            case PrintCommandType.Normal:
+                return string.Empty;
+
             default:
                 return PrinterCommand.CancelDoubleHeightWidth;
         }
     }
 
-    public bool Print(List<PrinterContent> listContent, string ip, List<string>? defaultIP)
+    public bool Print(List<PrinterContent> listContent, string ip, List<string>? defaultIP = null)
     {
         bool result = true;
         try
@@ -127,7 +133,7 @@ public abstract class POSPrinter
                 {
                     var commandContent = GetCommandContent(content.commandType);
 
-                    var commandByte = Encoding.ASCII.GetBytes(commandContent);
+                    var commandByte = Encoding.Latin1.GetBytes(commandContent);
                     var contentByte = Encoding.ASCII.GetBytes(content.content);
 
                     clientSocket.Send(commandByte);
