@@ -55,6 +55,26 @@ app.MapGet("/api/User/GetStores", (HttpRequest r) =>
     return Json(Yes<IEnumerable<StoreViewModel>>(stores, $"{stores.Count} store(s)"));
 });
 
+app.MapGet("/api/User/GetStations", (HttpRequest r) =>
+{
+    var data = cloud.Load();
+    var user = cloud.UserOf(data, r);
+    if (user == null) return Unauthorized<List<ModuleStation>>();
+    var store = data.Stores.FirstOrDefault(x => x.SyncId == r.Query["storeId"]);
+    if (store == null || !user.Stores.Contains(store.SyncId)) return Forbidden<List<ModuleStation>>("Unknown store or not yours");
+    var stations = store.Data.Stations.Select((x, i) =>
+    {
+        var active = cloud.Activation(store, x.SyncId);
+        return new ModuleStation
+        {
+            id = i + 1, syncId = x.SyncId, name = x.Name, PosModuleId = x.PosModuleId, moduleId = x.PosModuleId.ToString(), StoreId = store.Data.StoreDetails.Id,
+            StoreSyncId = store.SyncId, StoreName = store.Data.StoreDetails.name, isActive = x.IsActive, isActivated = active != null,
+            deviceId = active?.UDID, ServerUDID = active?.ServerUDID, ipAddress = active?.IP, ServerIP = active?.ServerIP, isServer = active?.IsServer ?? false
+        };
+    }).ToList();
+    return Json(Yes(stations, $"{stations.Count} station(s)"));
+});
+
 #endregion
 
 #region Store
@@ -93,7 +113,8 @@ app.MapPost("/api/Store/ActivateStoreStation", async (HttpRequest r) =>
     return Json(Yes(active.UDID, $"{station.Name} activated"));
 });
 
-app.MapPost("/api/Store/CheckModuleStatus", async (HttpRequest r) =>
+// the Desktop asks CheckModuleStatus, the station CheckStationStatus, the same question
+foreach (var route in new[] { "/api/Store/CheckModuleStatus", "/api/Store/CheckStationStatus" }) app.MapPost(route, async (HttpRequest r) =>
 {
     var request = await Body<ActivateStoreStationRequest>(r) ?? new();
     var data = cloud.Load();

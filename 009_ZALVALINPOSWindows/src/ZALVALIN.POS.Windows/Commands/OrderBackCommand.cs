@@ -43,7 +43,7 @@ namespace ZALVALIN.POS.Windows.Commands
         }
         private async Task UnlockOrder()
         {
-            OrderLockDetails lockDetails = authenticator.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, (int)Domain.Common.Enums.EnumData.enumOrderLockType.EDIT);
+            OrderLockDetails lockDetails = authenticator.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, (int)LockType.OrderLockOnEdit);
             if (lockDetails != null)
             {
                 RequestResponse response = await orderService.UnLock(lockDetails);

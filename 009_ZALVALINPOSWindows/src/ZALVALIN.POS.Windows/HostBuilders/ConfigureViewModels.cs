@@ -704,7 +704,10 @@ public static class ConfigureViewModels
             services.GetRequiredService<IHelperService>(),
             services.GetRequiredService<Func<enumOrderType, IOrder>>(),
             services.GetRequiredService<IViewModelFactory>(),
-            services.GetRequiredService<IAppStateManager>());
+            services.GetRequiredService<IAppStateManager>(),
+            services.GetRequiredService<ViewModelRenavigator<TablesViewModel>>(),
+            services.GetRequiredService<ViewModelRenavigator<CustomerInfoViewModel>>(),
+            services.GetRequiredService<ViewModelRenavigator<MenuViewModel>>());
 
         return viewModel;
     }

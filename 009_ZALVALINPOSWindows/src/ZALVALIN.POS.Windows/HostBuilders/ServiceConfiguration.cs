@@ -52,7 +52,7 @@ namespace ZALVALIN.POS.Windows.HostBuilders
         /// <returns>The <see cref="IHostBuilder"/></returns>
         public static IHostBuilder AddAppConfiguration(this IHostBuilder host)
         {
-            host.ConfigureAppConfiguration(builder => { builder.AddJsonFile("appsettings.json"); });
+            host.ConfigureAppConfiguration(builder => { builder.AddJsonFile(System.IO.Path.Combine(AppContext.BaseDirectory, "appsettings.json")); });
             return host;
         }
 

@@ -1,3 +1,4 @@
+using ZALVALIN.POS.Windows.Model.Enum;
 using ZALVALIN.POS.Windows.Stores;
 using System;
 using System.ComponentModel;
@@ -12,6 +13,13 @@ namespace ZALVALIN.POS.Windows.ViewModel
         protected IMessageStateManager messageStateManager;
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        private DisplayType _displayType;
+        public DisplayType displayType
+        {
+            get { return _displayType; }
+            set { _displayType = value; NotifyPropertyChanged(nameof(displayType)); }
+        }
 
         protected void NotifyPropertyChanged(string propertyName)
         {

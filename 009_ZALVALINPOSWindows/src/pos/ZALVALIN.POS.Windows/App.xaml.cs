@@ -1,7 +1,10 @@
+using ZALVALIN.DataAccess.SQLite;
 using ZALVALIN.POS.Windows.HostBuilders;
 using ZALVALIN.POS.Windows.View;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using System.IO;
 using System.Windows;
 
 namespace ZALVALIN.POS.Windows
@@ -32,6 +35,12 @@ namespace ZALVALIN.POS.Windows
         protected override async void OnStartup(StartupEventArgs e)
         {
             await host.StartAsync();
+            using (var scope = host.Services.CreateScope())
+            {
+                var stationDb = scope.ServiceProvider.GetRequiredService<StationDbContext>();
+                Directory.CreateDirectory(Path.GetDirectoryName(stationDb.Database.GetDbConnection().DataSource));
+                stationDb.Database.EnsureCreated();
+            }
             MainWindow = host.Services.GetRequiredService<LayoutView>();
             MainWindow.Show();
             base.OnStartup(e);

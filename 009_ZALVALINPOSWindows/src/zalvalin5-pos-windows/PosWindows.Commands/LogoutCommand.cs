@@ -62,7 +62,7 @@ namespace ZALVALIN.POS.Windows.Commands
         }
         async Task UnlockOrder()
         {
-            var lockDetails = authenticator.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, (int)enumOrderLockType.Sales);
+            var lockDetails = authenticator.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, (int)LockType.OrderLockOnEdit);
             if(lockDetails != null)
             {
                 var response = await orderService.UnLock(lockDetails);

@@ -90,7 +90,7 @@ namespace ZALVALIN.POS.Windows.Services
             windowStateManager.ShowSpinner();
             bool hasError = false;
             messageStateManager.HasError = true;
-            if (errorCode == (int)ResponseCode.SERVER_NOT_CONFIGFURED)
+            if (errorCode == (int)AppErrorCode.UnReachableHost)
             {
                 hasError = true;
                 resetServerRenavigator.Renavigate();

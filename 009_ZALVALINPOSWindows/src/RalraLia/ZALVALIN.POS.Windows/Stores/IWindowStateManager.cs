@@ -37,6 +37,8 @@ namespace ZALVALIN.POS.Windows.Stores
         void CancelAutoLogout();
         void ScheduleSyncDataNotification();
         void CancelSyncDataNotification();
+        event Action SyncDataNotificationChanged;
+        bool IsSyncDataNotification { get; }
         event Action ShowMessageBoxChanged;
         bool ShowMessageBox { get; set; }
     }

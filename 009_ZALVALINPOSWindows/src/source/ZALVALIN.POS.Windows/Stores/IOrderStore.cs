@@ -1,5 +1,6 @@
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.Models;
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
@@ -12,8 +13,10 @@ namespace ZALVALIN.POS.Windows.Stores
         enumOrderType OrderType { get; set; }
         string OrderName { get; set; }
         string OrderNo { get; set; }
+        event Action OrderItemsChangedEvent;
         ObservableCollection<OrderItem> OrderItems { get; set; }
         OrderItem CurrentItem { get; set; }
+        event Action OrderTaxesChangedEvent;
         ObservableCollection<OrderTax> OrderTaxes { get; set; }
         bool SetCurrentItem(MenuItem item, decimal unitPrice = 0.00M);
         bool SetCurrentItemSize(int sizeId, string sizeSyncId, string measurementId, string sizeName, decimal unitPrice, decimal? unit, bool isCustomizable = false, List<MenuItemPizzaToppingGroup> listToppings = null);
@@ -36,6 +39,10 @@ namespace ZALVALIN.POS.Windows.Stores
         void ClearOrderSettleState();
         IOrder TempOrder { get; set; }
         void SetOrderOnView(IOrder _order);
+        decimal GetBalance();
+        decimal GetPaymentRecieved();
+        decimal GetBalanceReturn();
+        decimal GetGratuity();
         void RecievePayment(PaymentMode paymentMode, decimal amount, decimal balance, bool isRoundedOff = false);
         void ApplyOrderDiscount(int discountId, string discountSyncId, int rateTypeId, decimal rate);
         void ApplyItemDiscount(int discountId, string discountSyncId, int rateTypeId, decimal rate, int itemIdentifier);

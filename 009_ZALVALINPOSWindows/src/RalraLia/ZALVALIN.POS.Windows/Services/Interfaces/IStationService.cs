@@ -9,5 +9,6 @@ namespace ZALVALIN.POS.Windows.Services.Interfaces
         Task<Station> GetActivatedStation();
         string UpdateAPIAddress(string ip = null);
         Task<bool> SetUpStation(ModuleStation? selectedStation, ModuleStation serverStation);
+        Task<bool> ReSetServer();
     }
 }
