@@ -62,18 +62,22 @@ app.MapGet("/api/User/GetStations", (HttpRequest r) =>
     if (user == null) return Unauthorized<List<ModuleStation>>();
     var store = data.Stores.FirstOrDefault(x => x.SyncId == r.Query["storeId"]);
     if (store == null || !user.Stores.Contains(store.SyncId)) return Forbidden<List<ModuleStation>>("Unknown store or not yours");
-    var stations = store.Data.Stations.Select((x, i) =>
-    {
-        var active = cloud.Activation(store, x.SyncId);
-        return new ModuleStation
-        {
-            id = i + 1, syncId = x.SyncId, name = x.Name, PosModuleId = x.PosModuleId, moduleId = x.PosModuleId.ToString(), StoreId = store.Data.StoreDetails.Id,
-            StoreSyncId = store.SyncId, StoreName = store.Data.StoreDetails.name, isActive = x.IsActive, isActivated = active != null,
-            deviceId = active?.UDID, ServerUDID = active?.ServerUDID, ipAddress = active?.IP, ServerIP = active?.ServerIP, isServer = active?.IsServer ?? false
-        };
-    }).ToList();
+    var stations = Stations(store);
     return Json(Yes(stations, $"{stations.Count} station(s)"));
 });
+
+// the store's stations with their activation; one not activated yet is the server when its module is the POS Server
+List<ModuleStation> Stations(StoreEntry store) => store.Data.Stations.Select((x, i) =>
+{
+    var active = cloud.Activation(store, x.SyncId);
+    return new ModuleStation
+    {
+        id = i + 1, syncId = x.SyncId, name = x.Name, PosModuleId = x.PosModuleId, moduleId = x.PosModuleId.ToString(), StoreId = store.Data.StoreDetails.Id,
+        StoreSyncId = store.SyncId, StoreName = store.Data.StoreDetails.name, isActive = x.IsActive, isActivated = active != null,
+        deviceId = active?.UDID, ServerUDID = active?.ServerUDID, ipAddress = active?.IP, ServerIP = active?.ServerIP,
+        isServer = active?.IsServer ?? store.Modules.Any(m => m.ModuleId == x.PosModuleId.ToString() && m.ModuleName == "POS Server")
+    };
+}).ToList();
 
 #endregion
 
@@ -153,6 +157,15 @@ app.MapPost("/api/Store/GetStoreAccess", async (HttpRequest r) =>
     return Refuse<AuthenticateStaffResponseViewModel>("Invalid pass code");
 });
 
+// a client station asks where its store's server is (StoreIdentity and DeviceId headers)
+app.MapPost("/api/Store/GetServerInfo", (HttpRequest r) =>
+{
+    var (store, device) = cloud.HeaderStation(cloud.Load(), r);
+    if (device == null) return Forbidden<ModuleStation>(NotActivated);
+    var server = Stations(store).FirstOrDefault(x => x.isActivated && x.isServer);
+    return server == null ? Refuse<ModuleStation>($"{store.Data.StoreDetails.name} has no activated server station") : Json(Yes(server, $"{server.name} is the server"));
+});
+
 app.MapPost("/api/Store/UpdateStationInfo", (HttpRequest r) => UpdateStation(r, false));
 app.MapPost("/api/Store/UpdateOnStationReset", (HttpRequest r) => UpdateStation(r, true));
 
@@ -218,6 +231,18 @@ app.MapPost("/api/SyncData/FinalizeSync", async (HttpRequest r) =>
     cloud.Syncing.Remove(store.SyncId);
     cloud.MarkSynced(store);
     return Done("Sync finalized");
+});
+
+// a station whose server setup failed ends the store's sync in progress (the body: the store's sync id)
+app.MapPost("/api/SyncData/ForceStopSyncInProgress", async (HttpRequest r) =>
+{
+    var storeId = await Body<string>(r);
+    var data = cloud.Load();
+    var user = cloud.UserOf(data, r);
+    if (user == null) return Unauthorized<string>();
+    var store = cloud.HeaderStore(data, r, storeId);
+    if (store == null || !user.Stores.Contains(store.SyncId)) return Forbidden<string>("Unknown store or not yours");
+    return Json(Yes(store.SyncId, cloud.Syncing.Remove(store.SyncId) ? "Sync in progress stopped" : "No sync was in progress"));
 });
 
 app.MapPost("/api/SyncData/SyncOnSettleOrder", async (HttpRequest r) =>

@@ -27,6 +27,26 @@ namespace ZALVALIN.Tests.Jobs
         }
 
         [Fact]
+        public async Task J11_a_discount_changed_in_the_cloud_reaches_the_store_by_SyncStation()
+        {
+            using var clients = new StationClients();
+            await clients.SetUpStoreAsync();
+            // the stand-in reads its data file on every call
+            string file = Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/CloudStandIn/cloud-data.json"), data = File.ReadAllText(file);
+            try
+            {
+                File.WriteAllText(file, data.Replace("\"Symbol\":\"$\",\"Rate\":2,", "\"Symbol\":\"$\",\"Rate\":3,"));   // dsc-two
+                var synced = await clients.Get<ISyncDataService>().SyncStation();
+                Assert.True(synced.status, synced.message);
+            }
+            finally
+            {
+                File.WriteAllText(file, data);
+            }
+            Assert.Equal(3m, (await clients.Get<IDiscountService>().GetItemDiscount()).data.Single().Rate);
+        }
+
+        [Fact]
         public async Task J11_a_settled_order_is_uploaded_to_the_cloud()
         {
             using var clients = new StationClients();

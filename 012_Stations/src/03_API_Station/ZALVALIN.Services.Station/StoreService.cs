@@ -79,6 +79,7 @@ namespace ZALVALIN.Services.Station
         {
             var module = new ModuleStation
             {
+                id = stationInfo.StationId,
                 syncId = stationInfo.StationSyncId,
                 StoreSyncId=stationInfo.StoreSyncId,
                 ipAddress = stationInfo.IP

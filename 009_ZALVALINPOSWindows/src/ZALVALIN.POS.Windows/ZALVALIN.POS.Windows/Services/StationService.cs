@@ -346,6 +346,7 @@ namespace ZALVALIN.POS.Windows.Services
                         await syncDataService.UpdateStationInfo(stationInfoResponse.data);
                         ActivateStoreStationRequest stationUpdateRequest = new ActivateStoreStationRequest
                         {
+                            StationId = stationInfoResponse.data.Id,
                             StoreSyncId = stationInfoResponse.data.StoreSyncId,
                             StationSyncId = stationInfoResponse.data.SyncId,
                             UDID = stationInfoResponse.data.UDID,
