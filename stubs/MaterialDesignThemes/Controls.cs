@@ -1,5 +1,6 @@
-// Stands in for the MaterialDesignThemes.Wpf controls and icon kinds that 009 uses (Card, PopupBox, PackIconKind),
-// and maps the MaterialDesign XAML namespace onto them.
+// Stands in for the MaterialDesignThemes.Wpf controls and icon kinds that 009 uses (Card, PopupBox, Snackbar with its
+// MessageQueue, PackIconKind), and maps the MaterialDesign XAML namespace onto them.
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 
@@ -14,6 +15,17 @@ namespace MaterialDesignThemes.Wpf
 
     public class PopupBox : ContentControl
     {
+    }
+
+    public class Snackbar : Control
+    {
+        public static readonly DependencyProperty MessageQueueProperty = DependencyProperty.Register(nameof(MessageQueue), typeof(SnackbarMessageQueue), typeof(Snackbar));
+
+        public SnackbarMessageQueue MessageQueue
+        {
+            get => (SnackbarMessageQueue)GetValue(MessageQueueProperty);
+            set => SetValue(MessageQueueProperty, value);
+        }
     }
 
     public enum PackIconKind

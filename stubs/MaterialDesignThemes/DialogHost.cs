@@ -1,11 +1,20 @@
-// Stands in for MaterialDesignThemes.Wpf.DialogHost: shows the dialog content in a plain Window per identifier
-// and completes Show when that window closes, with the parameter given to Close.
+// Stands in for MaterialDesignThemes.Wpf.DialogHost: placed in XAML with its Identifier, and shows the dialog content
+// in a plain Window per identifier, completing Show when that window closes, with the parameter given to Close.
 using System.Windows;
+using System.Windows.Controls;
 
 namespace MaterialDesignThemes.Wpf
 {
-    public static class DialogHost
+    public class DialogHost : ContentControl
     {
+        public static readonly DependencyProperty IdentifierProperty = DependencyProperty.Register(nameof(Identifier), typeof(object), typeof(DialogHost));
+
+        public object Identifier
+        {
+            get => GetValue(IdentifierProperty);
+            set => SetValue(IdentifierProperty, value);
+        }
+
         private static readonly Dictionary<object, Window> OpenDialogs = new Dictionary<object, Window>();
         private static readonly Dictionary<object, object> Results = new Dictionary<object, object>();
 

@@ -4,6 +4,7 @@ using ZALVALIN.Domain.Common.Models;
 using Microsoft.Extensions.Options;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
@@ -96,7 +97,7 @@ namespace ZALVALIN.Services.Common
             return await ReadAsync<RequestResponse<TResponse>>(await SendAsync(HttpMethod.Post, url, content, token, headerList));
         }
 
-        private Task<HttpResponseMessage> SendAsync(HttpMethod method, string url, HttpContent content, string token, Dictionary<string, string> headerList)
+        private async Task<HttpResponseMessage> SendAsync(HttpMethod method, string url, HttpContent content, string token, Dictionary<string, string> headerList)
         {
             var request = new HttpRequestMessage(method, url) { Content = content };
             if (!string.IsNullOrEmpty(token))
@@ -109,7 +110,15 @@ namespace ZALVALIN.Services.Common
                 request.Headers.TryAddWithoutValidation(header.Key, header.Value);
             }
 
-            return httpClient.SendAsync(request);
+            try
+            {
+                return await httpClient.SendAsync(request);
+            }
+            catch (HttpRequestException ex)
+            {
+                var unreachable = new RequestResponse { status = false, errorCode = (int)AppErrorCode.UnReachableHost, message = ex.Message };
+                return new HttpResponseMessage(HttpStatusCode.ServiceUnavailable) { RequestMessage = request, Content = new StringContent(JsonConvert.SerializeObject(unreachable), Encoding.UTF8, "application/json") };
+            }
         }
 
         private static async Task<TResponse> ReadAsync<TResponse>(HttpResponseMessage response)
