@@ -4,7 +4,6 @@ using ZALVALIN.Domain.Common.Models;
 using Microsoft.Extensions.Options;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;
-using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
@@ -70,7 +69,7 @@ namespace ZALVALIN.Services.Common
                 endPoint += "?" + string.Join("&", parameters.Select(x => $"{x.Key}={Uri.EscapeDataString(x.Value ?? string.Empty)}"));
             }
 
-            return await ReadAsync<TResponse>(await SendAsync(HttpMethod.Get, endPoint, null, token, headers));
+            return await ReadAsync<TResponse>(SendAsync(HttpMethod.Get, endPoint, null, token, headers));
         }
 
         public Task<HttpResponseMessage> GetFileAsync(string endPoint, string token = "", Dictionary<string, string> headerList = null)
@@ -86,7 +85,7 @@ namespace ZALVALIN.Services.Common
         public async Task<TResponse> PostItemAsync<TResponse, TRequest>(TRequest item, Dictionary<string, string> headerList, string url, string token = "")
         {
             var content = new StringContent(JsonConvert.SerializeObject(item, jsonSettings), Encoding.UTF8, "application/json");
-            return await ReadAsync<TResponse>(await SendAsync(HttpMethod.Post, url, content, token, headerList));
+            return await ReadAsync<TResponse>(SendAsync(HttpMethod.Post, url, content, token, headerList));
         }
 
         public async Task<RequestResponse<TResponse>> PostFileAsync<TResponse>(FileModel item, Dictionary<string, string> headerList, string url, string token = "")
@@ -94,10 +93,10 @@ namespace ZALVALIN.Services.Common
             var content = new MultipartFormDataContent();
             content.Add(new StringContent(item.id ?? string.Empty), "id");
             content.Add(new StreamContent(item.file.OpenReadStream()), "file", item.file.FileName);
-            return await ReadAsync<RequestResponse<TResponse>>(await SendAsync(HttpMethod.Post, url, content, token, headerList));
+            return await ReadAsync<RequestResponse<TResponse>>(SendAsync(HttpMethod.Post, url, content, token, headerList));
         }
 
-        private async Task<HttpResponseMessage> SendAsync(HttpMethod method, string url, HttpContent content, string token, Dictionary<string, string> headerList)
+        private Task<HttpResponseMessage> SendAsync(HttpMethod method, string url, HttpContent content, string token, Dictionary<string, string> headerList)
         {
             var request = new HttpRequestMessage(method, url) { Content = content };
             if (!string.IsNullOrEmpty(token))
@@ -110,20 +109,21 @@ namespace ZALVALIN.Services.Common
                 request.Headers.TryAddWithoutValidation(header.Key, header.Value);
             }
 
+            return httpClient.SendAsync(request);
+        }
+
+        private static async Task<TResponse> ReadAsync<TResponse>(Task<HttpResponseMessage> sending)
+        {
             try
             {
-                return await httpClient.SendAsync(request);
+                return JsonConvert.DeserializeObject<TResponse>(await (await sending).Content.ReadAsStringAsync(), jsonSettings);
             }
             catch (HttpRequestException ex)
             {
-                var unreachable = new RequestResponse { status = false, errorCode = (int)AppErrorCode.UnReachableHost, message = ex.Message };
-                return new HttpResponseMessage(HttpStatusCode.ServiceUnavailable) { RequestMessage = request, Content = new StringContent(JsonConvert.SerializeObject(unreachable), Encoding.UTF8, "application/json") };
+                // an unreachable host: the error code that ResponseHandler reads to open the reset-server screen; an answer without one stays empty
+                var unreachable = JsonConvert.SerializeObject(new { status = false, errorCode = (int)AppErrorCode.UnReachableHost, message = ex.Message });
+                return typeof(TResponse).GetProperty("errorCode") == null ? default : JsonConvert.DeserializeObject<TResponse>(unreachable);
             }
-        }
-
-        private static async Task<TResponse> ReadAsync<TResponse>(HttpResponseMessage response)
-        {
-            return JsonConvert.DeserializeObject<TResponse>(await response.Content.ReadAsStringAsync(), jsonSettings);
         }
     }
 }

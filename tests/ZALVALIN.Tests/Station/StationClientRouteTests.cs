@@ -1,6 +1,9 @@
+using Microsoft.Extensions.Options;
+using ZALVALIN.Common.Models;
 using ZALVALIN.Domain.Common.Models;
 using ZALVALIN.Domain.Desktop.ViewModels;
 using ZALVALIN.Domain.Station.Interfaces.Services;
+using ZALVALIN.Services.Common;
 using ZALVALIN.Tests.Support;
 
 namespace ZALVALIN.Tests.Station
@@ -24,6 +27,15 @@ namespace ZALVALIN.Tests.Station
             Assert.Equal("Order Details by Order No Fetched Successfully", (await clients.Get<IMenuHttpService>().GetByOrderNo("NO-SUCH-ORDER")).message);
             Assert.Empty((await clients.Get<IOrderService>().GetAllLocked(null)).data);
             Assert.Null(await clients.Get<ISyncDataService>().GetSyncDetails());
+        }
+
+        [Fact]
+        public async Task An_unreachable_server_answers_with_the_code_that_opens_the_reset_server_screen()
+        {
+            var http = new HttpClientService(new HttpClient(), Options.Create(new AppSettings()));
+            var answer = await http.PostItemAsync<RequestResponse<bool>, AuthenticateResponseViewModel>(new(), "http://127.0.0.1:1/api/SyncData/SetupStation");
+            Assert.Equal((false, (int)AppErrorCode.UnReachableHost), (answer.status, answer.errorCode));
+            Assert.Null(await http.GetItemAsync<List<ZALVALIN.Domain.Common.Entities.Cloud.Order>>("http://127.0.0.1:1/api/Customer/GetTopOrders"));
         }
     }
 }
