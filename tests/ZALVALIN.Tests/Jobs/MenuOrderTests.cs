@@ -69,6 +69,27 @@ public class MenuOrderTests
     }
 
     [Fact]
+    public async Task A_refused_lock_stays_with_its_holder_and_an_edited_order_is_found_by_its_number()
+    {
+        using var c = await SetUp();
+        var o = c.Get<IOrderService>();
+        await o.SaveOrder(Order(new DineInOrder(), 9.5m, Item(1, 1, 9.5m)));
+        OrderLockDetails Lock(int staff, int station) => new() { OrderId = 1, OrderType = enumOrderType.DineIn, LockTypeId = 2, LockedByStaffId = staff, LockedOnStationId = station };
+        Assert.True((await o.Lock(Lock(2, 1))).status);
+        Assert.False((await o.Lock(Lock(1, 2))).status);
+        Assert.True((await o.Lock(Lock(2, 1))).status);
+        Assert.Equal((2, 1), (await o.GetAllLocked("")).data.Select(x => (x.LockedByStaffId, x.LockedOnStationId)).Single());
+
+        var got = (await o.GetOrder(1, enumOrderType.DineIn)).data;
+        got.OrderStatus = enumOrderStatus.CompletedUnsettle; // as the POS sends an edited order
+        Assert.True((await o.UpdateOrder(got, got.listItem.ToList(), 2, "stf-0002")).status);
+        var m = c.Get<IMenuHttpService>();
+        Assert.Equal("#1001", (await m.GetMyOrders()).data.Single().OrderNo);
+        Assert.Equal(6, (await m.GetByOrderNo("1001")).data.Single().OrderStatus);
+        Assert.Empty((await m.GetByOrderNo("1002")).data);
+    }
+
+    [Fact]
     public async Task An_order_keeps_its_totals_and_rebuilds_item_prices_and_taxes()
     {
         using var c = await SetUp();

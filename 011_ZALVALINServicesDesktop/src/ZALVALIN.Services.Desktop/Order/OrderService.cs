@@ -214,8 +214,8 @@ public abstract class OrderService
 
         if (order != null &&
             (!order.IsLocked ||
-            (lockDetails.LockedByStaffId == order.LockedByStaffId && order.LockTypeId.Value == (int)LockType.ManagerAccess && lockDetails.LockTypeId != (int)LockType.ManagerAccess) ||
-            (order.LockTypeId.Value != (int)LockType.ManagerAccess && lockDetails.LockTypeId != (int)LockType.ManagerAccess)))
+            (lockDetails.LockedByStaffId == order.LockedByStaffId && lockDetails.LockedOnStationId == order.LockedOnStationId && order.LockTypeId.Value == (int)LockType.ManagerAccess && lockDetails.LockTypeId != (int)LockType.ManagerAccess) ||
+            (lockDetails.LockedByStaffId == order.LockedByStaffId && lockDetails.LockedOnStationId == order.LockedOnStationId && order.LockTypeId.Value != (int)LockType.ManagerAccess && lockDetails.LockTypeId != (int)LockType.ManagerAccess)))
         {
             order.IsLocked = true;
             order.LockedByStaffId = lockDetails.LockedByStaffId;

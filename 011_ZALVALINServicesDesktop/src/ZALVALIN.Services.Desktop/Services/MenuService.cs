@@ -295,7 +295,7 @@ namespace ZALVALIN.Services.Desktop
         public async Task<List<OrderDetails>> GetByOrderNo(string orderNo) 
         {
             var listOrder = await localDbService.database
-                .QueryAsync<OrderDetails>(sqlQueryService.GetQuery(SqlQueryType.GetMyOrderByOrderNo), orderNo, 5);
+                .QueryAsync<OrderDetails>(sqlQueryService.GetQuery(SqlQueryType.GetMyOrderByOrderNo), orderNo, (int)enumOrderStatus.Closed);
 
             return FormatOrderDetails(listOrder);
         }

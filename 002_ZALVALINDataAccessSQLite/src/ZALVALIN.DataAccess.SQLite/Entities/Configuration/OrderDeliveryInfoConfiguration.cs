@@ -8,7 +8,7 @@ namespace ZALVALIN.DataAccess.SQLite.Entities.Configuration
     {
         public void Configure(EntityTypeBuilder<OrderDeliveryInfo> builder)
         {
-            builder.HasOne(x => x.Order).WithOne(x => x.OrderDeliveryInfo).HasForeignKey<OrderDeliveryInfo>(x => x.OrderId);
+            builder.HasOne(x => x.Order).WithOne(x => x.OrderDeliveryInfo).HasForeignKey<OrderDeliveryInfo>(x => x.OrderId).OnDelete(DeleteBehavior.Cascade);
         }
     }
 }

@@ -1056,7 +1056,8 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
                         name: "FK_OrderDeliveryInfo_Order_OrderId",
                         column: x => x.OrderId,
                         principalTable: "Order",
-                        principalColumn: "Id");
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                 });
 
             migrationBuilder.CreateTable(

@@ -3136,7 +3136,8 @@ namespace ZALVALIN.DataAccess.SQLite.Migrations.StoreDb
 
                     b.HasOne("ZALVALIN.Domain.Common.Entities.Desktop.Order", "Order")
                         .WithOne("OrderDeliveryInfo")
-                        .HasForeignKey("ZALVALIN.Domain.Common.Entities.Desktop.OrderDeliveryInfo", "OrderId");
+                        .HasForeignKey("ZALVALIN.Domain.Common.Entities.Desktop.OrderDeliveryInfo", "OrderId")
+                        .OnDelete(DeleteBehavior.Cascade);
 
                     b.Navigation("CustomerDeliveryAddress");
 

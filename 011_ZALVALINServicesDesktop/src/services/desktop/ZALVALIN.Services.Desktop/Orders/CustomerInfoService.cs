@@ -89,7 +89,7 @@ namespace ZALVALIN.Services.Desktop
                     });
                 }
             }
-            return data;
+            return item != null ? data : null;
         }
 
         public async Task<List<CustomerDeliveryAddress>> GetDeliveryAddress(int customerId)
