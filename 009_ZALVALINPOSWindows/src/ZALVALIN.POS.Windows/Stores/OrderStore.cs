@@ -454,7 +454,7 @@ namespace ZALVALIN.POS.Windows.Stores
 
                             if (Order != null && Order.id > 0 && OrderItems[i].OrderItemId > 0)
                             {
-                                OrderItems[i].modificationType = ModificationType.Updated;
+                                OrderItems[i].modificationType = ModificationType.QuantityModified;
                                 OrderItems[i].IsModified = true;
                             }
                         } 

@@ -36,6 +36,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
         public decimal CashInHand { get => _CashInHand; set { _CashInHand = value; NotifyPropertyChanged(nameof(CashInHand)); CalculateCashShort(); } }
         public decimal CashShortAmount { get; private set; }
         public bool ShowCashShortFeature => CashShortAmount != 0.00m;
+        public string CashShortLabel => CashShortAmount < 0 ? "Cash Short" : "Cash Over";
         public string CashShortReasonLabel => CashShortAmount < 0 ? "Short Reason" : "Over Reason";
         private string _CashShortReason;
         public string CashShortReason { get => _CashShortReason; set { _CashShortReason = value; NotifyPropertyChanged(nameof(CashShortReason)); } }
@@ -65,7 +66,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
             ClockInCommand = new ClockInCommand(clockInService, windowStateManager, authenticator, pinRenavigator, messageStateManager, responseHandler);
             ClockOutCommand = new ClockOutCommand(clockInService, windowStateManager, authenticator, pinRenavigator, messageStateManager, responseHandler);
             CashierStartCommand = new CashierStartCommand(this, clockInService, windowStateManager, authenticator, pinRenavigator, messageStateManager, helperService);
-            CashierEndCommand = new CashierEndCommand(this, clockInService, windowStateManager, authenticator, pinRenavigator, messageStateManager, helperService);
+            CashierEndCommand = new CashierEndCommand(this, clockInService, windowStateManager, authenticator, pinRenavigator, messageStateManager, helperService, slipService, printerServiceResolver);
             LogoutCommand = new LogoutCommand(null, authenticator, windowStateManager, pinRenavigator, messageStateManager, orderStateManagerResolver(appStateManager.OrderType), orderService, responseHandler);
             ContinueCommand = new RelayCommandAlt(() => navigator.CurrentViewModel = viewModelFactory.CreateChildViewModel(ViewType.AllOrdersView));
             Initialization = InitializeAsync();
@@ -109,6 +110,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
             CashShortAmount = CashInHand - (ExpectedMoney?.Where(x => x.PaymentModeId == (int)PaymentMode.Cash).Sum(x => x.Amount) ?? 0.00m);
             NotifyPropertyChanged(nameof(CashShortAmount));
             NotifyPropertyChanged(nameof(ShowCashShortFeature));
+            NotifyPropertyChanged(nameof(CashShortLabel));
             NotifyPropertyChanged(nameof(CashShortReasonLabel));
         }
 

@@ -77,7 +77,7 @@ public class DeleteOrderItemApprovalCommand : BaseAsyncCommand
                 approvedByStaffAccessSyncId = staff.syncId;
             }
 
-            if (approvedByStaffAccessId > 0 && !string.IsNullOrWhiteSpace(approvedByStaffAccessSyncId) && viewModel.modificationType == ModificationType.VoidOrder)
+            if (approvedByStaffAccessId > 0 && !string.IsNullOrWhiteSpace(approvedByStaffAccessSyncId) && viewModel.modificationType == ModificationType.Deleted)
             {
                 messageStateManager.HasError = false;
                 orderStateManager.ManagerAboveStaffAccessId = approvedByStaffAccessId;

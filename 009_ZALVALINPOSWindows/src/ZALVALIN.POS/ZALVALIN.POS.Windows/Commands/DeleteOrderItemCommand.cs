@@ -47,7 +47,7 @@ public class DeleteOrderItemCommand : BaseCommand
 
                 if (orderStateManager.Order != null && orderStateManager.Order.id > 0 && Item != null && Item.OrderItemId > 0)
                     viewModel.ShowManagerApprovalDialog(identifier: identifier,
-                                                        modificationType: ModificationType.VoidOrder,
+                                                        modificationType: ModificationType.Deleted,
                                                         quantityToReduce: Item.Quantity);
                 else
                     orderStateManager.DeleteNewItem(identifier);

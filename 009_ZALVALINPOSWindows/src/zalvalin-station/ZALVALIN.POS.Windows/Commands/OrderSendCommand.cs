@@ -58,7 +58,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 orderStateManager.SetOrderModel();
                 bool validOrderItem = false;
                 bool validItemQuantity = false;
-                if (orderStateManager.OrderItems != null && orderStateManager.OrderItems.Where(x => x.modificationType != ModificationType.VoidOrder).ToList().Count > 0)
+                if (orderStateManager.OrderItems != null && orderStateManager.OrderItems.Where(x => x.modificationType != ModificationType.Deleted).ToList().Count > 0)
                     validOrderItem = true;
                 if (orderStateManager.OrderItems != null && !orderStateManager.OrderItems.Any(x => x.Quantity == 0))
                     validItemQuantity = true;
@@ -224,7 +224,7 @@ namespace ZALVALIN.POS.Windows.Commands
             {
                 if (order.listItem != null && order.listItem.Count > 0)
                 {
-                    var orderListItem = order.listItem.Where(x => (x.modificationType == ModificationType.Inserted || x.modificationType == ModificationType.Updated || x.modificationType == ModificationType.VoidOrder) && x.IsModified);
+                    var orderListItem = order.listItem.Where(x => (x.modificationType == ModificationType.Inserted || x.modificationType == ModificationType.Updated || x.modificationType == ModificationType.QuantityModified || x.modificationType == ModificationType.Deleted) && x.IsModified);
                     var countCreatedOrModified = orderListItem.Count();
                     returnValue = countCreatedOrModified > 0;
 
@@ -316,7 +316,7 @@ namespace ZALVALIN.POS.Windows.Commands
             var responseDefaultPrinter = await this.slipService.GetDefaultPrinter();
             var defaultPrinter = responseDefaultPrinter?.data;
 
-            List<OrderItem> listModifiedItem = order.listItem.Where(x => (x.modificationType == ModificationType.Inserted || x.modificationType == ModificationType.Updated || x.modificationType == ModificationType.VoidOrder) && x.IsModified).ToList();
+            List<OrderItem> listModifiedItem = order.listItem.Where(x => (x.modificationType == ModificationType.Inserted || x.modificationType == ModificationType.Updated || x.modificationType == ModificationType.QuantityModified || x.modificationType == ModificationType.Deleted) && x.IsModified).ToList();
             var listItemPrinter = await this.slipService.GetItemsPrinter(String.Join(",", listModifiedItem.Select(x => x.Id).ToList()));
             var listUniquePrinter = slipService.GetItemUniquePrinter(listItemPrinter);
             if (listUniquePrinter != null && listUniquePrinter.Count > 0)
