@@ -40,6 +40,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
             this.navigator = navigator;
             this.windowStateManager = windowStateManager;
             this.messageStateManager = messageStateManager;
+            MessageQueue = messageStateManager.MessageQueue;
             this.stationService = stationService;
             viewModelFactory = factory;
             navigator.CurrentViewModelChanged += OnCurrentViewModelChanged;
@@ -124,7 +125,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
         public ICommand OrderNotSyncViewCommand { get; set; }
         public ICommand OrderNotPrintViewCommand { get; set; }
         public Thickness WindowBorderThickness { get => windowStateManager.WindowBorderThickness; }
-        public MaterialDesignThemes.Wpf.ISnackbarMessageQueue MessageQueue { get => messageStateManager.MessageQueue; }
+        public MaterialDesignThemes.Wpf.ISnackbarMessageQueue MessageQueue { get; }
         public bool HasError { get => messageStateManager.HasError; }
 
         #region Property Changed Event

@@ -174,6 +174,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
         {
             windowStateManager.ShowMessageBox = true;
             windowStateManager.ScheduleSyncDataNotification();
+            windowStateManager.ScheduleShowAutoLogout();
             await LoadMyOrderStats();
             await LoadOrders();
             await ScheduleOrderRefresh();

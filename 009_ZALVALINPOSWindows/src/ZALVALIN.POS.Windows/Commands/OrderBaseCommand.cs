@@ -32,6 +32,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 appStateManager.OrderType = (enumOrderType)parameter;
                 windowStateManager.showDataDialog = false;
                 orderStateManager.Order = CurrentOrderResolver(appStateManager.OrderType);
+                orderStateManager.Order.OrderType = appStateManager.OrderType;
                 orderStateManager.Order.StationId = authenticator.StationInfo.id;
                 orderStateManager.Order.StationSyncId = authenticator.StationInfo.syncId;
                 orderStateManager.Order.StaffAccessId = authenticator.CurrentStaff.id;

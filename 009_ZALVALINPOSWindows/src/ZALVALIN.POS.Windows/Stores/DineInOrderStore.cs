@@ -1,4 +1,5 @@
 using ZALVALIN.Domain.Common.Interfaces.Services;
+using ZALVALIN.Domain.Desktop.Models;
 using System;
 
 namespace ZALVALIN.POS.Windows.Stores
@@ -40,6 +41,18 @@ namespace ZALVALIN.POS.Windows.Stores
                 _Guests = value;
                 GuestChangedEvent?.Invoke();
             }
+        }
+
+        public override void SetOrderOnView(IOrder _order)
+        {
+            if (_order is DineInOrder dineInOrder && Order is DineInOrder order)
+            {
+                order.Guest = dineInOrder.Guest;
+                order.TableId = dineInOrder.TableId;
+                order.TableSyncId = dineInOrder.TableSyncId;
+                order.TableName = dineInOrder.TableName;
+            }
+            base.SetOrderOnView(_order);
         }
     }
 }

@@ -429,6 +429,12 @@ namespace ZALVALIN.POS.Windows.Stores
                             CalculateSubTotal();
                             UpdateOrderDiscount();
                             CalculateTax();
+
+                            if (Order != null && Order.id > 0 && OrderItems[i].OrderItemId > 0)
+                            {
+                                OrderItems[i].modificationType = ModificationType.QuantityModified;
+                                OrderItems[i].IsModified = true;
+                            }
                         }
                     }
                 }

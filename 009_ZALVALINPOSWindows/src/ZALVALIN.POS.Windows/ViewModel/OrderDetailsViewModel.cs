@@ -138,6 +138,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
 
         private async Task InitializeAsync()
         {
+            windowStateManager.ScheduleShowAutoLogout();
             RequestResponse<IOrder> response = await orderService.GetOrder(Convert.ToInt32(orderStateManager.Order.id), appStateManager.OrderType);
 
             if (response != null && response.status)

@@ -299,6 +299,7 @@ namespace ZALVALIN.POS.Windows.Stores
         #region Logout App
         public void ScheduleShowAutoLogout()
         {
+            UnScheduleShowAutoLogout();
             showAutoLogoutCancellationToken = new CancellationTokenSource();
             recursiveTaskScheduler.RunPeriodicAsync(ShowAutoLogout, showAutoLogoutSeconds, showAutoLogoutCancellationToken.Token);
         }

@@ -124,6 +124,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 {
                     orderDetails.Show = false;
                     messageStateManager.ShowSuccess("Order " + orderDetails.OrderNo + " Printed");
+                    await slipService.UpdatePrintStatus(dbOrder.Id);
                 }
                 else
                 {

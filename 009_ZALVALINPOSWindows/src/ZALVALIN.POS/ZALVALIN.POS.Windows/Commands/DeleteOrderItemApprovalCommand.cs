@@ -126,7 +126,7 @@ public class DeleteOrderItemApprovalCommand : BaseAsyncCommand
                 }
 
                 SyncOrderRequest deleteOrderRequest = new SyncOrderRequest { orderId = orderId };
-                deleteOrderRequest.StoreId = authenticator.CurrentStaff.StoreId;
+                deleteOrderRequest.StoreSyncId = authenticator.StationInfo.StoreSyncId;
                 deleteOrderRequest.Identity = authenticator.StationInfo.ServerUDID;
 
                 RequestResponse responseSync = await syncDataService.SyncCloudOnSettleOrder(deleteOrderRequest);
