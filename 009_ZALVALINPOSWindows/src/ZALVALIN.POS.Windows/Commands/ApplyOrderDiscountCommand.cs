@@ -44,10 +44,10 @@ namespace ZALVALIN.POS.Windows.Commands
                 if (viewModel.discountPercent != null && viewModel.discountPercent.Count > 0)
                 {
                     query =  viewModel.discountPercent.Where(x => x.IsSelected).FirstOrDefault();
-                    if (query == null)
-                    {
-                        query = viewModel.discountAmount.Where(x => x.IsSelected).FirstOrDefault();
-                    }
+                }
+                if (query == null)
+                {
+                    query = viewModel.discountAmount.Where(x => x.IsSelected).FirstOrDefault();
                 }
             }
             return query;

@@ -44,7 +44,7 @@ namespace ZALVALIN.POS.Windows.Commands
                                 SyncOrderRequest request = new SyncOrderRequest()
                                 {
                                     orderId = order.id,
-                                    StoreId = authenticator.CurrentStaff.StoreId,
+                                    StoreSyncId = authenticator.StationInfo.StoreSyncId,
                                     Identity = authenticator.StationInfo.ServerUDID
                                 };
                                 var response = await syncDataService.SyncCloudOnSettleOrder(request);

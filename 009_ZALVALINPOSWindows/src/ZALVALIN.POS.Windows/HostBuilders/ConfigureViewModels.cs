@@ -707,7 +707,8 @@ public static class ConfigureViewModels
             services.GetRequiredService<IAppStateManager>(),
             services.GetRequiredService<ViewModelRenavigator<TablesViewModel>>(),
             services.GetRequiredService<ViewModelRenavigator<CustomerInfoViewModel>>(),
-            services.GetRequiredService<ViewModelRenavigator<MenuViewModel>>());
+            services.GetRequiredService<ViewModelRenavigator<MenuViewModel>>(),
+            services.GetRequiredService<IOrderService>());
 
         return viewModel;
     }

@@ -51,6 +51,10 @@ namespace ZALVALIN.POS.Windows.Stores
                 order.TableId = dineInOrder.TableId;
                 order.TableSyncId = dineInOrder.TableSyncId;
                 order.TableName = dineInOrder.TableName;
+                Guests = dineInOrder.Guest;
+                TableSyncId = dineInOrder.TableSyncId;
+                TableName = dineInOrder.TableName;
+                TableId = dineInOrder.TableId;
             }
             base.SetOrderOnView(_order);
         }

@@ -45,7 +45,7 @@ namespace ZALVALIN.POS.Windows.Commands
                                     {
                                         SyncOrderRequest o = new SyncOrderRequest();
                                         o.orderId = order.id;
-                                        o.StoreId = authenticator.CurrentStaff.StoreId;
+                                        o.StoreSyncId = authenticator.StationInfo.StoreSyncId;
                                         o.Identity = authenticator.StationInfo.ServerUDID;
                                         var response = await syncDataService.SyncCloudOnSettleOrder(o);
                                         if (response != null && response.status)

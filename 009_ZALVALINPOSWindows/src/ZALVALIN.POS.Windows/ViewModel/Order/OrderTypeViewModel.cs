@@ -10,7 +10,8 @@ using System.Windows.Input;
 namespace ZALVALIN.POS.Windows.ViewModel
 {
     /// <summary>
-    /// The order type dialog of the order entry: starts a new order of the chosen type as the all orders screen does
+    /// The order type dialog of the order entry: leaves the current order as Cancel does, then starts a new order of the
+    /// chosen type as the all orders screen does
     /// </summary>
     public class OrderTypeViewModel : BaseViewModel
     {
@@ -19,12 +20,22 @@ namespace ZALVALIN.POS.Windows.ViewModel
         public ICommand DriveThruOrderCommand { get; }
         public ICommand DeliveryOrderCommand { get; }
         public ICommand DialogCloseCommand { get; }
+        private readonly IAuthenticator authenticator;
+        private readonly Func<enumOrderType, IOrderStore> orderStateManagerResolver;
+        private readonly IAppStateManager appStateManager;
+        private readonly Domain.Station.Interfaces.Services.IOrderService orderService;
 
         public OrderTypeViewModel(IAuthenticator authenticator, IMessageStateManager messageStateManager, IRenavigator pinRenavigator, IWindowStateManager windowStateManager,
             Func<enumOrderType, IOrderStore> orderStateManagerResolver, IHelperService helperService, Func<enumOrderType, IOrder> CurrentOrderResolver,
-            IViewModelFactory viewModelFactory, IAppStateManager appStateManager, IRenavigator tablesRenavigator, IRenavigator customerInfoRenavigator, IRenavigator menuRenavigator)
+            IViewModelFactory viewModelFactory, IAppStateManager appStateManager, IRenavigator tablesRenavigator, IRenavigator customerInfoRenavigator, IRenavigator menuRenavigator,
+            Domain.Station.Interfaces.Services.IOrderService orderService)
         {
             this.windowStateManager = windowStateManager;
+            this.authenticator = authenticator;
+            this.messageStateManager = messageStateManager;
+            this.orderStateManagerResolver = orderStateManagerResolver;
+            this.appStateManager = appStateManager;
+            this.orderService = orderService;
             DialogCloseCommand = new DialogCloseCommand(windowStateManager, "dialogOrderType");
             DineInOrderCommand = CloseFirst(new DineInOrderCommand(authenticator, messageStateManager, tablesRenavigator, windowStateManager, orderStateManagerResolver(enumOrderType.DineIn), helperService, CurrentOrderResolver, viewModelFactory, appStateManager));
             TakeAwayOrderCommand = CloseFirst(new TakeAwayOrderCommand(authenticator, messageStateManager, customerInfoRenavigator, windowStateManager, orderStateManagerResolver(enumOrderType.TakeAway), helperService, CurrentOrderResolver, appStateManager, viewModelFactory));
@@ -34,9 +45,16 @@ namespace ZALVALIN.POS.Windows.ViewModel
 
         private ICommand CloseFirst(ICommand orderCommand)
         {
-            return new RelayCommand(parameter =>
+            return new RelayCommand(async parameter =>
             {
                 DialogCloseCommand.Execute(null);
+                IOrderStore orderStateManager = orderStateManagerResolver(appStateManager.OrderType);
+                if (orderStateManager.Order != null && orderStateManager.Order.id > 0)
+                {
+                    OrderLockDetails lockDetails = authenticator.GetOrderLockModel(orderStateManager.Order.id, orderStateManager.Order.OrderType, (int)LockType.OrderLockOnEdit);
+                    messageStateManager.NotifyOrderUnlock(await orderService.UnLock(lockDetails));
+                }
+                appStateManager.ClearOrderState();
                 orderCommand.Execute(parameter);
             });
         }
