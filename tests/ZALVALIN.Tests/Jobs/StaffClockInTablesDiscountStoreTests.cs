@@ -100,7 +100,8 @@ namespace ZALVALIN.Tests.Jobs
             Assert.True((await clockIn.ClockIn()).data);
             Assert.True((await clockIn.ClockIn()).data);
             Assert.True((await clockIn.StaffBankIn(2, 50.5m)).data);
-            Assert.False((await clockIn.StaffBankIn(2, 60m)).data);
+            var again = await clockIn.StaffBankIn(2, 60m);
+            Assert.Equal((false, false, "Unable to Staff Bank In"), (again.data, again.status, again.message));
             await SignInAsync(clients, "1111");
             Assert.True((await clockIn.IsPendingShiftEnd()).data);
 

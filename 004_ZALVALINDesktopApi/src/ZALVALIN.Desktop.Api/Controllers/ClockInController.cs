@@ -128,7 +128,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         {
             bool data = await clockInService.ClockIn(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
 
-            PrepareResopnse<bool>(data, true, "Staff Clock In Successfully");
+            PrepareResopnse<bool>(data, data, data ? "Staff Clock In Successfully" : "Unable to Clock In Staff");
             return Ok(response);
         }
 
@@ -141,7 +141,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         {
             bool data = await clockInService.ClockOut(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
 
-            PrepareResopnse<bool>(data, true, "Staff Clock Out Successfully");
+            PrepareResopnse<bool>(data, data, data ? "Staff Clock Out Successfully" : "Unable to Clock Out Staff");
             return Ok(response);
         }
 
@@ -201,7 +201,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         public async Task<IActionResult> CashierIn(int cashDrawerId, string cashDrawerSyncId, decimal amount)
         {
             bool data = await clockInService.CashierIn(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId, cashDrawerId, cashDrawerSyncId, amount);
-            PrepareResopnse<bool>(data, true, "Cashier In Successfully");
+            PrepareResopnse<bool>(data, data, data ? "Cashier In Successfully" : "Unable to Cashier In");
             return Ok(response);
         }
 
@@ -213,7 +213,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         public async Task<IActionResult> CashierOut(decimal cashInHand, decimal cashShortAmount, string cashShortReason)
         {
             bool data = await clockInService.CashierOut(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId, cashInHand, cashShortAmount, cashShortReason);
-            PrepareResopnse<bool>(data, true, "Cashier Out Successfully");
+            PrepareResopnse<bool>(data, data, data ? "Cashier Out Successfully" : "Unable to Cashier Out");
             return Ok(response);
         }
 
@@ -241,7 +241,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         public async Task<IActionResult> StaffBankIn(int amountProvidedBy, decimal amount)
         {
             bool data = await clockInService.StaffBankIn(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId, amountProvidedBy, amount);
-            PrepareResopnse<bool>(data, true, "Staff Bank In Successfully");
+            PrepareResopnse<bool>(data, data, data ? "Staff Bank In Successfully" : "Unable to Staff Bank In");
             return Ok(response);
         }
 
@@ -249,7 +249,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         public async Task<IActionResult> StaffBankOut(decimal cashInHand, decimal cashShortAmount, string cashShortReason)
         {
             bool data = await clockInService.StaffBankOut(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId, cashInHand, cashShortAmount, cashShortReason);
-            PrepareResopnse<bool>(data, true, "Staff Bank Out In Successfully");
+            PrepareResopnse<bool>(data, data, data ? "Staff Bank Out In Successfully" : "Unable to Staff Bank Out");
             return Ok(response);
         }
 
