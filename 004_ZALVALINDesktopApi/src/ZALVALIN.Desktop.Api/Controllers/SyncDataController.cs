@@ -290,7 +290,6 @@ namespace ZALVALIN.Desktop.Api.Controllers
             {
                 var responseData = new StationSyncInfo();
 
-                if (cloudData.StaffAccess.Count > 0)
                 {
                     #region Setting Store Information
 
