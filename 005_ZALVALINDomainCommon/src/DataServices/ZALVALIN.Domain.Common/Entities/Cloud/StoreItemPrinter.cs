@@ -32,6 +32,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(base.GetRecordRemoved());
+                return false;
             }
             else if (!this.Equals(other))
             {
