@@ -108,6 +108,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(new Tuple<string, string, string>($"Record", $"Removed", $"Removed"));
+                return false;
             }
             else if (!Equals(other))
             {
@@ -138,9 +139,9 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
         }
         public override int GetHashCode()
         {
-            return (name.GetHashCode() ^ isTaxable.GetHashCode() ^ isPacked.GetHashCode() ^ isDiscounted.GetHashCode() ^
-                cookingTime.GetHashCode() ^ packingServingTime.GetHashCode() ^ recipeIngrediants.GetHashCode() ^ groupId.GetHashCode() ^
-                itemCode.GetHashCode() ^ additionalInfo.GetHashCode());
+            return ((name?.GetHashCode() ?? 0) ^ isTaxable.GetHashCode() ^ isPacked.GetHashCode() ^ isDiscounted.GetHashCode() ^
+                cookingTime.GetHashCode() ^ packingServingTime.GetHashCode() ^ (recipeIngrediants?.GetHashCode() ?? 0) ^ groupId.GetHashCode() ^
+                (itemCode?.GetHashCode() ?? 0) ^ (additionalInfo?.GetHashCode() ?? 0));
         }
     }
 }
