@@ -29,6 +29,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(new Tuple<string, string, string>($"Record", $"Removed", $"Removed"));
+                return false;
             }
             else if (!Equals(other))
             {
