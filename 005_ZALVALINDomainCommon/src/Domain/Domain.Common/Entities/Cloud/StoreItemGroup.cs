@@ -50,6 +50,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(new Tuple<string, string, string>($"Record", $"Removed", $"Removed"));
+                return false;
             }
             else if (!Equals(other))
             {
@@ -64,7 +65,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
         }
         public override int GetHashCode()
         {
-            return groupParentId.GetHashCode() ^ name.GetHashCode() ^ itemsBackground.GetHashCode();
+            return groupParentId.GetHashCode() ^ (name?.GetHashCode() ?? 0) ^ (itemsBackground?.GetHashCode() ?? 0);
         }
     }
 }
