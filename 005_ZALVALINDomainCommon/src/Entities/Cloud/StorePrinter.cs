@@ -47,6 +47,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(new Tuple<string, string, string>("Record", "Removed", "Removed"));
+                return false;
             }
             else if (!Equals(other))
             {
@@ -83,8 +84,8 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
 
         public override int GetHashCode()
         {
-            return name.GetHashCode() ^ isDefault.GetHashCode()
-                 ^ ipAddress.GetHashCode()
+            return (name?.GetHashCode() ?? 0) ^ isDefault.GetHashCode()
+                 ^ (ipAddress?.GetHashCode() ?? 0)
                  ^ modelId.GetHashCode()
                  ^ stationId.GetHashCode()
                  ^ typeId.GetHashCode();
