@@ -87,6 +87,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud {
             if (other == null) {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(new Tuple<string, string, string>("Record", "Removed", "Removed"));
+                return false;
             }
             else if (!Equals(other)) {
                 differece = new List<Tuple<string, string, string>>();
@@ -127,8 +128,8 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud {
         }
 
         public override int GetHashCode() {
-            return FirstName.GetHashCode()
-                 ^ LastName.GetHashCode()
+            return (FirstName?.GetHashCode() ?? 0)
+                 ^ (LastName?.GetHashCode() ?? 0)
                  ^ designationId.GetHashCode()
                  ^ accessLevelId.GetHashCode()
                  ^ IsCashier.GetHashCode()
@@ -136,7 +137,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud {
                  ^ isHost.GetHashCode()
                  ^ IsDriver.GetHashCode()
                  ^ IsClockInRequired.GetHashCode()
-                 ^ passCode.GetHashCode();
+                 ^ (passCode?.GetHashCode() ?? 0);
         }
 
         #endregion
