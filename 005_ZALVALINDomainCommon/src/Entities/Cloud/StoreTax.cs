@@ -76,6 +76,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(new Tuple<string, string, string>("Record", "Removed", "Removed"));
+                return false;
             }
             else if (!Equals(other))
             {
@@ -112,9 +113,9 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
 
         public override int GetHashCode()
         {
-            return name.GetHashCode()
-                 ^ description.GetHashCode()
-                 ^ rateTypeName.GetHashCode()
+            return (name?.GetHashCode() ?? 0)
+                 ^ (description?.GetHashCode() ?? 0)
+                 ^ (rateTypeName?.GetHashCode() ?? 0)
                  ^ rateTypeId.GetHashCode()
                  ^ rate.GetHashCode()
                  ^ displayOrder.GetHashCode();
