@@ -53,6 +53,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(new Tuple<string, string, string>("Record", "Removed", "Removed"));
+                return false;
             }
             else if (!Equals(other))
             {
@@ -67,7 +68,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
                 }
                 if (this.name != other?.name)
                 {
-                    differece.Add(new Tuple<string, string, string>("name", this.name.ToString(), other?.name.ToString()));
+                    differece.Add(new Tuple<string, string, string>("name", this.name?.ToString(), other?.name?.ToString()));
                 }
                 if (this.description != other?.description)
                 {
@@ -82,7 +83,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
 
         public override int GetHashCode()
         {
-            return this.isServer.GetHashCode() ^ this.name.GetHashCode();
+            return this.isServer.GetHashCode() ^ (this.name?.GetHashCode() ?? 0);
         }
 
        
