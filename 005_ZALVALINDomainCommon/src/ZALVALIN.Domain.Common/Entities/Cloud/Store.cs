@@ -120,6 +120,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(new Tuple<string, string, string>("Record", "Removed", "Removed"));
+                return false;
             }
             else if (!this.Equals(other))
             {
@@ -213,7 +214,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
 
         public override int GetHashCode()
         {
-            return this.Id.GetHashCode() ^ this.name.GetHashCode();
+            return this.Id.GetHashCode() ^ (this.name?.GetHashCode() ?? 0);
         }
     }
 }
