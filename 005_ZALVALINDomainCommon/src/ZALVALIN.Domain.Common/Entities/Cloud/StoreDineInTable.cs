@@ -45,6 +45,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(new Tuple<string, string, string>("Record", "Removed", "Removed"));
+                return false;
             }
             else if (!this.Equals(other))
             {
@@ -83,10 +84,10 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
         public override int GetHashCode()
         {
             return this.groupId.GetHashCode()
-                ^ this.name.GetHashCode()
+                ^ (this.name?.GetHashCode() ?? 0)
                 ^ this.shapeId.GetHashCode()
                 ^ this.seats.GetHashCode()
-                ^ this.description.GetHashCode()
+                ^ (this.description?.GetHashCode() ?? 0)
                 ^ this.displayOrder.GetHashCode();
         }
     }
