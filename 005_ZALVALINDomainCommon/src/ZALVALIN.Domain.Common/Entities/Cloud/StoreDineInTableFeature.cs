@@ -37,6 +37,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(new Tuple<string, string, string>("Record", "Removed", "Removed"));
+                return false;
             }
             else if (!this.Equals(other))
             {
@@ -59,7 +60,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
 
         public override int GetHashCode()
         {
-            return this.name.GetHashCode()
+            return (this.name?.GetHashCode() ?? 0)
                 ^ this.displayOrder.GetHashCode();
         }
     }
