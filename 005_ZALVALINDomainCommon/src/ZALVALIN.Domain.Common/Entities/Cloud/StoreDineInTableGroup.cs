@@ -35,6 +35,7 @@ public class StoreDineInTableGroup : EntityBaseCloud<StoreDineInTableGroup>
         {
             differece = new List<Tuple<string, string, string>>();
             differece.Add(new Tuple<string, string, string>("Record", "Removed", "Removed"));
+            return false;
         }
         else if (!Equals(other))
         {
