@@ -46,6 +46,7 @@ public class StoreDiscount : EntityBaseCloud<StoreDiscount>
         {
             differece = new List<Tuple<string, string, string>>();
             differece.Add(new Tuple<string, string, string>("Record", "Removed", "Removed"));
+            return false;
         }
         else if (!Equals(other))
         {
