@@ -32,6 +32,7 @@ public class StoreDiscountAccessLevel: EntityBaseCloud<StoreDiscountAccessLevel>
         {
             differece = new List<Tuple<string, string, string>>();
             differece.Add(new Tuple<string, string, string>("Record", "Removed", "Removed"));
+            return false;
         }
         else if (!Equals(other))
         {
