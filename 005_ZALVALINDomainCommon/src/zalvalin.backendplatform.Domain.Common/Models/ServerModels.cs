@@ -43,7 +43,7 @@ namespace ZALVALIN.Domain.Common.Models
         [Description("Existing item no operation performed ,Means item edited but no operation performed")]
         None = 5,
         [Description("It will void(delete) all items of the order")]
-        VoidOrder = 5,
+        VoidOrder = 6,
     }
     public enum OrderStatus
     {
