@@ -7,7 +7,7 @@ namespace ZALVALIN.Domain.Desktop.Specification
     public class OtherCashierCashSaleSpecification : BaseSpecifcation<OrderPayment>
     {
         public OtherCashierCashSaleSpecification(int staffAccessId, string staffAccessSyncId, DateTime storeOpenTime) :
-            base(x => x.Order.SettledByStaffAccess.IsCashier == true && x.Order.SettledBy != staffAccessId && x.Order.SettledBySync != staffAccessSyncId
+            base(x => x.Order.SettledByStaffAccess.IsCashier == true && (x.Order.SettledBy != staffAccessId || x.Order.SettledBySync != staffAccessSyncId)
             && x.Order.OrderStatus == (int)enumOrderStatus.Settled && x.Order.SettledOn >= storeOpenTime && x.paymentMode == (int)PaymentMode.Cash)
         {
         }
