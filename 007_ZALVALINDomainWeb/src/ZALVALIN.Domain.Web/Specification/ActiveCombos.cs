@@ -25,7 +25,7 @@ namespace ZALVALIN.Domain.Web.Specification
     }
     public class ActiveItemGroupsExceptPizzaComboSpecification : BaseSpecifcation<StoreItemGroup>
     {
-        public ActiveItemGroupsExceptPizzaComboSpecification(int storeId) : base(x => x.storeId == storeId && x.typeId != 2 && x.typeId != 3)
+        public ActiveItemGroupsExceptPizzaComboSpecification(int storeId) : base(x => x.storeId == storeId && x.IsActive==true && x.typeId != 2 && x.typeId != 3)
         {
 
         }
