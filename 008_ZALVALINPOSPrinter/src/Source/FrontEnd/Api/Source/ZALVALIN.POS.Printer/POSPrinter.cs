@@ -28,6 +28,15 @@ public abstract class POSPrinter
             printerIPAddress = new IPEndPoint(ip, port == null ? defaultPort : (int)port);
             var result = clientSocket.BeginConnect(printerIPAddress, null, null);
             var success = result.AsyncWaitHandle.WaitOne(2000, true);
+            if (success)
+            {
+                clientSocket.EndConnect(result);
+            }
+            else
+            {
+                clientSocket.Close();
+                isOffilne = true;
+            }
         }
         catch
         {
