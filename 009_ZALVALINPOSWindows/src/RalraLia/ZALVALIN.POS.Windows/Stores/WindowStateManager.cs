@@ -34,6 +34,7 @@ namespace ZALVALIN.POS.Windows.Stores
         private CancellationTokenSource autoResetServerCancellationToken;
         private CancellationTokenSource syncDataCancellationToken;
         private const int syncDataSeconds = 10;
+        private int syncDataRunning;
 
         public int AutoResetServerSeconds { get;  } = 10;
         public int AutoLogoutSeconds { get; } = 60;
@@ -358,7 +359,21 @@ namespace ZALVALIN.POS.Windows.Stores
             syncDataCancellationToken = new CancellationTokenSource();
             recursiveTaskScheduler.RunPeriodicAsync(async () =>
             {
-                await ShowSyncDataNotification();
+                if (Interlocked.Exchange(ref syncDataRunning, 1) == 1)
+                {
+                    return;
+                }
+                try
+                {
+                    await ShowSyncDataNotification();
+                }
+                catch (Exception)
+                {
+                }
+                finally
+                {
+                    Interlocked.Exchange(ref syncDataRunning, 0);
+                }
             }, syncDataSeconds + 1, syncDataCancellationToken.Token);
         }
         private async ValueTask ShowSyncDataNotification()
