@@ -91,6 +91,7 @@ namespace ZALVALIN.POS.Windows.Commands
             {
                 printerService = printerServiceResolver(PrinterModel.EPSONTMm30);
                 var isPrinted = false;
+                var anyNotPrinted = false;
                 foreach (var Printer in listUniquePrinter)
                 {
                     var listPrinterItem = slipService.GetPrinterItem(Printer, listItemPrinter, order.listItem.ToList());
@@ -117,10 +118,14 @@ namespace ZALVALIN.POS.Windows.Commands
                         {
                             isPrinted = printerService.Print(listSlipContent, defaultPrinter.iPAddress);
                         }
+                        if (!isPrinted)
+                        {
+                            anyNotPrinted = true;
+                        }
                     }
 
                 }
-                if (isPrinted)
+                if (isPrinted && !anyNotPrinted)
                 {
                     orderDetails.Show = false;
                     messageStateManager.ShowSuccess("Order " + orderDetails.OrderNo + " Printed");
