@@ -95,7 +95,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
         public bool showWindowButtons { get => authenticator.CurrentStaff?.LevelId <= 2; }
         public BaseViewModel CurrentViewModel { get => navigator.CurrentViewModel; }
         public BaseViewModel CurrentChildViewModel { get => navigator.CurrentChildViewModel; }
-        public BaseViewModel DialogViewModel { get => viewModelFactory.CreateViewModel(ViewType.AccountView); }
+        public BaseViewModel DialogViewModel { get => navigator.DialogViewModel; }
         public BaseViewModel accountViewModel { get => viewModelFactory.CreateViewModel(ViewType.AccountView); }
         public BaseViewModel messageViewModel { get => viewModelFactory.CreateViewModel(ViewType.MessageView); }
         public ICommand UpdateCurrentViewModelCommand { get; }
