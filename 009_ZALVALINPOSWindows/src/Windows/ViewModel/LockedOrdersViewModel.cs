@@ -73,6 +73,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
         {
             windowStateManager.ShowSpinner();
             var response = await orderSevice.GetAllLocked(OrderNo);
+            windowStateManager.HideSpinner();
             if (response != null)
             {
                 this.listItem = new ObservableCollection<LockedOrderFullDetails>(response.data);
@@ -84,11 +85,13 @@ namespace ZALVALIN.POS.Windows.ViewModel
                 messageStateManager.HasError = true;
                 messageStateManager.MessageQueue.Enqueue("Something went wrong please try after sometime");
             }
+            noRecord = listItem == null || listItem.Count == 0;
         }
         public async Task UnLock(List<int> listOrder)
         {
             windowStateManager.ShowSpinner();
             var response = await orderSevice.UnLock(listOrder);
+            windowStateManager.HideSpinner();
             if (response != null)
             {
                 this.listItem = new ObservableCollection<LockedOrderFullDetails>(response.data);
@@ -100,11 +103,13 @@ namespace ZALVALIN.POS.Windows.ViewModel
                 messageStateManager.HasError = true;
                 messageStateManager.MessageQueue.Enqueue("Something went wrong please try after sometime");
             }
+            noRecord = listItem == null || listItem.Count == 0;
         }
         public async Task UnLock(string orderNo)
         {
             windowStateManager.ShowSpinner();
             var response = await orderSevice.UnLock(orderNo);
+            windowStateManager.HideSpinner();
             if (response != null)
             {
                 this.listItem = new ObservableCollection<LockedOrderFullDetails>(response.data);
@@ -116,6 +121,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
                 messageStateManager.HasError = true;
                 messageStateManager.MessageQueue.Enqueue("Something went wrong please try after sometime");
             }
+            noRecord = listItem == null || listItem.Count == 0;
         }
         #endregion
     }
