@@ -214,7 +214,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
             {
                 responseHandler.HandelErrorResponse(response);
             }
-            else
+            else if (response?.data != null)
             {
                 OrderStat = new ObservableCollection<OrderStats>(response?.data);
             }
@@ -227,7 +227,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
             {
                 responseHandler.HandelErrorResponse(response);
             }
-            else
+            else if (response?.data != null)
             {
                 OrderStat = new ObservableCollection<OrderStats>(response?.data);
             }
@@ -273,7 +273,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
                 }
                 else
                 {
-                    Orders = new ObservableCollection<OrderDetails>(response?.data);
+                    Orders = response?.data != null ? new ObservableCollection<OrderDetails>(response.data) : null;
                 }
             }
             else if (searchType == OrderSearchType.OrderId)
@@ -285,7 +285,7 @@ namespace ZALVALIN.POS.Windows.ViewModel
                 }
                 else
                 {
-                    Orders = new ObservableCollection<OrderDetails>(response?.data); ;
+                    Orders = response?.data != null ? new ObservableCollection<OrderDetails>(response.data) : null;
                 }
             }
 
