@@ -64,7 +64,7 @@ namespace ZALVALIN.POS.Windows.Commands
                             else
                             {
                                 messageStateManager.HasError = true;
-                                messageStateManager.MessageQueue.Enqueue(clockOut.message);
+                                messageStateManager.MessageQueue.Enqueue(clockOut?.message ?? "Failed to clock out");
                             }
                         }
                     }
