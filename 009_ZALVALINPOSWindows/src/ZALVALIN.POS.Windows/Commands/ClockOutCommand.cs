@@ -40,7 +40,7 @@ namespace ZALVALIN.POS.Windows.Commands
                     else
                     {
                         messageStateManager.HasError = true;
-                        messageStateManager.MessageQueue.Enqueue(clockOut.message);
+                        messageStateManager.MessageQueue.Enqueue(clockOut?.message ?? "Clock out failed.");
                     }
                 }
             }
