@@ -25,9 +25,10 @@ namespace ZALVALIN.POS.Windows.Commands
 
         public override void Execute(object parameter)
         {
-            if (!string.IsNullOrWhiteSpace(viewModel.Guests) && Convert.ToInt32(viewModel.Guests) != 0)
+            if (!string.IsNullOrWhiteSpace(viewModel.Guests) && int.TryParse(viewModel.Guests, out int guestCount) && guestCount != 0)
             {
-                ((DineInOrder)orderStateManager.Order).Guest = viewModel.Guests;
+                if (orderStateManager.Order != null)
+                    ((DineInOrder)orderStateManager.Order).Guest = viewModel.Guests;
                 ((IDineInOrderStore)orderStateManager).Guests = viewModel.Guests;
                 messageStateManager.HasError = false;
                 if (orderStateManager.Order != null && orderStateManager.Order.id > 0)
