@@ -118,11 +118,12 @@ namespace ZALVALIN.POS.Windows.Commands
                     var listSlipContent = await orderService.GetKitchenSlip(order, dbOrder, Printer, listItemPrinter, SlipType.New);
                     if (listSlipContent != null && listSlipContent.Count > 0)
                     {
-                        isPrinted = printerService.Print(listSlipContent, Printer.ip);
-                        if (!isPrinted && defaultPrinter != null)
+                        bool slipPrinted = printerService.Print(listSlipContent, Printer.ip);
+                        if (!slipPrinted && defaultPrinter != null)
                         {
-                            isPrinted = printerService.Print(listSlipContent, defaultPrinter.iPAddress);
+                            slipPrinted = printerService.Print(listSlipContent, defaultPrinter.iPAddress);
                         }
+                        isPrinted = isPrinted && slipPrinted;
                     }
                 }
                 if (isPrinted)
