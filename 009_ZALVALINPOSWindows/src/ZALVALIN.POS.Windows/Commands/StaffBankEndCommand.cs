@@ -55,7 +55,7 @@ namespace ZALVALIN.POS.Windows.Commands
                             }
                             else
                             {
-                                messageStateManager.ShowError(res.message);
+                                messageStateManager.ShowError(res?.message ?? "Clock out failed");
                             }
                         }
                     }
