@@ -162,7 +162,7 @@ namespace ZALVALIN.POS.Windows.HostBuilders
         {
             host.ConfigureServices((context, services) =>
             {
-                var connection = $"Data Source = StationDb.db";
+                var connection = $"Data Source = {System.IO.Path.Combine(AppContext.BaseDirectory, "StationDb.db")}";
                 services.AddDbContext<ZALVALIN.DataAccess.SQLite.StationDbContext>(options => options.UseSqlite(connection, b => b.MigrationsAssembly(typeof(ZALVALIN.DataAccess.SQLite.StationDbContext).Assembly.FullName)));
                 services.AddSingleton<IUnitOfWorkStation, ZALVALIN.DataAccess.SQLite.UnitOfWork.UnitOfWorkStation>();
                 services.AddSingleton<ISqlQueryService, ZALVALIN.Services.Desktop.SqlQueryService>();
