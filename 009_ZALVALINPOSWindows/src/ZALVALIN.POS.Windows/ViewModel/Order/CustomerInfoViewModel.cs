@@ -111,6 +111,8 @@ namespace ZALVALIN.POS.Windows.ViewModel
                 }
                 else
                 {
+                    Clear();
+                    CustomerInfo = new CustomerInfo { Phone = phone };
                     responseHandler.HandelErrorResponse(responseCloud ?? response);
                 }
             }
