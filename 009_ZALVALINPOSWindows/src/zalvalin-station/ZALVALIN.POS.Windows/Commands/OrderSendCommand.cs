@@ -247,6 +247,7 @@ namespace ZALVALIN.POS.Windows.Commands
                 printerService = printerServiceResolver(PrinterModel.EPSONTMm30);
 
                 bool isPrinted = false;
+                bool allPrinted = true;
 
 
                 foreach (var Printer in listUniquePrinter)
@@ -283,6 +284,7 @@ namespace ZALVALIN.POS.Windows.Commands
                                 ShowDefaultPrinterOffline(defaultPrinter.name);//If records are printed.Then Messagebox is not displayed
                             }
                         }
+                        allPrinted &= isPrinted;
                         if (isPrinted)
                         {
                             await slipService.UpdateItemsPrinted(printableItem);
@@ -295,7 +297,7 @@ namespace ZALVALIN.POS.Windows.Commands
 
                 }
 
-                if (isPrinted)
+                if (isPrinted && allPrinted)
                 {
                     await slipService.UpdatePrintStatus(dbOrder.Id);
                 }
@@ -323,6 +325,7 @@ namespace ZALVALIN.POS.Windows.Commands
             {
                 printerService = printerServiceResolver(PrinterModel.EPSONTMm30);
                 bool isPrinted = false;
+                bool allPrinted = true;
 
                 foreach (var Printer in listUniquePrinter)
                 {
@@ -360,6 +363,7 @@ namespace ZALVALIN.POS.Windows.Commands
                                 ShowDefaultPrinterOffline(defaultPrinter.name);//If records are printed.Then Messagebox is not displayed
                             }
                         }
+                        allPrinted &= isPrinted;
 
                         if (isPrinted)
                         {
@@ -371,7 +375,7 @@ namespace ZALVALIN.POS.Windows.Commands
 
                 }
 
-                if (isPrinted)
+                if (isPrinted && allPrinted)
                 {
                     await slipService.UpdatePrintStatus(dbOrder.Id);
                 }
