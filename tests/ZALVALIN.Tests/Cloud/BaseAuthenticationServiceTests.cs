@@ -70,6 +70,7 @@ namespace ZALVALIN.Tests.Cloud
             Assert.True((await service.UpdateEmail(new ChangeContactDetails { newEmail = newEmail, OTP = MailedOtp(newEmail, "OTP to update email address") }, user)).status);
             Assert.True((await service.SendUpdatePhoneOTP(new ChangeContactDetails(), user, new OTPGenerator(), mail, templates)).status);
             Assert.True((await service.UpdatePhone(new ChangeContactDetails { newPhone = "0123 456789", OTP = MailedOtp(newEmail, "OTP to update phone number") }, user)).status);
+            Assert.Equal("Wrong OTP", (await service.UpdatePhone(new ChangeContactDetails { newPhone = "0999 999999", OTP = "" }, user)).message);   // a used code is gone
             Assert.True((await service.UpdateUserProfile(new UserProfile { firstName = "Head", lastName = "Chef" }, user)).status);
             Assert.True((await service.UpdateProfilePic("/images/chef.png", user)).status);
             Assert.True((await service.ChangePassword(new ChangePassword { oldPassword = "first-secret", newPassword = "third-secret" }, user, settings.PasswordEncryptionKey)).status);

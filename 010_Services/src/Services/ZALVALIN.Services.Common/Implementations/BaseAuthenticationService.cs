@@ -353,7 +353,7 @@ namespace ZALVALIN.Services.Common
 
         public async Task<RequestResponse> UpdateEmail(ChangeContactDetails Model, User dbUser)
         {
-            if (dbUser != null && dbUser.emailOTP == Model.OTP)
+            if (dbUser != null && !string.IsNullOrEmpty(dbUser.emailOTP) && dbUser.emailOTP == Model.OTP)
             {
                 dbUser.Email = Model.newEmail;
                 dbUser.UserName = Model.newEmail;
@@ -366,7 +366,7 @@ namespace ZALVALIN.Services.Common
         }
         public async Task<RequestResponse> UpdatePhone(ChangeContactDetails Model, User dbUser)
         {
-            if (dbUser != null && dbUser.emailOTP == Model.OTP)
+            if (dbUser != null && !string.IsNullOrEmpty(dbUser.emailOTP) && dbUser.emailOTP == Model.OTP)
             {
                 dbUser.PhoneNumber = Model.newPhone;
                 dbUser.emailOTP = "";
