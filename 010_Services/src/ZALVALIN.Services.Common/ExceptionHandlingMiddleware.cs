@@ -38,7 +38,7 @@ namespace ZALVALIN.Services.Common
             logger.LogError(ex.ToString());
 
             //set 500 status as fallback
-            var result = JsonConvert.SerializeObject(new { Message = ex.StackTrace, Code = context.Response.StatusCode });
+            var result = JsonConvert.SerializeObject(new { Message = "An unexpected error occurred.", Code = context.Response.StatusCode });
             context.Response.ContentType = "application/json";
             context.Response.StatusCode = (int)500;
             return context.Response.WriteAsync(result);
