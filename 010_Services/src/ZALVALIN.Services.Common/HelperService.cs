@@ -89,6 +89,8 @@ namespace ZALVALIN.Services.Common
                     return "Cooking";
                 case enumOrderStatus.Ready:
                     return "Ready";
+                case enumOrderStatus.Pending:
+                    return "Pending";
                 case enumOrderStatus.Settled:
                     return "Settled";
                 case enumOrderStatus.Void:
