@@ -106,10 +106,11 @@ namespace ZALVALIN.Services.Desktop
             {
                 if (listItem != null && listItem.Count > 0)
                 {
-                    int MaxId = (await unitOfWork.dineInTableRepository.Max(x => x.Id, null)).GetValueOrDefault();
+                    int MaxId = (await unitOfWork.dineInTableFeatureMappingRepository.Max(x => x.Id, null)).GetValueOrDefault();
                     for (int ctr = 0; ctr < listItem.Count; ctr++)
                     {
                         MaxId += 1;                        
+                        listItem[ctr].Id = MaxId;
                         listItem[ctr].featureId =  await GetIdOnSync(listItem[ctr].featureSyncId, listNewFeature);
                         listItem[ctr].tableId =  await tableService.GetIdOnSync(listItem[ctr].tableSyncId, listNewTable);
                     }
