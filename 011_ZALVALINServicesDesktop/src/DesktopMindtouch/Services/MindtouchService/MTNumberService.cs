@@ -33,6 +33,7 @@ namespace ZALVALIN.Services.Desktop
 
             if (listPriceSchedule == null || listPriceSchedule.Count == 0)
             {
+                if (!sizeId.HasValue) return unitPrice;
                 var spec = new MenuItemMTNumberUnitPriceSpecification(itemId, sizeId.Value);
                 var price = await unitOfWork.itemMeasurementTypeNumberRepository.FirstOrDefault(spec);
                 if (price is not null) unitPrice = price.unitPrice.Value;
