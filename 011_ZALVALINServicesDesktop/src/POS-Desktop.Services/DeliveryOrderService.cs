@@ -80,7 +80,7 @@ namespace ZALVALIN.Services.Desktop
             if(deliveryOrder.CustomerInfo != null && !String.IsNullOrWhiteSpace(deliveryOrder.CustomerInfo.Phone) && deliveryOrder.CustomerInfo.Phone.Length == 10)
             {
                 localCustomerInfo = await customerService.GetBasicInfo(deliveryOrder.CustomerInfo.Phone);
-                localAddress = await customerService.GetDeliveryAddress(deliveryOrder.CustomerInfo.Phone, deliveryOrder.CustomerDeliveryAddress.Address);
+                localAddress = deliveryOrder.CustomerDeliveryAddress == null ? null : await customerService.GetDeliveryAddress(deliveryOrder.CustomerInfo.Phone, deliveryOrder.CustomerDeliveryAddress.Address);
             }
             
             CustomerInfo customerBasicInfo = AddCustomerBasicInfo(order, ref newOrder, localCustomerInfo);
@@ -144,6 +144,11 @@ namespace ZALVALIN.Services.Desktop
                     if(deliveryOrder.CustomerDeliveryAddress != null &&
                         !String.IsNullOrWhiteSpace(deliveryOrder.CustomerDeliveryAddress.Address))
                     {
+                        if(newOrder.OrderDeliveryInfo == null)
+                        {
+                            newOrder.OrderDeliveryInfo = new OrderDeliveryInfo();
+                            newOrder.OrderDeliveryInfo.OrderId = newOrder.Id;
+                        }
                         newOrder.OrderDeliveryInfo.CustomerDeliveryAddress = new Entities.Desktop.CustomerDeliveryAddress();
                         newOrder.OrderDeliveryInfo.CustomerDeliveryAddress.longitude = deliveryOrder.CustomerDeliveryAddress.Longitude;
                         newOrder.OrderDeliveryInfo.CustomerDeliveryAddress.latitude = deliveryOrder.CustomerDeliveryAddress.Latitude;
@@ -158,7 +163,7 @@ namespace ZALVALIN.Services.Desktop
                 else
                 {
 
-                    if(localAddress != null && !String.IsNullOrWhiteSpace(deliveryOrder.CustomerDeliveryAddress.Address))
+                    if(localAddress != null && !String.IsNullOrWhiteSpace(deliveryOrder.CustomerDeliveryAddress?.Address))
                     {
                         //Update Info
                         newOrder.OrderDeliveryInfo.DeliveryAddressId = localAddress.Id;
@@ -166,7 +171,7 @@ namespace ZALVALIN.Services.Desktop
                         deliveryOrder.CustomerDeliveryAddress.CustomerId = localCustomerInfo.Id;
                         customerService.UpdateCustomerDeliveryAddress(deliveryOrder.CustomerDeliveryAddress);
                     }
-                    else
+                    else if(deliveryOrder.CustomerDeliveryAddress != null)
                     {
                         newOrder.OrderDeliveryInfo.CustomerDeliveryAddress = new Entities.Desktop.CustomerDeliveryAddress();
                         newOrder.OrderDeliveryInfo.CustomerDeliveryAddress.longitude = deliveryOrder.CustomerDeliveryAddress.Longitude;

@@ -51,7 +51,8 @@ public class MenuOrderTests
         var customer = new CustomerInfo { Phone = "5550142123" };
         foreach (var order in new IOrder[] { Order(new DineInOrder(), 9.5m, Item(1, 1, 9.5m)), Order(new TakeAwayOrder { CustomerInfo = customer }, 16.25m, pizza),
             Order(new DriveThruOrder(), 4.3m, Item(7, 1, 1.8m), Item(2, 1, 2.5m, 1)),
-            Order(new DeliveryOrder { CustomerInfo = customer, CustomerDeliveryAddress = new() { Address = "Elm St" } }, 6m, Item(3, 1, 6m, 1)) })
+            Order(new DeliveryOrder { CustomerInfo = customer, CustomerDeliveryAddress = new() { Address = "Elm St" } }, 6m, Item(3, 1, 6m, 1)),
+            Order(new DeliveryOrder { CustomerInfo = customer }, 6m, Item(3, 1, 6m, 1)) })
         {
             order.id = (await o.SaveOrder(order)).Id;
             var got = (await o.GetOrder(order.id, order.OrderType)).data;
