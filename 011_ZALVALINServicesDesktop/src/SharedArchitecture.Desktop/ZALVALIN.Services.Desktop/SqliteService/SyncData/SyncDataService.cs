@@ -300,7 +300,7 @@ namespace ZALVALIN.Services.Desktop
             List<ImageDownload> imagePlayloadNotExists = new List<ImageDownload>();
             foreach (ImageDownload image in imagePlayload)
             {
-                if (!System.IO.File.Exists(System.IO.Path.Combine(downloadLocation, image.fileName)))
+                if (!System.IO.File.Exists(System.IO.Path.Combine(downloadLocation, image.fileName ?? "")))
                 {
                     imagePlayloadNotExists.Add(image);
                 }
