@@ -542,14 +542,14 @@ namespace ZALVALIN.Services.Desktop
 			{
 				foreach (MenuItemModifierGroup modifier in item.listModifier)
 				{
-					price += modifier.listChoice.Sum(x => x.UnitPrice);
+					price += modifier.listChoice?.Sum(x => x.UnitPrice) ?? 0.00M;
 				}
 			}
 			if (item.listPizzaTopping != null && item.listPizzaTopping.Count > 0)
 			{
 				foreach (MenuItemPizzaToppingGroup modifier in item.listPizzaTopping)
 				{
-					price += modifier.listTopping.Where(x => x.IsSelected).Sum(x => x.UnitPrice);
+					price += modifier.listTopping?.Where(x => x.IsSelected).Sum(x => x.UnitPrice) ?? 0.00M;
 				}
 			}
 			return price;
