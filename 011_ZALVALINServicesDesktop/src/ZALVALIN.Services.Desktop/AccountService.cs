@@ -252,19 +252,19 @@ namespace ZALVALIN.Services.Desktop
                     {
                         existigItem.passCode = item.passCode;
                     }
-                    if(existigItem.IsCashier.Value != item.IsCashier.Value)
+                    if(existigItem.IsCashier != item.IsCashier)
                     {
                         existigItem.IsCashier = item.IsCashier;
                     }
-                    if(existigItem.CanUseStaffBank.Value != item.CanUseStaffBank.Value)
+                    if(existigItem.CanUseStaffBank != item.CanUseStaffBank)
                     {
                         existigItem.CanUseStaffBank = item.CanUseStaffBank;
                     }
-                    if(existigItem.IsDriver.Value != item.IsDriver.Value)
+                    if(existigItem.IsDriver != item.IsDriver)
                     {
                         existigItem.IsDriver = item.IsDriver;
                     }
-                    if(existigItem.isHost.Value != item.isHost.Value)
+                    if(existigItem.isHost != item.isHost)
                     {
                         existigItem.isHost = item.isHost;
                     }
@@ -289,7 +289,7 @@ namespace ZALVALIN.Services.Desktop
                     {
                         existigItem.Designation = item.Designation;
                     }
-                    if(existigItem.IsClockInRequired.Value != item.IsClockInRequired.Value)
+                    if(existigItem.IsClockInRequired != item.IsClockInRequired)
                     {
                         existigItem.IsClockInRequired = item.IsClockInRequired;
                     }
