@@ -480,7 +480,7 @@ namespace ZALVALIN.Services.Desktop
             if (toppingSizeId == null && crustAreaId == null)
             {
             }
-            else if (toppingSizeId == null && crustAreaId != null)
+            else if ((toppingSizeId == 0 || toppingSizeId == null) && crustAreaId != null)
             {
                 toppings = group.listTopping!.Where(t => t.Id == toppingId && t.CrustAreaId != crustAreaId).ToList();
             }
