@@ -103,7 +103,7 @@ namespace ZALVALIN.Services.Desktop
                             existigItem.ToppingsSizeId = await toppingsSizeService.GetIdOnSync(record.ToppingsSizeSyncId, listNewToppingsSize);
                         }
 
-                        if (!string.IsNullOrWhiteSpace(record.ToppingsSizeSyncId))
+                        if (!string.IsNullOrWhiteSpace(record.ToppingsSyncId))
                         {
                             if (existigItem.ToppingsSyncId != record.ToppingsSyncId)
                             {
