@@ -60,7 +60,7 @@ namespace ZALVALIN.Services.Desktop
             }
 
             var headers = new Dictionary<string, string>();
-            httpService.SetClientHeader(ref headers, user.StoreId.ToString());
+            httpService.SetClientHeader(ref headers, user?.StoreId.ToString() ?? string.Empty);
 
             return httpService.GetItemAsync<RequestResponse<IEnumerable<StoreModuleViewModel>>>(value, "Store/GetStoreModules", access_token, headers);
         }
