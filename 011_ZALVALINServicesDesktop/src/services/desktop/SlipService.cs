@@ -1350,9 +1350,9 @@ namespace ZALVALIN.Services.Desktop
         {
             List<OrderItem> listReturnItem = new List<OrderItem>();
 
-            if (listItem != null && listItem.Count > 0 && listItemPrinter != null && listItemPrinter.Count > 0)
+            if (listItem != null && listItem.Count > 0)
             {
-                listReturnItem = listItem.Where(x => !listItemPrinter.Any(y => y.itemId == x.Id)).ToList();
+                listReturnItem = listItem.Where(x => listItemPrinter == null || !listItemPrinter.Any(y => y.itemId == x.Id)).ToList();
             }
             return listReturnItem;
         }
