@@ -177,6 +177,7 @@ namespace ZALVALIN.Services.Desktop
                 info.driverCompensation = Convert.ToDecimal(address.DriverCompensation);
                 info.remarks = address.Remarks;
                 this.unitOfWork.customerDeliveryAddressRepository.Update(info);
+                await this.unitOfWork.Complete();
             }
         }
 
