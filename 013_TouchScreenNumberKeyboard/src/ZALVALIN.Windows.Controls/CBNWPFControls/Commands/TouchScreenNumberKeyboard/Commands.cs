@@ -112,6 +112,11 @@ namespace ZALVALIN.Windows.Controls.Commands.TouchScreenNumberKeyboard
                 SetText("0");
                 return;
             }
+            if (e.Command == CmdDot)
+            {
+                SetText(".");
+                return;
+            }
 
             if (e.Command == CmdEnter)
             {
