@@ -13,7 +13,7 @@ namespace ZALVALIN.Tests.Domain
             Assert.False(local.Equals(cloud, out var changes));
             Assert.Equal(new Tuple<string, string, string>("number", "2", "4"), Assert.Single(changes));
 
-            local.Equals(null, out var removed);
+            Assert.False(local.Equals(null, out var removed));
             Assert.Equal("Record", Assert.Single(removed).Item1);
             Assert.True(local.Equals(new StoreItemMeasurementTypeNumber { itemId = 1, number = 2, unitPrice = 3.5m }, out var none));
             Assert.Null(none);

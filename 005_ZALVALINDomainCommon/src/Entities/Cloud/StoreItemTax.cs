@@ -27,6 +27,7 @@ namespace ZALVALIN.Domain.Common.Entities.Cloud
             {
                 differece = new List<Tuple<string, string, string>>();
                 differece.Add(GetRecordRemoved());
+                return false;
             }
             else if (!Equals(other))
             {
