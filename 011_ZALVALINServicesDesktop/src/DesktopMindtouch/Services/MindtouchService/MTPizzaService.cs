@@ -39,6 +39,7 @@ namespace ZALVALIN.Services.Desktop
 
             if (listPriceSchedule == null || listPriceSchedule.Count == 0)
             {
+                if (!sizeId.HasValue) return unitPrice;
                 var spec = new MenuItemPizzaUnitPriceSpecification(itemId, sizeId.Value);
                 var price = await unitOfWork.pizzaRepository.FirstOrDefault(spec);
                 if (price is not null)
