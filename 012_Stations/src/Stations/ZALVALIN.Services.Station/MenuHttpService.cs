@@ -158,7 +158,7 @@ namespace ZALVALIN.Services.Station
             {
                 group.listTopping.Where(t => t.Id != toppingId).ToList().ForEach(x => x.IsSelected = false);
             }
-            var noSize = group.IsMultiSelect ? (toppingSizeId == 0 || toppingSizeId == null) : toppingSizeId == null;
+            var noSize = toppingSizeId == 0 || toppingSizeId == null;
             if (noSize && crustAreaId != null)
             {
                 group.listTopping.Where(t => t.Id == toppingId && t.CrustAreaId != crustAreaId).ToList().ForEach(x => x.IsSelected = false);
