@@ -9,14 +9,14 @@ using ZALVALIN.Tests.Support;
 
 namespace ZALVALIN.Tests.Jobs;
 
-/// <summary>J4, J5, J6 through the station clients on the data SetupStation downloads</summary>
+/// <summary>Menu, orders and order lists through the station clients on the data SetupStation downloads</summary>
 public class MenuOrderTests
 {
     private static readonly string[] names = "- burger fries wings funghi cheddar olives cola".Split();
     private static readonly int[] measures = { 0, 1, 3, 5, 6, 2, 4, 1 };
 
     [Fact]
-    public async Task J4_menu_items_modifiers_taxes_sizes_toppings_and_prices()
+    public async Task Menu_items_modifiers_taxes_sizes_toppings_and_prices()
     {
         using var c = await SetUp();
         var m = c.Get<IMenuHttpService>();
@@ -41,7 +41,7 @@ public class MenuOrderTests
     }
 
     [Fact]
-    public async Task J5_orders_of_each_type_are_saved_fetched_and_locked()
+    public async Task Orders_of_each_type_are_saved_fetched_and_locked()
     {
         using var c = await SetUp();
         var o = c.Get<IOrderService>();
@@ -122,7 +122,7 @@ public class MenuOrderTests
     }
 
     [Fact]
-    public async Task J6_lists_and_stats_count_open_and_settled_orders()
+    public async Task Lists_and_stats_count_open_and_settled_orders()
     {
         using var c = await SetUp();
         var clock = c.Get<IClockInService>();

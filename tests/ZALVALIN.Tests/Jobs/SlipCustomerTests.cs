@@ -13,7 +13,7 @@ using Order = ZALVALIN.Domain.Common.Entities.Desktop.Order;
 
 namespace ZALVALIN.Tests.Jobs;
 
-// J7 slips and printing, J9 customers
+// slips and printing, customers
 public class SlipCustomerTests
 {
     // ESC/POS (PrinterCommand): ESC ! 16 / ESC ! 0, ESC a 1 + GS G 1, GS V 0
@@ -48,7 +48,7 @@ public class SlipCustomerTests
     }
 
     [Fact]
-    public async Task J7_kitchen_slip_of_a_saved_order_prints_on_its_printer()
+    public async Task Kitchen_slip_of_a_saved_order_prints_on_its_printer()
     {
         using var clients = new StationClients();
         await clients.SetUpStoreAsync();
@@ -133,7 +133,7 @@ public class SlipCustomerTests
     }
 
     [Fact]
-    public async Task J9_customers_local_and_cloud()
+    public async Task Customers_local_and_cloud()
     {
         using var clients = new StationClients();
         var user = await clients.SetUpStoreAsync();

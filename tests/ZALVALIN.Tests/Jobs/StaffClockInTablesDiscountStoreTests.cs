@@ -8,7 +8,7 @@ using ZALVALIN.Tests.Support;
 namespace ZALVALIN.Tests.Jobs
 {
     /// <summary>
-    /// J2, J3, J8, J10 and J12 through the station clients on the J1 store (2222 signed in on Till 1)
+    /// Staff, clock-in, tables, discounts and store info through the station clients on the set-up store (2222 signed in on Till 1)
     /// </summary>
     public class StaffClockInTablesDiscountStoreTests
     {
@@ -31,7 +31,7 @@ namespace ZALVALIN.Tests.Jobs
         }
 
         [Fact]
-        public async Task J2_staff_log_in_by_passcode_and_out()
+        public async Task Staff_log_in_by_passcode_and_out()
         {
             using var clients = await SetUpAsync();
             var account = clients.Get<IAccountService>();
@@ -68,7 +68,7 @@ namespace ZALVALIN.Tests.Jobs
         }
 
         [Fact]
-        public async Task J3_a_cashier_clocks_in_and_opens_and_closes_the_till()
+        public async Task A_cashier_clocks_in_and_opens_and_closes_the_till()
         {
             using var clients = await SetUpAsync();
             var clockIn = clients.Get<IClockInService>();
@@ -118,7 +118,7 @@ namespace ZALVALIN.Tests.Jobs
         }
 
         [Fact]
-        public async Task J8_tables_come_all_and_by_group()
+        public async Task Tables_come_all_and_by_group()
         {
             using var clients = await SetUpAsync();
             var tables = clients.Get<ITableService>();
@@ -132,7 +132,7 @@ namespace ZALVALIN.Tests.Jobs
         [InlineData("1111", "TEN", "TWO")]
         [InlineData("2222", "", "TWO")]
         [InlineData("3333", "", "")]
-        public async Task J10_discounts_are_those_of_the_staff_level(string passcode, string order, string item)
+        public async Task Discounts_are_those_of_the_staff_level(string passcode, string order, string item)
         {
             using var clients = await SetUpAsync();
             await SignInAsync(clients, passcode);
@@ -142,7 +142,7 @@ namespace ZALVALIN.Tests.Jobs
         }
 
         [Fact]
-        public async Task J12_store_info_and_void_reasons()
+        public async Task Store_info_and_void_reasons()
         {
             using var clients = await SetUpAsync();
             var store = clients.Get<IStoreService>();

@@ -7,12 +7,12 @@ using ZALVALIN.Tests.Support;
 namespace ZALVALIN.Tests.Jobs
 {
     /// <summary>
-    /// J1 and J11 through the Desktop API and the cloud stand-in, which .ci/run starts on 127.0.0.1:5100
+    /// Store setup and sync through the Desktop API and the cloud stand-in, which .ci/run starts on 127.0.0.1:5100
     /// </summary>
     public class StoreSetupAndSyncTests
     {
         [Fact]
-        public async Task J1_store_setup_fills_the_store_database_from_the_cloud()
+        public async Task Store_setup_fills_the_store_database_from_the_cloud()
         {
             using var clients = new StationClients();
 
@@ -27,7 +27,7 @@ namespace ZALVALIN.Tests.Jobs
         }
 
         [Fact]
-        public async Task J11_a_discount_changed_in_the_cloud_reaches_the_store_by_SyncStation()
+        public async Task A_discount_changed_in_the_cloud_reaches_the_store_by_SyncStation()
         {
             using var clients = new StationClients();
             await clients.SetUpStoreAsync();
@@ -47,7 +47,7 @@ namespace ZALVALIN.Tests.Jobs
         }
 
         [Fact]
-        public async Task J11_a_settled_order_is_uploaded_to_the_cloud()
+        public async Task A_settled_order_is_uploaded_to_the_cloud()
         {
             using var clients = new StationClients();
             var user = await clients.SetUpStoreAsync();

@@ -80,7 +80,7 @@ namespace ZALVALIN.Tests.Support
         }
 
         /// <summary>
-        /// J1 as a station does it, against the cloud stand-in on 127.0.0.1:5100: the owner logs in, picks the store,
+        /// Store setup as a station does it, against the cloud stand-in on 127.0.0.1:5100: the owner logs in, picks the store,
         /// activates station 1 (the server) and downloads the master data into the store database; then staff 2222 is signed in.
         /// </summary>
         public async Task<AuthenticateResponseViewModel> SetUpStoreAsync()
