@@ -1,39 +1,49 @@
 using ZALVALIN.Domain.Common.Entities;
 using ZALVALIN.Domain.Common.Models;
-using ZALVALIN.POS.Windows.Navigators;
 using ZALVALIN.POS.Windows.ViewModel;
+using System.Collections.ObjectModel;
 
 namespace ZALVALIN.POS.Windows.Commands
 {
-    public class SetupStationCommand : BaseAsyncCommand
+    public class SetupStationSelectCommand : BaseCommand
     {
-        private readonly SetupStationViewModel viewModel;
-        private readonly Services.Interfaces.IStationService stationService;
+        private readonly SetupStationViewModel stationSetupViewModel;
 
-        public SetupStationCommand(SetupStationViewModel viewModel,
-            IRenavigator renavigator,
-            Stores.IAuthenticator authenticator,
-            Stores.IMessageStateManager messageStateManager,
-            Stores.IWindowStateManager windowStateManager,
-            Services.Interfaces.IStationService stationService) : base(authenticator, renavigator, messageStateManager, windowStateManager)
+        public SetupStationSelectCommand(SetupStationViewModel stationSetupViewModel)
         {
-            this.viewModel = viewModel;
-            this.stationService = stationService;
+            this.stationSetupViewModel = stationSetupViewModel;
         }
 
-        public override bool CanExecute()
+        public override void Execute(object parameter)
         {
-            return true;
-        }
-
-        public async override Task ExecuteAsync()
-        {
-            ModuleStation? selectedStation = viewModel.Stations.Where(x => x.IsSelected).SingleOrDefault();
-            ModuleStation? serverStation = viewModel.Stations.Where(x => x.isServer).SingleOrDefault();
-            bool isStationSeup = await stationService.SetUpStation(selectedStation, serverStation);
-            if (isStationSeup)
+            if(parameter is string)
             {
-                renavigator.Renavigate();
+                ObservableCollection<ModuleStation> _stations = new ObservableCollection<ModuleStation>();
+                var prevSelectedId = stationSetupViewModel.Stations.ToList().Where(x=>x.IsSelected).FirstOrDefault()?.syncId;
+
+                foreach (var station in stationSetupViewModel.Stations)
+                {
+                    station.IsSelected = false;
+                    if (station.syncId == (string)parameter && !station.isActivated)
+                    {
+                        station.IsSelected = true;
+                    }
+                    _stations.Add(station);
+                }
+                if (!string.IsNullOrWhiteSpace(prevSelectedId))
+                {
+                    if (_stations.Where(x => x.IsSelected).Count() == 0)
+                    {
+                        _stations.ToList().ForEach(x =>
+                        {
+                            if (x.syncId == prevSelectedId)
+                            {
+                                x.IsSelected = true;
+                            }
+                        });
+                    }
+                }
+                stationSetupViewModel.Stations = _stations;
             }
         }
     }
