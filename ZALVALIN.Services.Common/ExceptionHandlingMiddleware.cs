@@ -40,7 +40,7 @@ namespace ZALVALIN.Services.Common
             //set 500 status as fallback
             var result = JsonConvert.SerializeObject(new { Message = "An unexpected error occurred.", Code = context.Response.StatusCode });
             context.Response.ContentType = "application/json";
-            context.Response.StatusCode = (int)500;
+            context.Response.StatusCode = StatusCodes.Status500InternalServerError;
             return context.Response.WriteAsync(result);
         }
 

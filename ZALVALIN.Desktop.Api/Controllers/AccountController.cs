@@ -61,13 +61,13 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpPost("LoginStaff")]
         public async Task<IActionResult> LoginStaff([FromBody] string passcode)
         {
-            ((StationAuthenticationRequest)stationIdentity).PassCode = passcode;
+            stationIdentity.PassCode = passcode;
             AuthenticateStaffResponseViewModel data = await accountService.LoginStaff((StationAuthenticationRequest)stationIdentity);
-            if (data != null && (!data.IsLogin || (data.IsLogin && data.LogInStationId == ((StationAuthenticationRequest)stationIdentity).Id)))
+            if (data != null && (!data.IsLogin || (data.IsLogin && data.LogInStationId == stationIdentity.Id)))
             {
                 PrepareResopnse<AuthenticateStaffResponseViewModel>(data, true, "Staff Login Successfull");
             }
-            else if (data != null && data.IsLogin && data.LogInStationId != ((StationAuthenticationRequest)stationIdentity).Id)
+            else if (data != null && data.IsLogin && data.LogInStationId != stationIdentity.Id)
             {
                 PrepareResopnse<AuthenticateStaffResponseViewModel>(data, false, $"You are already login to station ({data.LogInStation}) on {data.LogInOn}. Please logout from it to login to this station.");
             }

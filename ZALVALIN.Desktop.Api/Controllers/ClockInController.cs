@@ -51,7 +51,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetStaffCashDrawer")]
         public async Task<IActionResult> GetStaffCashDrawer()
         {
-            List<CashDrawer> data = await clockInService.GetStaffCashDrawer(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            List<CashDrawer> data = await clockInService.GetStaffCashDrawer(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
 
             if (data != null)
             {
@@ -69,7 +69,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetCashDrawer")]
         public async Task<IActionResult> GetCashDrawer()
         {
-            CashDrawer data = await clockInService.GetCashDrawer(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            CashDrawer data = await clockInService.GetCashDrawer(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
 
             if (data != null)
             {
@@ -85,7 +85,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetCashRecieved")]
         public async Task<IActionResult> GetCashRecieved()
         {
-            decimal data = await clockInService.GetCashRecieved(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            decimal data = await clockInService.GetCashRecieved(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
 
             PrepareResopnse<decimal>(data, true, "Total Cash Recieved by Staff Access Id fetched Successfully");
             return Ok(response);
@@ -94,7 +94,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetCashRecievable")]
         public async Task<IActionResult> GetCashRecievable()
         {
-            decimal data = await clockInService.GetCashRecievable(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            decimal data = await clockInService.GetCashRecievable(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
             PrepareResopnse<decimal>(data, true, "Total Cash Recievable by Staff Access Id fetched Successfully");
             return Ok(response);
         }
@@ -102,7 +102,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("IsPendingShiftEnd")]
         public async Task<IActionResult> IsPendingShiftEnd()
         {
-            bool data = await clockInService.IsPendingShiftEnd(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            bool data = await clockInService.IsPendingShiftEnd(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
             PrepareResopnse<bool>(data, true, "Pending Shift End fetched Successfully");
             return Ok(response);
         }
@@ -110,7 +110,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetClockInDetails")]
         public async Task<IActionResult> GetClockInDetails()
         {
-            StaffClockInLog data = await clockInService.GetClockInDetails(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            StaffClockInLog data = await clockInService.GetClockInDetails(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
 
             if (data != null)
             {
@@ -126,7 +126,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpPost("ClockIn")]
         public async Task<IActionResult> ClockIn()
         {
-            bool data = await clockInService.ClockIn(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            bool data = await clockInService.ClockIn(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
 
             PrepareResopnse<bool>(data, data, data ? "Staff Clock In Successfully" : "Unable to Clock In Staff");
             return Ok(response);
@@ -139,7 +139,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpPost("ClockOut")]
         public async Task<IActionResult> ClockOut()
         {
-            bool data = await clockInService.ClockOut(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            bool data = await clockInService.ClockOut(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
 
             PrepareResopnse<bool>(data, data, data ? "Staff Clock Out Successfully" : "Unable to Clock Out Staff");
             return Ok(response);
@@ -168,7 +168,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetStaffCashierInDetails")]
         public async Task<IActionResult> GetCashierInDetails()
         {
-            StaffCashInLog data = await clockInService.GetCashierInDetails(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            StaffCashInLog data = await clockInService.GetCashierInDetails(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
 
             if (data != null)
             {
@@ -200,7 +200,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("CashierIn")]
         public async Task<IActionResult> CashierIn(int cashDrawerId, string cashDrawerSyncId, decimal amount)
         {
-            bool data = await clockInService.CashierIn(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId, cashDrawerId, cashDrawerSyncId, amount);
+            bool data = await clockInService.CashierIn(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId, cashDrawerId, cashDrawerSyncId, amount);
             PrepareResopnse<bool>(data, data, data ? "Cashier In Successfully" : "Unable to Cashier In");
             return Ok(response);
         }
@@ -212,7 +212,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("CashierOut")]
         public async Task<IActionResult> CashierOut(decimal cashInHand, decimal cashShortAmount, string cashShortReason)
         {
-            bool data = await clockInService.CashierOut(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId, cashInHand, cashShortAmount, cashShortReason);
+            bool data = await clockInService.CashierOut(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId, cashInHand, cashShortAmount, cashShortReason);
             PrepareResopnse<bool>(data, data, data ? "Cashier Out Successfully" : "Unable to Cashier Out");
             return Ok(response);
         }
@@ -224,7 +224,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpPost("GetStaffBankInDetails")]
         public async Task<IActionResult> GetStaffBankInDetails()
         {
-            StaffBankLog data = await clockInService.GetStaffBankInDetails(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            StaffBankLog data = await clockInService.GetStaffBankInDetails(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
 
             if (data != null)
             {
@@ -240,7 +240,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("StaffBankIn")]
         public async Task<IActionResult> StaffBankIn(int amountProvidedBy, decimal amount)
         {
-            bool data = await clockInService.StaffBankIn(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId, amountProvidedBy, amount);
+            bool data = await clockInService.StaffBankIn(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId, amountProvidedBy, amount);
             PrepareResopnse<bool>(data, data, data ? "Staff Bank In Successfully" : "Unable to Staff Bank In");
             return Ok(response);
         }
@@ -248,7 +248,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("StaffBankOut")]
         public async Task<IActionResult> StaffBankOut(decimal cashInHand, decimal cashShortAmount, string cashShortReason)
         {
-            bool data = await clockInService.StaffBankOut(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId, cashInHand, cashShortAmount, cashShortReason);
+            bool data = await clockInService.StaffBankOut(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId, cashInHand, cashShortAmount, cashShortReason);
             PrepareResopnse<bool>(data, data, data ? "Staff Bank Out In Successfully" : "Unable to Staff Bank Out");
             return Ok(response);
         }
@@ -276,7 +276,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetSales")]
         public async Task<IActionResult> GetSales()
         {
-            List<SalesStat> data = await clockInService.GetSales(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            List<SalesStat> data = await clockInService.GetSales(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
             PrepareResopnse<List<SalesStat>>(data, true, "Sales Stat Fetched Successfully");
             return Ok(response);
         }
@@ -284,7 +284,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetExpectedMoney")]
         public async Task<IActionResult> GetExpectedMoney()
         {
-            List<SalesStat> data = await clockInService.GetExpectedMoney(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            List<SalesStat> data = await clockInService.GetExpectedMoney(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
             PrepareResopnse<List<SalesStat>>(data, true, "Expected Money Stat Fetched Successfully");
             return Ok(response);
         }
@@ -292,7 +292,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetOtherCashierSales")]
         public async Task<IActionResult> GetAllCashierSales()
         {
-            List<SalesStat> data = await clockInService.GetOtherCashierSales(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            List<SalesStat> data = await clockInService.GetOtherCashierSales(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
             PrepareResopnse<List<SalesStat>>(data, true, "Sales Stat Fetched Successfully");
             return Ok(response);
         }
@@ -300,7 +300,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetOtherCashierExpectedMoney")]
         public async Task<IActionResult> GetOtherCashierExpectedMoney()
         {
-            List<SalesStat> data = await clockInService.GetOtherCashierExpectedMoney(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            List<SalesStat> data = await clockInService.GetOtherCashierExpectedMoney(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
             PrepareResopnse<List<SalesStat>>(data, true, "Other Cashier Expected Money Stat Fetched Successfully");
             return Ok(response);
         }
@@ -308,7 +308,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetRoundOffStat")]
         public async Task<IActionResult> GetRoundOffStat()
         {
-            List<RoundOffStat> data = await clockInService.GetRoundOffStat(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            List<RoundOffStat> data = await clockInService.GetRoundOffStat(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
             PrepareResopnse<List<RoundOffStat>>(data, true, "Round Off Stat Fetched Successfully");
             return Ok(response);
         }
@@ -316,7 +316,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetOtherCashierRoundOffStat")]
         public async Task<IActionResult> GetOtherCashierRoundOffStat()
         {
-            List<RoundOffStat> data = await clockInService.GetOtherCashierRoundOffStat(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            List<RoundOffStat> data = await clockInService.GetOtherCashierRoundOffStat(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
             PrepareResopnse<List<RoundOffStat>>(data, true, "Other Cashier Round Off Stat Fetched Successfully");
             return Ok(response);
         }
@@ -324,7 +324,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("CheckIsDayShiftOver")]
         public async Task<IActionResult> CheckIsDayShiftOver()
         {
-            bool data = await clockInService.CheckIsDayShiftOver(((StationAuthenticationRequest)stationIdentity).StaffAccessId.Value, ((StationAuthenticationRequest)stationIdentity).StaffAccessSyncId);
+            bool data = await clockInService.CheckIsDayShiftOver(stationIdentity.StaffAccessId.Value, stationIdentity.StaffAccessSyncId);
             PrepareResopnse<bool>(data, true, "Day Shift over data Fetched Successfully");
             return Ok(response);
         }

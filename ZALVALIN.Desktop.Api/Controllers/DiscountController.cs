@@ -25,7 +25,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetOrderDiscount")]
         public async Task<IActionResult> GetOrderDiscount()
         {
-            var result = await discountService.GetOrderDiscount((int)((StationAuthenticationRequest)stationIdentity).StaffAccessId);
+            var result = await discountService.GetOrderDiscount((int)stationIdentity.StaffAccessId);
             if (result != null)
                 PrepareResopnse(result, true, "Order Level Discount Fetched Successfull");
             else
@@ -36,7 +36,7 @@ namespace ZALVALIN.Desktop.Api.Controllers
         [HttpGet("GetItemDiscount")]
         public async Task<IActionResult> GetItemDiscount()
         {
-            var result = await discountService.GetItemDiscount((int)((StationAuthenticationRequest)stationIdentity).StaffAccessId);
+            var result = await discountService.GetItemDiscount((int)stationIdentity.StaffAccessId);
             if (result != null)
                 PrepareResopnse(result, true, "Item Level Discount Fetched Successfull");
             else
