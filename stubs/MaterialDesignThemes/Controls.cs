@@ -1,4 +1,4 @@
-// Stands in for the MaterialDesignThemes.Wpf controls and icon kinds that 009 uses (Card, PopupBox, Snackbar with its
+// Stands in for the MaterialDesignThemes.Wpf controls and icon kinds that the POS client uses (Card, PopupBox, Snackbar with its
 // MessageQueue, PackIconKind), and maps the MaterialDesign XAML namespace onto them.
 using System.Windows;
 using System.Windows.Controls;
