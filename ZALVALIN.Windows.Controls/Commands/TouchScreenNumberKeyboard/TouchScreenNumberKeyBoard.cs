@@ -48,6 +48,7 @@ namespace ZALVALIN.Windows.Controls.Commands.TouchScreenNumberKeyboard
             AddKey(keys, "4", Commands.Cmd4); AddKey(keys, "5", Commands.Cmd5); AddKey(keys, "6", Commands.Cmd6);
             AddKey(keys, "7", Commands.Cmd7); AddKey(keys, "8", Commands.Cmd8); AddKey(keys, "9", Commands.Cmd9);
             AddKey(keys, "C", Commands.CmdClear); AddKey(keys, "0", Commands.Cmd0); AddKey(keys, "Enter", Commands.CmdEnter);
+            AddKey(keys, ".", Commands.CmdDot);
             Content = keys;
         }
 
