@@ -31,13 +31,14 @@ namespace ZALVALIN.Services.Desktop
             var unitPrice = 0.00M;
             var listPriceSchedule = await GetItemScheduledUnitPrice(itemId, day, time, sizeId);
 
-            if ((listPriceSchedule == null || listPriceSchedule.Count == 0) && sizeId.HasValue)
+            if (listPriceSchedule == null || listPriceSchedule.Count == 0)
             {
+                if (!sizeId.HasValue) return unitPrice;
                 var spec = new MenuItemMTScaleUnitPriceSpecification(itemId, sizeId.Value);
                 var price = await unitOfWork.itemMeasurementTypeScaleRepository.FirstOrDefault(spec);
                 if (price is not null) unitPrice = price.unitPrice.Value;
             }
-            else if (listPriceSchedule != null && listPriceSchedule.Count > 0) unitPrice = listPriceSchedule.First().unitPrice.Value;
+            else unitPrice = listPriceSchedule.First().unitPrice.Value;
             return unitPrice;
         }
 

@@ -44,13 +44,11 @@ namespace ZALVALIN.Services.Desktop
             var listPriceSchedule = await GetItemScheduledUnitPrice(itemId, day, time, sizeId);
             if (listPriceSchedule == null || listPriceSchedule.Count == 0)
             {
-                if (sizeId.HasValue)
-                {
-                    ISpecification<ItemMeasurementTypeSize> spec = new MenuItemMTSizeUnitPriceSpecification(itemId, sizeId.Value);
-                    var price = await unitOfWork.itemMeasurementTypeSizeRepository.FirstOrDefault(spec);
-                    if (price != null)
-                        unitPrice = price.unitPrice.Value;
-                }
+                if (!sizeId.HasValue) return unitPrice;
+                ISpecification<ItemMeasurementTypeSize> spec = new MenuItemMTSizeUnitPriceSpecification(itemId, sizeId.Value);
+                var price = await unitOfWork.itemMeasurementTypeSizeRepository.FirstOrDefault(spec);
+                if (price != null)
+                    unitPrice = price.unitPrice.Value;
             }
             else
                 unitPrice = listPriceSchedule.First().unitPrice.Value; 

@@ -42,13 +42,11 @@ namespace ZALVALIN.Services.Desktop
             var listPriceSchedule = await GetItemScheduledUnitPrice(itemId, day, time, sizeId);
             if (listPriceSchedule == null || listPriceSchedule.Count == 0)
             {
-                if (sizeId.HasValue)
-                {
-                    ISpecification<ItemMeasurementTypeWeight> spec = new MenuItemMTWeightUnitPriceSpecification(itemId, sizeId.Value);
-                    var price = await unitOfWork.itemMeasurementTypeWeightRepository.FirstOrDefault(spec);
-                    if (price != null)
-                        unitPrice = price.unitPrice.Value;
-                }
+                if (!sizeId.HasValue) return unitPrice;
+                ISpecification<ItemMeasurementTypeWeight> spec = new MenuItemMTWeightUnitPriceSpecification(itemId, sizeId.Value);
+                var price = await unitOfWork.itemMeasurementTypeWeightRepository.FirstOrDefault(spec);
+                if (price != null)
+                    unitPrice = price.unitPrice.Value;
             }
             else
                 unitPrice = listPriceSchedule.First().unitPrice.Value; 
