@@ -162,13 +162,13 @@ namespace ZALVALIN.Services.Desktop
                 {
                     MaxId += 1;
                     item[ctr].Id = MaxId;
-                    item[ctr].DiscountId = await GetIdOnSync(item[ctr].DiscountId, listNew);
+                    item[ctr].DiscountId = await GetIdOnSync(item[ctr].DiscountId, item[ctr].DiscountSyncId, listNew);
                 }
                 await unitOfWork.discountAccessLevelRepository.AddRange(item);
             }
         }
 
-        public async Task<int> GetIdOnSync(int Id, List<Discount> listNew)
+        public async Task<int> GetIdOnSync(int Id, string syncId, List<Discount> listNew)
         {
             Discount discount = await GetBySyncId(Id);
             int discountId = 0;
@@ -178,7 +178,7 @@ namespace ZALVALIN.Services.Desktop
             }
             else
             {
-                discount = listNew.Where(x => x.Id == Id).FirstOrDefault();
+                discount = listNew.Where(x => x.SyncId == syncId).FirstOrDefault();
                 if(discount != null)
                 {
                     discountId = discount.Id;

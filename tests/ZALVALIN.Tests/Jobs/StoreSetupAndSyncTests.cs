@@ -27,7 +27,7 @@ namespace ZALVALIN.Tests.Jobs
         }
 
         [Fact]
-        public async Task A_discount_changed_in_the_cloud_reaches_the_store_by_SyncStation()
+        public async Task A_discount_changed_or_added_in_the_cloud_reaches_the_store_by_SyncStation()
         {
             using var clients = new StationClients();
             await clients.SetUpStoreAsync();
@@ -35,7 +35,10 @@ namespace ZALVALIN.Tests.Jobs
             string file = Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/CloudStandIn/cloud-data.json"), data = File.ReadAllText(file);
             try
             {
-                File.WriteAllText(file, data.Replace("\"Symbol\":\"$\",\"Rate\":2,", "\"Symbol\":\"$\",\"Rate\":3,"));   // dsc-two
+                // and a new item discount, its cloud id unlike the store's, for the cashier level
+                File.WriteAllText(file, data.Replace("\"Symbol\":\"$\",\"Rate\":2,", "\"Symbol\":\"$\",\"Rate\":3,")   // dsc-two
+                    .Replace("\"Discount\": [", "\"Discount\": [{\"Id\":9,\"SyncId\":\"dsc-one\",\"Code\":\"ONE\",\"DiscountLevelId\":2,\"RateTypeId\":2,\"Rate\":1,\"StartTime\":\"00:00:00\",\"EndTime\":\"23:59:59.9999999\",\"IsActive\":true},")
+                    .Replace("\"DiscountAccessLevel\": [", "\"DiscountAccessLevel\": [{\"DiscountId\":9,\"DiscountSyncId\":\"dsc-one\",\"LevelId\":3,\"IsActive\":true},"));
                 var synced = await clients.Get<ISyncDataService>().SyncStation();
                 Assert.True(synced.status, synced.message);
             }
@@ -43,7 +46,7 @@ namespace ZALVALIN.Tests.Jobs
             {
                 File.WriteAllText(file, data);
             }
-            Assert.Equal(3m, (await clients.Get<IDiscountService>().GetItemDiscount()).data.Single().Rate);
+            Assert.Equal("TWO 3,ONE 1", string.Join(",", (await clients.Get<IDiscountService>().GetItemDiscount()).data.Select(x => $"{x.Code} {x.Rate:0}")));
         }
 
         [Fact]
