@@ -10,9 +10,9 @@ public interface IDealHttpService
     Task<RequestResponse<DealCreateViewModel>> Create(string storeId);
     Task<RequestResponse> Insert(Deal model, string storeId);
     Task<RequestResponse<Deal>> Get(string storeId, string id);
-    Task<RequestResponse<ItemModifier>> Edit(string storeId, string id);
+    Task<RequestResponse<Deal>> Edit(string storeId, string id);
     Task<RequestResponse<List<ItemModifier>>> GetAllByItem(string storeId, string itemId);
-    Task<RequestResponse> Update(ItemModifier model, string storeId);
+    Task<RequestResponse> Update(Deal model, string storeId);
     Task<RequestResponse> Delete(string storeId, string id);
     Task<RequestResponse> UpdateStatus(string storeId, string id);
     Task<RequestResponse> IsChoiceExists(string storeId, string itemId, string choiceName, string modifierName,

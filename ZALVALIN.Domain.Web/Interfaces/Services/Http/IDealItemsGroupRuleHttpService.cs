@@ -8,9 +8,9 @@ namespace ZALVALIN.Domain.Web.Interfaces.Services.Http;
 public interface IDealItemsGroupRuleHttpService
 {
     Task<RequestResponse<DealItemGroupRuleViewModel>> GetAll(string storeId);
-    Task<RequestResponse<StoreItemGroup>> Get(string storeId, string id);
+    Task<RequestResponse<DealItemGroupRule>> Get(string storeId, string id);
     Task<RequestResponse> Insert(DealItemGroupRule model, string storeId);
-    Task<RequestResponse> Update(StoreItemGroup model, string storeId);
+    Task<RequestResponse> Update(DealItemGroupRule model, string storeId);
     Task<RequestResponse> Delete(string storeId, string id);
     Task<RequestResponse> UpdateStatus(string storeId, string id);
     Task<RequestResponse<List<ItemCollection>>> GetRulesByItemGroup(string storeId, string groupId);
