@@ -275,8 +275,13 @@ namespace ZALVALIN.POS.Windows.Services
                         authenticator.StationInfo.ipAddress = stationSetupRequest.IP;
                         authenticator.StationInfo.ServerUDID = stationSetupRequest.ServerUDID;
                         authenticator.StationInfo.deviceId = stationSetupRequest.UDID;
+                        isUpdated = await AddStation(stationSetupRequest, isServer);
                     }
-                    isUpdated = await AddStation(stationSetupRequest, isServer);
+                    else
+                    {
+                        ShowErrorMessage("Unable update station Info at Local Server.Please retry again or contact our support center");
+                        return isUpdated;
+                    }
                   
                 }
                 messageStateManager.HasError = false;
