@@ -96,11 +96,11 @@ public class CustomerInfoUpdateCommand : BaseCommand
                             if (deliveryOrderStateManager.CustomerDeliveryAddress == null)
                             {
                                 deliveryOrderStateManager.CustomerDeliveryAddress = new CustomerDeliveryAddress();
-                                deliveryOrderStateManager.CustomerDeliveryAddress.Address = Order.CustomerDeliveryAddress.Address;
-                                deliveryOrderStateManager.CustomerDeliveryAddress.DriverCompensation = Order.CustomerDeliveryAddress.DriverCompensation;
-                                deliveryOrderStateManager.CustomerDeliveryAddress.Charges = Order.CustomerDeliveryAddress.Charges;
-                                deliveryOrderStateManager.CustomerDeliveryAddress.Remarks = Order.CustomerDeliveryAddress.Remarks;
                             }
+                            deliveryOrderStateManager.CustomerDeliveryAddress.Address = Order.CustomerDeliveryAddress.Address;
+                            deliveryOrderStateManager.CustomerDeliveryAddress.DriverCompensation = Order.CustomerDeliveryAddress.DriverCompensation;
+                            deliveryOrderStateManager.CustomerDeliveryAddress.Charges = Order.CustomerDeliveryAddress.Charges;
+                            deliveryOrderStateManager.CustomerDeliveryAddress.Remarks = Order.CustomerDeliveryAddress.Remarks;
 
                             if (viewModel.CustomerInfo.cloudId > 0)
                             {
